@@ -1,0 +1,6 @@
+namespace SYNETOR.QB.DomainModel
+{
+    public class AudioResource
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using SYNETOR.QB.DomainModel.Mark;
+
+namespace SYNETOR.QB.DomainModel.Entity
+{
+    /// <summary>
+    /// 标准类型
+    /// </summary>
+    public enum MarkStandardType
+    {
+        Manual = 1,
+        Rules = 2,
+        FileOperation = 3
+    }
+}

@@ -1,0 +1,7 @@
+namespace SYNETOR.QB.DomainModel
+{
+    public static class HtmlFragGenEngine
+    {
+        public static IHtmlFragGenEngine Default => RazorHtmlFragGenEngine.Instance;
+    }
+}

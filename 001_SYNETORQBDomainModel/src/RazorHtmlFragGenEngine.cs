@@ -1,0 +1,26 @@
+using RazorEngine.Templating;
+using System;
+
+namespace SYNETOR.QB.DomainModel
+{
+	public class RazorHtmlFragGenEngine : IHtmlFragGenEngine
+	{
+		private static readonly Lazy<RazorHtmlFragGenEngine> Lazy = new Lazy<RazorHtmlFragGenEngine>(() => new RazorHtmlFragGenEngine());
+		public static RazorHtmlFragGenEngine Instance
+		{
+			get
+			{
+				return Lazy.Value;
+			}
+		}
+
+		private RazorHtmlFragGenEngine()
+		{
+		}
+
+		public string GenerateHtmlFrag(string template, string key, object viewModel)
+		{
+			return RazorEngine.Engine.Razor.RunCompile(template, key, null, viewModel);
+		}
+	}
+}

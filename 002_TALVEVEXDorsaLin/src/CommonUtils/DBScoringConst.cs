@@ -1,0 +1,9 @@
+namespace TALVEVEX.DorsaLin.CommonUtils
+{
+    public class DBScoringConst
+    {
+        public DBScoringConst()
+        {
+        }
+    }
+}

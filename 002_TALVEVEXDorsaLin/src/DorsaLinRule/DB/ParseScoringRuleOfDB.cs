@@ -1,0 +1,8 @@
+using TALVEVEX.DorsaLin.DorsaLinRule.Access;
+
+namespace TALVEVEX.DorsaLin.DorsaLinRule.DB
+{
+    public abstract class ParseScoringRuleOfDB : ParseScoringRuleBase
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.ExcelParseParam;
+
+namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
+{
+    public class ExcelParseParamOfTableCom : AbstracExcelParamOfTable
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
+{
+    public partial class WordParseParamOfFormatPictureCom : WordParseParam.AbstractWordParseParamOfFormatPicture
+    {
+        private static System.Func<int, int> ie;
+    }
+}

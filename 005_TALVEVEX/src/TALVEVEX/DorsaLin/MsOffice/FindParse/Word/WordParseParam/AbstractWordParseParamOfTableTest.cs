@@ -1,0 +1,6 @@
+namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.WordParseParam
+{
+    public abstract class AbstractWordParseParamOfTableTest : AbstractWordParseParamOfTable
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace SYNETOR.Infrastructure.TSF;
+
+[ComImport]
+[Guid("A3A416A4-0F64-11D3-B5B7-00C04FC324A1")]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+public interface ITfFnPlayBack : ITfFunction
+{
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	new HRESULT GetDisplayName([MarshalAs(UnmanagedType.BStr)] out string pbstrName);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	HRESULT QueryRange(
+		[In][MarshalAs(UnmanagedType.Interface)] ITfRange pRange,
+		[MarshalAs(UnmanagedType.Interface)] out ITfRange ppNewRange,
+		[MarshalAs(UnmanagedType.Bool)] out bool pfPlayable);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	HRESULT Play([In][MarshalAs(UnmanagedType.Interface)] ITfRange pRange);
+}

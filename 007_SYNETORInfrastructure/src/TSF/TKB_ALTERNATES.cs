@@ -1,0 +1,10 @@
+namespace SYNETOR.Infrastructure.TSF
+{
+    public enum TKB_ALTERNATES : uint
+    {
+        TKB_ALTERNATES_STANDARD = 1,
+        TKB_ALTERNATES_FOR_AUTOCORRECTION,
+        TKB_ALTERNATES_FOR_PREDICTION,
+        TKB_ALTERNATES_AUTOCORRECTION_APPLIED
+    }
+}

@@ -1,0 +1,15 @@
+using CefSharp;
+using WELSAVIO.Base.Form;
+
+namespace WELSAVIO.Base.Util
+{
+    public static class WebFormExt
+    {
+        public static JavascriptResponse ExecuteJavascript(this WebForm form, string script)
+        {
+            var task = form.GetBrowser().EvaluateScriptAsync(script);
+            task.Wait();
+            return task.Result;
+        }
+    }
+}

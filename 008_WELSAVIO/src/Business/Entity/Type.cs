@@ -1,0 +1,7 @@
+namespace WELSAVIO.Business.Entity
+{
+    public enum Type
+    {
+        FileOp
+    }
+}

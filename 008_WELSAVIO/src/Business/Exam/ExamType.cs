@@ -1,0 +1,10 @@
+namespace WELSAVIO.Business.Exam
+{
+    public enum ExamType
+    {
+        
+        Exam,
+        Experience
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace WELSAVIO.Business
+{
+    public enum ProblemType
+    {
+        FileNotExists,
+        ProcessNotClose,
+        ItemNotMark
+    }
+}

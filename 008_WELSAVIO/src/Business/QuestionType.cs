@@ -1,0 +1,13 @@
+namespace WELSAVIO.Business
+{
+    public enum QuestionType
+    {
+        Choice,
+        WindowsBasic,
+        InternetBasic,
+        Word,
+        Excel,
+        PowerPoint,
+        Unknown
+    }
+}

@@ -1,0 +1,8 @@
+namespace WELSAVIO.Business
+{
+    public enum SubmitCause
+    {
+        Manually,
+        Programatically
+    }
+}

@@ -1,0 +1,7 @@
+namespace WELSAVIO.Business
+{
+    public enum TimerState
+    {
+        Idle, Running,Paused, Destroyed
+    }
+}

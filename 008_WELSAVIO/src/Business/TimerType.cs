@@ -1,0 +1,7 @@
+namespace WELSAVIO.Business
+{
+    public enum TimerType
+    {
+        Up, Down
+    }
+}
