@@ -42,7 +42,32 @@ namespace SYNETOR.QB.FileOperationItem.Mark.Interface.CommonData
 		/// <summary>
 		/// 考生验证成绩单
 		/// </summary>
-		CheckTest = 2
+		CheckTest = 2,
+
+		/// <summary>
+		/// 评考生作答（正式考试）
+		/// </summary>
+		Student = FormalTest,
+
+		/// <summary>
+		/// 默认
+		/// </summary>
+		Default = 0,
+
+		/// <summary>
+		/// 试题（取满分等）
+		/// </summary>
+		Item = 3,
+
+		/// <summary>
+		/// 评分工具
+		/// </summary>
+		MarkTool = 4,
+
+		/// <summary>
+		/// 评分工具（Dll）
+		/// </summary>
+		MarkToolDll = 5
 	}
 
 	/// <summary>
@@ -144,6 +169,11 @@ namespace SYNETOR.QB.FileOperationItem.Mark.Interface.CommonData
 		/// Python
 		/// </summary>
 		Python = 66,
+
+		/// <summary>
+		/// 未定义
+		/// </summary>
+		Undefined = 0,
 	}
 
 	/// <summary>
@@ -190,6 +220,22 @@ namespace SYNETOR.QB.FileOperationItem.Mark.Interface.CommonData
 		/// 解析URI异常
 		/// </summary>
 		UriFmtExcp = 7,//公共值2004
+
+		// 其它部分使用的同义名称
+		None = EmptyCode,
+		Failed = EmptyCode,
+		OK = Success,
+		Normal = Success,
+		ParamOfMarkError = ParamError,
+		IllegalMarkParam = ParamError,
+		UserCancel = UseCanceled,
+		UserCanceled = UseCanceled,
+		CanceledByUser = UseCanceled,
+		MissingFiles = PartFileScoring,
+		FileMissing = PartFileScoring,
+		MarkError = SysExcpOfSp,
+		OtherError = SysExcpOfSp,
+		ScorePointRunException = SysExcpOfSp,
 	}
 
 	/// <summary>
@@ -245,7 +291,7 @@ namespace SYNETOR.QB.FileOperationItem.Mark.Interface.CommonData
 		/// <returns>匹配结果</returns>
 		public bool Match(string name)
 		{
-			Regex r = new Regex("^" + FullName.ToLower().Replace("\\", "/").Replace(".", "[.]").Replace("*", ".*").Replace("?", ".") + "$");
+			Regex r = new Regex("^" + Regex.Escape(FullName.ToLower().Replace("\\", "/")).Replace(@"\*", ".*").Replace(@"\?", ".") + "$");
 			return r.IsMatch(name.ToLower().Replace("\\", "/"));
 		}
 
@@ -262,7 +308,10 @@ namespace SYNETOR.QB.FileOperationItem.Mark.Interface.CommonData
 			/// <summary>
 			/// 目录
 			/// </summary>
-			Directory = 2
+			Directory = 2,
+
+			Folder = Directory,
+			DIRECTORY = Directory
 		}
 	}
 

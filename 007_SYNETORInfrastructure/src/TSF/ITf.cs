@@ -118,7 +118,7 @@ namespace SYNETOR.Infrastructure.TSF
         [MethodImpl(MethodImplOptions.PreserveSig)]
         HRESULT EnumViews([MarshalAs(UnmanagedType.Interface)] out IEnumTfContextViews ppEnum);
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        HRESULT GetStatus(out TF_STATUS pdcs);
+        HRESULT GetStatus(out TS_STATUS pdcs);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         HRESULT GetProperty([In] ref Guid guidProp, [MarshalAs(UnmanagedType.Interface)] out ITfProperty ppProp);
         [MethodImpl(MethodImplOptions.PreserveSig)]
@@ -156,7 +156,7 @@ namespace SYNETOR.Infrastructure.TSF
         [MethodImpl(MethodImplOptions.PreserveSig)]
         HRESULT GetScreenExt(out RECT prc);
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        HRESULT GetStatus(out TF_STATUS pdcs);
+        HRESULT GetStatus(out TS_STATUS pdcs);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         HRESULT GetWnd(out IntPtr phwnd);
         [MethodImpl(MethodImplOptions.PreserveSig)]

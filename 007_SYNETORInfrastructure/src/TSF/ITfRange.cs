@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
 
 namespace SYNETOR.Infrastructure.TSF
 {
@@ -11,13 +12,13 @@ namespace SYNETOR.Infrastructure.TSF
         [MethodImpl(MethodImplOptions.PreserveSig)]
         HRESULT GetText([In] UInt32 ec, [In] TF_TF dwFlags, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U2, SizeParamIndex = 3)] out Char[] pchText, [In] UInt32 cchMax, out UInt32 pcch);
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        HRESULT SetText([In] UInt32 ec, [In] TF_ST dwFlags, [In, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U2, SizeParamIndex = 3)] Char[] pchText, [In] int cch);
+        HRESULT SetText([In] UInt32 ec, [In] TS_ST dwFlags, [In, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U2, SizeParamIndex = 3)] Char[] pchText, [In] int cch);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         HRESULT GetFormattedText([In] UInt32 ec, [MarshalAs(UnmanagedType.Interface)]out IDataObject ppDataObject);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         HRESULT GetEmbedded([In] UInt32 ec, [In] ref Guid rguidService, [In] ref Guid riid, [MarshalAs(UnmanagedType.IUnknown)] out Object ppunk);
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        HRESULT InsertEmbedded([In] UInt32 ec, [In] TF_IE dwFlags, [In, MarshalAs(UnmanagedType.Interface)] IDataObject pDataObject);
+        HRESULT InsertEmbedded([In] UInt32 ec, [In] TS_IE dwFlags, [In, MarshalAs(UnmanagedType.Interface)] IDataObject pDataObject);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         HRESULT ShiftStart([In] UInt32 ec, [In] int cchReq, out int pcch, [In] ref TF_HALTCOND pHalt);
         [MethodImpl(MethodImplOptions.PreserveSig)]

@@ -86,10 +86,10 @@ namespace SYNETOR.Infrastructure.TSF
 		HRESULT QueryInsertEmbedded([In] ref Guid pguidService, [In] ref FORMATETC pformatetc, [MarshalAs(UnmanagedType.Bool)] out bool pfInsertable);
 
 		[MethodImpl(MethodImplOptions.PreserveSig)]
-		HRESULT InsertTextAtSelection([In] TF_IAS dwFlags, [In] ref ushort pchText, [In] uint cch, [MarshalAs(UnmanagedType.Interface)] out IAnchor ppaStart, [MarshalAs(UnmanagedType.Interface)] out IAnchor ppaEnd);
+		HRESULT InsertTextAtSelection([In] TS_IAS dwFlags, [In] ref ushort pchText, [In] uint cch, [MarshalAs(UnmanagedType.Interface)] out IAnchor ppaStart, [MarshalAs(UnmanagedType.Interface)] out IAnchor ppaEnd);
 
 		[MethodImpl(MethodImplOptions.PreserveSig)]
-		HRESULT InsertEmbeddedAtSelection([In] TF_IAS dwFlags, [In] [MarshalAs(UnmanagedType.Interface)] IDataObject pDataObject, [MarshalAs(UnmanagedType.Interface)] out IAnchor ppaStart, [MarshalAs(UnmanagedType.Interface)] out IAnchor ppaEnd);
+		HRESULT InsertEmbeddedAtSelection([In] TS_IAS dwFlags, [In] [MarshalAs(UnmanagedType.Interface)] IDataObject pDataObject, [MarshalAs(UnmanagedType.Interface)] out IAnchor ppaStart, [MarshalAs(UnmanagedType.Interface)] out IAnchor ppaEnd);
 	}
 
 	[ComImport]

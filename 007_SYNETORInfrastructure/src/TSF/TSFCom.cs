@@ -444,7 +444,7 @@ namespace SYNETOR.Infrastructure.TSF
         [PreserveSig]
         HRESULT InsertTextAtSelection(
             [In] UInt32 ec,
-            [In] TF_IAS dwFlags,
+            [In] TS_IAS dwFlags,
             [In][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U2, SizeParamIndex = 3)] char[] pchText,
             [In] int cch,
             [Out][MarshalAs(UnmanagedType.Interface)] out ITfRange ppRange);
@@ -452,7 +452,7 @@ namespace SYNETOR.Infrastructure.TSF
         [PreserveSig]
         HRESULT InsertEmbeddedAtSelection(
             [In] UInt32 ec,
-            [In] TF_IAS dwFlags,
+            [In] TS_IAS dwFlags,
             [In][MarshalAs(UnmanagedType.Interface)] IDataObject pDataObject,
             [Out][MarshalAs(UnmanagedType.Interface)] out ITfRange ppRange);
     }

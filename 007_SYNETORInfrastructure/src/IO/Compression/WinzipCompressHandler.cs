@@ -292,6 +292,7 @@ namespace SYNETOR.Infrastructure.IO.Compression
             var extractFiles = new List<string>();
 
             ZipInputStream zipInputStream = new ZipInputStream(sourceStream);
+            zipInputStream.Password = password;
             var zipEntry = zipInputStream.GetNextEntry();
             while (zipEntry != null)
             {
