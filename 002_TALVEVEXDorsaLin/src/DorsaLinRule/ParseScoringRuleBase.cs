@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using TALVEVEX.DorsaLin.ScoringRule;
-using TALVEVEX.DorsaLin.Welsavio12Score.ScoreRule;
 using SYNETOR.QB.FileOperationItem.Mark.Interface.CommonData;
 using SYNETOR.QB.FileOperationItem.Mark;
 using TALVEVEX.DorsaLin.DorsaLinRule.KsAnswer;
 using TALVEVEX.DorsaLin.DorsaLinRule.Office;
 using TALVEVEX.DorsaLin.DorsaLinRule.BaseClass;
 using TALVEVEX.DorsaLin.DorsaLinRule.StdAnswer;
-using TALVEVEX.DorsaLin.DorsaLinRule.AnswerParser;
 using TALVEVEX.DorsaLin.CommonUtils;
 
 namespace TALVEVEX.DorsaLin.DorsaLinRule
@@ -101,6 +99,14 @@ namespace TALVEVEX.DorsaLin.DorsaLinRule
         /// <param name="xe">FindParam节点对象</param>
         /// <returns></returns>
         protected abstract IFindParseParam ParseFindParam(XmlElement xe);
+
+        /// <summary>
+        /// 将FindParam节点转换为查找解析参数
+        /// </summary>
+        public IFindParseParam ConvertParseFindParam(XmlElement xe)
+        {
+            return ParseFindParam(xe);
+        }
 
         /// <summary>
         /// 解析一般评分规则细则中StdAnswer节点信息

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using TALVEVEX.DorsaLin.Log;
-using TALVEVEX.DorsaLin.Welsavio12Score.ScoreRule;
 using TALVEVEX.DorsaLin.CommonUtils;
 using TALVEVEX.DorsaLin.DorsaLinRule.BaseClass;
 using TALVEVEX.DorsaLin.DorsaLinRule.KsAnswer;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using SYNETOR.QB.FileOperationItem.Mark.Interface.AnswerState;
 using SYNETOR.QB.FileOperationItem.Mark.Interface.CommonData;
 using SYNETOR.QB.FileOperationItem.Mark.Interface.Ext;
@@ -44,6 +45,25 @@ namespace TALVEVEX.DorsaLin.Welsavio12Quest
         public virtual WELSAVIO12MKAnswerScoringDetermine GetAnswerScoringDetermine(string ksPath, string questResourcePath, string fileName)
         {
             return new WELSAVIO12MKAnswerScoringDetermine();
+        }
+
+        /// <summary>
+        /// 评分；派生类重写本方法或带评分点结果的Mark，两者互相调用
+        /// </summary>
+        public virtual FileOperationMarkResult Mark(string ksPath, string questResourcePath, FileOperationMarkOption option,
+            IProgress<string> progress, CancellationTokenSource cts)
+        {
+            return Mark(ksPath, questResourcePath, option, progress, cts, out _);
+        }
+
+        /// <summary>
+        /// 评分，并给出各评分组、评分点的结果（未重写时结果为空列表）
+        /// </summary>
+        public virtual FileOperationMarkResult Mark(string ksPath, string questResourcePath, FileOperationMarkOption option,
+            IProgress<string> progress, CancellationTokenSource cts, out List<ScoringPointGroupResult> markResult)
+        {
+            markResult = new List<ScoringPointGroupResult>();
+            return Mark(ksPath, questResourcePath, option, progress, cts);
         }
 
         protected double m_dMarkScoreSum = 0;

@@ -1,9 +1,5 @@
-using Microsoft.Office.Interop.Word;
-using IWshRuntimeLibrary;
 using System.IO;
 using File = System.IO.File;
-using NPOI.XSSF.UserModel;
-using TALVEVEX.DorsaLin.FindParse;
 using TALVEVEX.DorsaLin.BasicOperAndNet.FindParse.Utils;
 
 namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse

@@ -16,8 +16,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using TALVEVEX.DorsaLin.DorsaLinRule.KsAnswer;
-using TALVEVEX.QB.FileOperationItem.Mark.Interface;
-using TALVEVEX.QB.FileOperationItem.Mark;
 using System.Xml.Linq;
 
 namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse
@@ -391,6 +389,14 @@ namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse
             }
             // Reached by the file-based branches after a successful read.
             return ksStr;
+        }
+
+        /// <summary>
+        /// 获取查找参数转换为字符串结果
+        /// </summary>
+        public override string GetFindParseParamToString()
+        {
+            return "要查找解析的属性为：" + PropKey + "(" + PropKeyDesc + ")";
         }
 
         #region 私有方法

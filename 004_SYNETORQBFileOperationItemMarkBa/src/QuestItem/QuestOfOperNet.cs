@@ -20,13 +20,13 @@ namespace SYNETOR.QB.FileOperationItem.Mark.BasicOperAndNet.Ext.QuestItem
             WELSAVIO12MKAnswerStateDetermine answerState = new WELSAVIO12MKAnswerStateDetermine();
             foreach (ScorePointGroup spGroup in SpGroupLst)
             {
-                string[] determinesArray = this.GetArrayItems(spGroup.DetermineFile);
+                List<string> determinesArray = this.GetArrayItems(spGroup.DetermineFile);
                 foreach (string dtFile in determinesArray)
                 {
                     answerState.AddFileEntry(dtFile);
                 }
 
-                string[] judgeAnswerDirs = this.GetArrayItems(spGroup.JudgeAnswerFolder);
+                List<string> judgeAnswerDirs = this.GetArrayItems(spGroup.JudgeAnswerFolder);
                 foreach (string jaDir in judgeAnswerDirs)
                 {
                     answerState.AddDirectoryEntry(jaDir);
@@ -76,7 +76,7 @@ namespace SYNETOR.QB.FileOperationItem.Mark.BasicOperAndNet.Ext.QuestItem
             int groupIndex = 0;
             foreach (ScorePointGroup spg in this.SpGroupLst)
             {
-                if (cts.Token.IsCancellationRequested)
+                if (cts != null && cts.Token.IsCancellationRequested)
                 {
                     this.LogProgressWrite(progress, "用户取消评分......");
                     m_strMarkScoreDetails = sb.ToString();
@@ -103,7 +103,7 @@ namespace SYNETOR.QB.FileOperationItem.Mark.BasicOperAndNet.Ext.QuestItem
                     spIndex++;
                     try
                     {
-                        if (cts.Token.IsCancellationRequested)
+                        if (cts != null && cts.Token.IsCancellationRequested)
                         {
                             this.LogProgressWrite(progress, "用户取消评分......");
                             FileOperationMarkResult result = new FileOperationMarkResult()

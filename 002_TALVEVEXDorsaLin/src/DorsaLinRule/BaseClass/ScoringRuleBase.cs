@@ -35,6 +35,25 @@ namespace TALVEVEX.DorsaLin.DorsaLinRule.BaseClass
             return ScoringDetail;
         }
 
+        /// <summary>
+        /// 考生作答是否满足规则；规则组按RuleOperType（0并且，1或）判断各子规则，具体规则由派生类重写
+        /// </summary>
+        public virtual bool IsMatchRule(IKsAnswer ksAnswer)
+        {
+            ScoringDetail = "";
+            bool isMatch = RuleOperType == 0 && _lstScoringRule.Count > 0;
+            foreach (IScoringRule sr in _lstScoringRule)
+            {
+                bool subMatch = sr.IsMatchRule(ksAnswer);
+                ScoringDetail += sr.GetScoringDetails() + "\r\n";
+                if (subMatch != (RuleOperType == 0))
+                {
+                    return subMatch;
+                }
+            }
+            return isMatch;
+        }
+
         public void AddScoringRule(IScoringRule sr)
         {
             _lstScoringRule.Add(sr);

@@ -1,4 +1,3 @@
-using TALVEVEX.DorsaLin.DorsaLinRule.Access;
 
 namespace TALVEVEX.DorsaLin.DorsaLinRule.DB
 {

@@ -17,7 +17,7 @@ namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse.Utils
             xmlFile = Path.Combine(filePath, ccFile);
             if (!File.Exists(xmlFile))
             {
-                throw new Interface.CommonData.IllegalMarkParamException("WinOsUtils", "未找到Os仿真配置文件");
+                throw new SYNETOR.QB.FileOperationItem.Mark.Interface.CommonData.IllegalMarkParamException("WinOsUtils", "未找到Os仿真配置文件");
             }
         }
         /// <summary>

@@ -1,6 +1,5 @@
 using SYNETOR.QB.FileOperationItem.Mark;
 using TALVEVEX.DorsaLin.BasicOperAndNet.FindParse;
-using TALVEVEX.DorsaLin.FindParse;
 using TALVEVEX.DorsaLin.BasicOperAndNet.FindParse;
 using TALVEVEX.DorsaLin.DorsaLinRule;
 using System;

@@ -19,6 +19,6 @@ namespace Microsoft.Office.Interop.Excel
 		int Count { [DispId(118)] get; }
 
 		[IndexerName("_Default")]
-		object this[[In][MarshalAs(UnmanagedType.Struct)] object Index] { [DispId(0)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+		dynamic this[[In][MarshalAs(UnmanagedType.Struct)] object Index] { [DispId(0)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
 	}
 }

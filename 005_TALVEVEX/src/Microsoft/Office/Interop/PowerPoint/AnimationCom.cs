@@ -148,11 +148,11 @@ namespace Microsoft.Office.Interop.PowerPoint
 	{
 		/// <summary>
 		/// Index is an optional VARIANT, so C# may omit it and Type.Missing is sent, and the
-		/// IDispatch result comes back as a plain object that must be cast or used through dynamic.
+		/// IDispatch result comes back as dynamic and is used late-bound.
 		/// </summary>
 		[DispId(157)]
 		[return:MarshalAs(UnmanagedType.IDispatch)]
-		object DataLabels([In]
+		dynamic DataLabels([In]
 			[Optional]
 			[MarshalAs(UnmanagedType.Struct)] object Index);
 
@@ -188,7 +188,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
 		[DispId(70)]
 		[return:MarshalAs(UnmanagedType.IDispatch)]
-		object Points([In]
+		dynamic Points([In]
 			[Optional]
 			[MarshalAs(UnmanagedType.Struct)] object Index);
 

@@ -12,7 +12,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
         /// <summary>
         /// Parent
         /// </summary>
-        object Parent { [System.Runtime.InteropServices.DispIdAttribute(150)]
+        dynamic Parent { [System.Runtime.InteropServices.DispIdAttribute(150)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)]
         get; }
         
@@ -45,6 +45,11 @@ namespace Microsoft.Office.Interop.PowerPoint {
         Walls BackWall { [System.Runtime.InteropServices.DispIdAttribute(2378)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
         get; }
+        
+        /// <summary>
+        /// Floor
+        /// </summary>
+        dynamic Floor { get; }
         
         /// <summary>
         /// ChartStyle
@@ -157,7 +162,7 @@ namespace Microsoft.Office.Interop.PowerPoint {
         [System.Runtime.InteropServices.LCIDConversionAttribute(1)]
         [System.Runtime.InteropServices.DispIdAttribute(2043)]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)]
-        object SeriesCollection([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.OptionalAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] object Index);
+        dynamic SeriesCollection([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.OptionalAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] object Index);
     }
     
     /// <summary>
@@ -242,6 +247,11 @@ namespace Microsoft.Office.Interop.PowerPoint {
         /// </summary>
         double Height { [System.Runtime.InteropServices.DispIdAttribute(2022)]
         get; }
+        
+        /// <summary>
+        /// Text
+        /// </summary>
+        string Text { get; }
     }
     
     /// <summary>

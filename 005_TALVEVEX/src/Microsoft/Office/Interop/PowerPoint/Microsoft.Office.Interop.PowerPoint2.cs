@@ -41,7 +41,7 @@ namespace Microsoft.Office.Interop.PowerPoint
     [System.Runtime.InteropServices.ComImport()]
     public interface Hyperlink
     {
-        object Parent
+        dynamic Parent
         {
             [System.Runtime.InteropServices.DispId(2002)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)]
@@ -565,7 +565,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             get;
         }
 
-        object Object
+        dynamic Object
         {
             [System.Runtime.InteropServices.DispId(2004)]
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)]

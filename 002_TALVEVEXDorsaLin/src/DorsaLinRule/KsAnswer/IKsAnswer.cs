@@ -1,0 +1,18 @@
+namespace TALVEVEX.DorsaLin.DorsaLinRule.KsAnswer
+{
+    /// <summary>
+    /// 考生作答
+    /// </summary>
+    public interface IKsAnswer
+    {
+        /// <summary>
+        /// 作答的描述
+        /// </summary>
+        string GetKsAnswerDesc();
+
+        /// <summary>
+        /// 作答信息
+        /// </summary>
+        string GetKsAnswerInfo();
+    }
+}
