@@ -1,7 +1,8 @@
 using System.Collections.Generic;
-using TALVEVEX.NIT.IESimulator.Utils;
+using TALVEVEX.DorsaLin.BasicOperAndNet.FindParse.Utils;
 using TALVEVEX.NIT.IESimulator.DAO;
 using TALVEVEX.NIT.IESimulator.Model;
+using TALVEVEX.DorsaLin.BasicOperAndNet.FindParse.OsSimulXml;
 
 namespace TALVEVEX.NIT.IESimulator.BLL
 {

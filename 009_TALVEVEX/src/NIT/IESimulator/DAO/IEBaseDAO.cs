@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using TALVEVEX.NIT.IESimulator.Utils;
+using TALVEVEX.DorsaLin.BasicOperAndNet.FindParse.Utils;
 
 namespace TALVEVEX.NIT.IESimulator.DAO
 {

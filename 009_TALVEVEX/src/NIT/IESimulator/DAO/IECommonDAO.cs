@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using TALVEVEX.NIT.IESimulator.Model;
+using TALVEVEX.DorsaLin.BasicOperAndNet.FindParse.OsSimulXml;
 
 namespace TALVEVEX.NIT.IESimulator.DAO
 {

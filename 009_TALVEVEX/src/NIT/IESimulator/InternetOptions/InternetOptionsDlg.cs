@@ -10,6 +10,7 @@
 using TALVEVEX.DorsaLin.Log;
 using TALVEVEX.NIT.IESimulator.BLL;
 using TALVEVEX.NIT.IESimulator.Model;
+using TALVEVEX.DorsaLin.BasicOperAndNet.FindParse.OsSimulXml;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -73,7 +74,7 @@ namespace TALVEVEX.NIT.IESimulator.InternetOptions {
       dataModel = osBll.LoadXmlNode(dataModel);
       if (dataModel != null) {
         string val = dataModel.GetNodePropVal("IsDelViewHistoryWhenQuit");
-        // A missing property gives null, which compares false, so anything other than the string 1
+        // A missing property gives "", which compares false, so anything other than the string 1
         // leaves the box unchecked.
         chbDelHistoryWhenQuit.Checked = "1".Equals(val) ? true : false;
         // The start-up radio buttons are enabled only while history is not deleted on exit.
