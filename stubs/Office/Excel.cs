@@ -44,6 +44,10 @@ namespace Microsoft.Office.Interop.Excel
 		XlSheetVisibility Visible { get; }
 		Tab Tab { get; }
 		dynamic Range { get; }
+		Shapes Shapes { get; }
+		dynamic ListObjects { get; }
+		dynamic ChartObjects([Optional] object Index);
+		dynamic PivotTables([Optional] object Index);
 		void Activate();
 	}
 
@@ -121,6 +125,7 @@ namespace Microsoft.Office.Interop.Excel
 	[ComImport, TypeIdentifier, Guid("00024431-0000-0000-C000-000000000046")]
 	public interface Hyperlink
 	{
+		string Address { get; }
 	}
 
 	[ComImport, TypeIdentifier, Guid("000C0317-0000-0000-C000-000000000046")]

@@ -33,6 +33,8 @@ namespace Microsoft.Office.Interop.PowerPoint
 	[ComImport, TypeIdentifier, Guid("f0b4b1a4-1b9e-5b43-9c1e-3d0b7c2a6f02")]
 	public interface Slide
 	{
+		int SlideID { get; }
+		int SlideIndex { get; }
 		int sectionIndex { get; }
 		PpSlideLayout Layout { get; }
 		CustomLayout CustomLayout { get; }
@@ -294,6 +296,8 @@ namespace Microsoft.Office.Interop.PowerPoint
 	[TypeIdentifier("91493440-5a91-11cf-8700-00aa0060263b", "Microsoft.Office.Interop.PowerPoint.PpSlideShowAdvanceMode")]
 	public enum PpSlideShowAdvanceMode
 	{
+		ppSlideShowManualAdvance = 1,
+		ppSlideShowUseSlideTimings = 2,
 	}
 
 	[TypeIdentifier("91493440-5a91-11cf-8700-00aa0060263b", "Microsoft.Office.Interop.PowerPoint.PpSlideShowRangeType")]

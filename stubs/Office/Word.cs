@@ -31,14 +31,25 @@ namespace Microsoft.Office.Interop.Word
 	public interface _Document
 	{
 		Application Application { get; }
+		dynamic BuiltInDocumentProperties { get; }
 		Range Content { get; }
+		dynamic ContentControls { get; }
+		dynamic DocumentTheme { get; }
+		dynamic Fields { get; }
+		dynamic Footnotes { get; }
+		dynamic Hyperlinks { get; }
 		dynamic InlineShapes { get; }
+		dynamic ListTemplates { get; }
+		dynamic MailMerge { get; }
+		dynamic OMaths { get; }
 		dynamic PageSetup { get; }
 		dynamic Paragraphs { get; }
 		dynamic Sections { get; }
 		Shapes Shapes { get; }
+		dynamic Tables { get; }
 		dynamic TablesOfContents { get; }
 		dynamic TablesOfFigures { get; }
+		string WordOpenXML { get; }
 		void Activate();
 		void Close([Optional] ref object SaveChanges, [Optional] ref object OriginalFormat, [Optional] ref object RouteDocument);
 		int ComputeStatistics(WdStatistic Statistic, [Optional] ref object IncludeFootnotesAndEndnotes);
@@ -56,6 +67,7 @@ namespace Microsoft.Office.Interop.Word
 		int Start { get; }
 		int End { get; }
 		string Text { get; }
+		dynamic Font { get; }
 		dynamic Paragraphs { get; }
 		dynamic ParagraphStyle { get; }
 		dynamic get_Information(WdInformation Type);
@@ -78,6 +90,7 @@ namespace Microsoft.Office.Interop.Word
 	public interface Field
 	{
 		Range Code { get; }
+		Range Result { get; }
 	}
 
 	[ComImport, TypeIdentifier, Guid("0002099F-0000-0000-C000-000000000046")]
@@ -226,6 +239,7 @@ namespace Microsoft.Office.Interop.Word
 	{
 		wdActiveEndAdjustedPageNumber = 1,
 		wdActiveEndSectionNumber = 2,
+		wdActiveEndPageNumber = 3,
 	}
 
 	[TypeIdentifier("00020905-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Word.WdInlineShapeType")]
@@ -255,6 +269,20 @@ namespace Microsoft.Office.Interop.Word
 	[TypeIdentifier("00020905-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Word.WdPageBorderArt")]
 	public enum WdPageBorderArt
 	{
+	}
+
+	[TypeIdentifier("00020905-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Word.WdParagraphAlignment")]
+	public enum WdParagraphAlignment
+	{
+		wdAlignParagraphLeft = 0,
+		wdAlignParagraphCenter = 1,
+		wdAlignParagraphRight = 2,
+		wdAlignParagraphJustify = 3,
+		wdAlignParagraphDistribute = 4,
+		wdAlignParagraphJustifyMed = 5,
+		wdAlignParagraphJustifyHi = 7,
+		wdAlignParagraphJustifyLow = 8,
+		wdAlignParagraphThaiJustify = 9,
 	}
 
 	[TypeIdentifier("00020905-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Word.WdRelativeHorizontalPosition")]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SYNETOR.QB.FileOperationItem.Mark.Interface.Parse;
+using SYNETOR.QB.FileOperationItem.Mark.Interface.CommonData;
 using Microsoft.Office.Interop.Excel;
 using TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.ExcelParseParam;
 using TALVEVEX.DorsaLin.DorsaLinRule.KsAnswer;
@@ -13,6 +14,61 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
     /// </summary>
     public class ExcelParseParamOfParaFont:AbstracExcelParamOfParaFont
     {
+        /// <summary>
+        /// 获取考生答案：与ExcelParseParamOfParaFontXml相同的属性（筛选区域、高级筛选的条件区域）
+        /// </summary>
+        public override IKsAnswer GetKsAnswer(object obj, string scoringResourcePath)
+        {
+            _Workbook objWb = obj as _Workbook;
+            if (objWb == null)
+            {
+                throw new IllegalMarkParamException("ExcelParseParamOfParaFont", "不是要求的MSExcel._Workbook类型！");
+            }
+            QuestPropKey.ExcelParaFontEnu skey;
+            try
+            {
+                skey = (QuestPropKey.ExcelParaFontEnu)Enum.Parse(typeof(QuestPropKey.ExcelParaFontEnu), OpvbKey.PropKey, true);
+            }
+            catch (Exception)
+            {
+                skey = QuestPropKey.ExcelParaFontEnu.NotSupport;
+            }
+            KsAnswerOfString qAnswe = new KsAnswerOfString();
+            if (skey != QuestPropKey.ExcelParaFontEnu.FilterDatabaseRange && skey != QuestPropKey.ExcelParaFontEnu.CriteriaRange)
+            {
+                qAnswe.ErrInfo = "不支持的属性类型！";
+                return qAnswe;
+            }
+            bool found = false;
+            foreach (Worksheet ws in objWb.Worksheets)
+            {
+                found = found || ws.Name.Equals(this.SheetName, StringComparison.OrdinalIgnoreCase);
+            }
+            if (!found && (SheetNameAlias <= 0 || objWb.Worksheets.Count < SheetNameAlias))
+            {
+                qAnswe.ErrInfo = "不存在'" + this.SheetName + "'Sheet";
+                return qAnswe;
+            }
+            //内置名称：_xlnm._FilterDatabase 在对象模型中为“Sheet名!_FilterDatabase”，_xlnm.Criteria 为“Sheet名!Criteria”
+            string builtInName = skey == QuestPropKey.ExcelParaFontEnu.FilterDatabaseRange ? "_FilterDatabase" : "Criteria";
+            foreach (dynamic name in objWb.Names)
+            {
+                string itemName = name.Name;
+                if (itemName.Substring(itemName.IndexOf('!') + 1) == builtInName)
+                {
+                    string Txt = ((string)name.RefersTo).TrimStart('=');
+                    Txt = Txt.Substring(Txt.IndexOf('!') + 1);
+                    if (Txt.Contains("$") && Txt.Contains(":"))
+                    {
+                        Txt = Txt.Replace("$", "");
+                    }
+                    qAnswe.KsAnswerTxt = Txt;
+                    break;
+                }
+            }
+            return qAnswe;
+        }
+
 
         private IKsAnswer GetDataValidationContent3(_Workbook objWb, Worksheet sheet, Range fndRange)
         {
