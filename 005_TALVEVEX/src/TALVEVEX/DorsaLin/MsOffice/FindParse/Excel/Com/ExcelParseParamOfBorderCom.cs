@@ -117,7 +117,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
             }
 
             Excel.Range msRange =
-                ((Excel._Worksheet)msWorksheet)[Row, Range];
+                ((Excel._Worksheet)msWorksheet).Range[Row, Range];
             if (msRange == null)
             {
                 ksAnswer.ErrInfo = "根据参数未找到指定的Range";

@@ -62,7 +62,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
             return result;
         }
 
-        private object GetChartObject(Microsoft.Office.Interop.Excel.Chart chartObj, ref string type)
+        private dynamic GetChartObject(Microsoft.Office.Interop.Excel.Chart chartObj, ref string type)
         {
             object chartNodeObj = null;
             if (Define1.Contains("绘图区："))

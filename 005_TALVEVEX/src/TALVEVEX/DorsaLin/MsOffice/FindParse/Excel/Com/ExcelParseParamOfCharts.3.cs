@@ -12,7 +12,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
         private string GetChartFormat(Chart chartObj)
         {
             string shapeName = "";
-            dynamic chart = base.GetChartObject(chartObj, ref shapeName);
+            dynamic chart = GetChartObject(chartObj, ref shapeName);
             string format = "";
             if (chart != null)
             {

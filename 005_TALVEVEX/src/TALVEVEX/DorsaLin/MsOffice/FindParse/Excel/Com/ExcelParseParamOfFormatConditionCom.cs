@@ -12,7 +12,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
     /// <summary>
     /// 分析excel中条件格式的参数
     /// </summary>
-    public class ExcelParseParamOfFormatConditionCom : AbstractExcelParseParamOfFormatCondition
+    public partial class ExcelParseParamOfFormatConditionCom : AbstractExcelParseParamOfFormatCondition
     {
         public override IKsAnswer GetKsAnswer(object obj, string scoringResourcePath)
         {

@@ -36,7 +36,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                 ckey = PptBodyEnum.NotSupport;
             }
 
-            IKsAnswer ksanswer = new KsAnswerOfString();
+            KsAnswerOfString ksanswer = new KsAnswerOfString();
             if (ckey == PptBodyEnum.NotSupport)
             {
                 ksanswer.ErrInfo = "不支持的属性类型！";

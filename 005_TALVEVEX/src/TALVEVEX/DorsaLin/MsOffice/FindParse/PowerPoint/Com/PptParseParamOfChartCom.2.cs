@@ -12,7 +12,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
     /// <summary>
     /// 图表对象参数解析器
     /// </summary>
-    public class PptParseParamOfChartCom : AbstractPptParseParamOfChart
+    public partial class PptParseParamOfChartCom : AbstractPptParseParamOfChart
     {
         public override IKsAnswer GetKsAnswer(Object obj, String scoringResourcePath)
         {

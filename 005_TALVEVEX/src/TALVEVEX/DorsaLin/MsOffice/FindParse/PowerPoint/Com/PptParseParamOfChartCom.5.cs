@@ -3,7 +3,7 @@ using TALVEVEX.DorsaLin.DorsaLinRule.KsGroup;
 using TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.PptParseParam;
 namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
 {
-    public class PptParseParamOfChartCom : AbstractPptParseParamOfChart
+    public partial class PptParseParamOfChartCom : AbstractPptParseParamOfChart
     {
         /// <summary>
         /// 获取数据标签的格式

@@ -35,7 +35,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
     /// fileOperationItemMarkPowerPointing.SaveFileCopy();
     /// </code>
     /// </example>
-    public class PptParseParamOfChartCom : AbstractPptParseParamOfChart
+    public partial class PptParseParamOfChartCom : AbstractPptParseParamOfChart
     {
         public const string StringSplitConst = ",";
     }

@@ -14,7 +14,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
     /// <summary>
     /// 参数：3级节点 《格式：图片》
     /// </summary>
-    public class WordParseParamOfFormatPictureCom : AbstractWordParseParamOfFormatPicture
+    public partial class WordParseParamOfFormatPictureCom : AbstractWordParseParamOfFormatPicture
     {
         /// <summary>
         /// 获取项目属性值

@@ -9,7 +9,7 @@ using SYNETOR.QB.FileOperationItem.Mark.Interface.CommonData;
 
 namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
 {
-    public class WordParseParamOfShapeCom:AbstractWordParseParamOfShape
+    public partial class WordParseParamOfShapeCom:AbstractWordParseParamOfShape
     {
         private TALVEVEX.DorsaLin.Log.ILogger log = TALVEVEX.DorsaLin.Log.LoggerClient.GetLogger("WordParseParamOfShapeCom");
         #region 实现的抽象方法GetKsAnswer

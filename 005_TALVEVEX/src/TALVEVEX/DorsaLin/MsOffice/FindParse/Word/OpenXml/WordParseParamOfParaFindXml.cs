@@ -238,7 +238,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                                 switch (psp.Path.Value)
                                 {
                                     case PathShadeTypeValues.Circle:sb.Append("射线");break;
-                                    case PathShadeTypeValues.Rectangle:sb.Append("矩形");break;
+                                    case PathShadeTypeValues.Rect:sb.Append("矩形");break;
                                     case PathShadeTypeValues.Shape:sb.Append("路径");break;
                                 }
                             }
@@ -632,7 +632,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                         if (psp != null)
                         {
                             string d = "";
-                            if (psp.Path.Value == PathShadeTypeValues.Circle || psp.Path.Value == PathShadeTypeValues.Rectangle)
+                            if (psp.Path.Value == PathShadeTypeValues.Circle || psp.Path.Value == PathShadeTypeValues.Rect)
                             {
                                 //方向判断1
                                 int t = (int)psp.FillToRectangle.Top;
@@ -665,7 +665,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                             switch (psp.Path.Value)
                             {
                                 case PathShadeTypeValues.Circle: sb.Append(string.Format("射线|方向:{0}", d)); break;
-                                case PathShadeTypeValues.Rectangle: sb.Append(string.Format("矩形|方向:{0}", d)); break;
+                                case PathShadeTypeValues.Rect: sb.Append(string.Format("矩形|方向:{0}", d)); break;
                                 case PathShadeTypeValues.Shape: sb.Append("路径"); break;
                             }
                         }

@@ -4,7 +4,7 @@ using Microsoft.Office.Core;
 
 namespace SYNETOR.QB.FileOperationItem.Mark.MsOffice.FindParse.PowerPoint.Utils
 {
-    public class PptComUntils
+    public partial class PptComUntils
     {
         public static string FindWordArtStyle(dynamic txtFrame, string find,string propName)
         {
