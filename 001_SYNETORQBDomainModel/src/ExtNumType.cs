@@ -135,7 +135,7 @@ namespace SYNETOR.QB.DomainModel
 				num = Convert.ToDouble(valueCompressString.Replace(",", "."),
 					CultureInfo.InvariantCulture);
 			}
-			catch (Exception)
+			catch (System.Exception)
 			{
 				return false;
 			}

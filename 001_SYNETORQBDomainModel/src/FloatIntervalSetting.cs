@@ -9,9 +9,9 @@ namespace SYNETOR.QB.DomainModel
     {
         private const float _minResolution = 0.000000001f;
 
-        float? UpperBound { get; set; }
+        [Newtonsoft.Json.JsonProperty] float? UpperBound { get; set; }
 
-        float? LowerBound { get; set; }
+        [Newtonsoft.Json.JsonProperty] float? LowerBound { get; set; }
 
         public bool ContainValue(float value)
         {

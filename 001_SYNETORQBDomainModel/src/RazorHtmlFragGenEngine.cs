@@ -20,7 +20,7 @@ namespace SYNETOR.QB.DomainModel
 
 		public string GenerateHtmlFrag(string template, string key, object viewModel)
 		{
-			return RazorEngine.Engine.Razor.RunCompile(template, key, null, viewModel);
+			return RazorTemplates.Service.Parse(template, viewModel, null, key);
 		}
 	}
 }

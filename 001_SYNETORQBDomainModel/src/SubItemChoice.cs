@@ -106,7 +106,7 @@ namespace SYNETOR.QB.DomainModel
 		private static string GetHtmlTplFrag()
 		{
 			string result;
-			using (Stream stream = Assembly.Load("DomainModel").GetManifestResourceStream("WELSAVIO.DomainModel.WELSAVIO.DomainModel.QuestionItem.SubItem.Frags.11.html"))
+			using (Stream stream = typeof(SubItemChoice).Assembly.GetManifestResourceStream("WELSAVIO.DomainModel.WELSAVIO.DomainModel.QuestionItem.SubItem.Frags.11.html"))
 			using (StreamReader reader = new StreamReader(stream))
 				result = reader.ReadToEnd();
 			return result;

@@ -102,7 +102,7 @@ namespace SYNETOR.QB.DomainModel
 		private static string GetHtmlTplFrag()
 		{
 			string result = null;
-			using (Stream stream = Assembly.Load("SYNETOR.QB.DomainModel").GetManifestResourceStream("SYNETOR.QB.DomainModel.QuestionItem.SubItem.Frags.41.html"))
+			using (Stream stream = typeof(SubItemFileOperation).Assembly.GetManifestResourceStream("SYNETOR.QB.DomainModel.QuestionItem.SubItem.Frags.41.html"))
 			using (StreamReader reader = new StreamReader(stream))
 			{
 				result = reader.ReadToEnd();

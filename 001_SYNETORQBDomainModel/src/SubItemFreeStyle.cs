@@ -158,7 +158,7 @@ namespace SYNETOR.QB.DomainModel
 		private static string GetHtmlTplFrag(string tplFragKey)
 		{
 			string tpl = null;
-			using (var stream = Assembly.Load("SYNETOR.QB.DomainModel").GetManifestResourceStream("SYNETOR.QB.DomainModel.QuestionItem.SubItem.Frags." + tplFragKey + ".html"))
+			using (var stream = typeof(SubItemFreeStyle).Assembly.GetManifestResourceStream("SYNETOR.QB.DomainModel.QuestionItem.SubItem.Frags." + tplFragKey + ".html"))
 			{
 				using (var rdr = new StreamReader(stream))
 				{

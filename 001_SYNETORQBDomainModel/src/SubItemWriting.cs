@@ -88,7 +88,7 @@ namespace SYNETOR.QB.DomainModel
 		private static string GetHtmlTplFrag()
 		{
 			string tpl = null;
-			using (var stream = Assembly.Load("SYNETOR.QB.DomainModel").GetManifestResourceStream("SYNETOR.QB.DomainModel.QuestionItem.SubItem.Frags.31.html"))
+			using (var stream = typeof(SubItemWriting).Assembly.GetManifestResourceStream("SYNETOR.QB.DomainModel.QuestionItem.SubItem.Frags.31.html"))
 			{
 				using (var rdr = new StreamReader(stream))
 				{

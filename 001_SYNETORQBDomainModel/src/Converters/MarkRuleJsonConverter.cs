@@ -50,18 +50,27 @@ namespace SYNETOR.QB.DomainModel.Converters
                     case MarkRuleImplementer.ChoiceMarkRule:
                         return JsonConvert.DeserializeObject<ChoiceMarkRule>(jObject.ToString());
                     case MarkRuleImplementer.CombineMarkRule:
-                        return JsonConvert.DeserializeObject<CombineMarkRule>(jObject.ToString());
+                        return Populate(new CombineMarkRule(), jObject, serializer);
                     case MarkRuleImplementer.FloatCompareMarkRule:
                         return JsonConvert.DeserializeObject<FloatCompareMarkRule>(jObject.ToString());
                     case MarkRuleImplementer.IntCompareMarkRule:
                         return JsonConvert.DeserializeObject<IntCompareMarkRule>(jObject.ToString());
                     case MarkRuleImplementer.MarkRuleNotWrapper:
-                        return JsonConvert.DeserializeObject<MarkRuleNotWrapper>(jObject.ToString());
+                        return Populate(new MarkRuleNotWrapper(null), jObject, serializer);
                     case MarkRuleImplementer.StringCompareMarkRule:
                         return JsonConvert.DeserializeObject<StringCompareMarkRule>(jObject.ToString());
                 }
             }
             throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// 含子规则的规则：子规则（IMarkRule）经 serializer 中的本转换器读出
+        /// </summary>
+        private IMarkRule Populate(IMarkRule rule, JObject jObject, JsonSerializer serializer)
+        {
+            serializer.Populate(jObject.CreateReader(), rule);
+            return rule;
         }
     }
 }

@@ -18,6 +18,18 @@ namespace SYNETOR.QB.DomainModel.Entity
     {
         All = 0,
         WithoutExclude = 1,
-        OnlyExclude = 2
+        OnlyExclude = 2,
+
+        /// <summary>
+        /// 不保留压缩包中的目录：全部文件直接解压到指定目录下
+        /// </summary>
+        Flat = 3,
+
+        // 程序（008）使用的同义名称：按原有目录结构全部解压（覆盖同名文件、与已有目录合并）
+        Overwrite = All,
+        Directory = All,
+        MergeRecursively = All,
+        Original = All,
+        NoValidation = All
     }
 }

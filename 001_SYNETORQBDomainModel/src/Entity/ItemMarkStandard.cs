@@ -62,7 +62,7 @@ namespace SYNETOR.QB.DomainModel.Entity
                 {
                     if (this.Interactions == null)
                     {
-                        throw new Exception($"必须为评分标准设置关联的交互");
+                        throw new System.Exception($"必须为评分标准设置关联的交互");
                     }
 
                     SortedSet<int> interactionSeqSeq = new SortedSet<int>();
@@ -73,12 +73,12 @@ namespace SYNETOR.QB.DomainModel.Entity
 
                         if (!int.TryParse(strSeq, out seq))
                         {
-                            throw new Exception($"无效的交互序号：{strSeq}");
+                            throw new System.Exception($"无效的交互序号：{strSeq}");
                         }
 
                         if (interactionSeqSeq.Contains(seq))
                         {
-                            throw new Exception($"重复包含的交互序号：{seq}");
+                            throw new System.Exception($"重复包含的交互序号：{seq}");
                         }
 
                         interactionSeqSeq.Add(seq);

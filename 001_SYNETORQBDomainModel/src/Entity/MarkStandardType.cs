@@ -9,6 +9,13 @@ namespace SYNETOR.QB.DomainModel.Entity
     {
         Manual = 1,
         Rules = 2,
-        FileOperation = 3
+        FileOperation = 3,
+
+        // 程序（008）使用的同义名称
+        ChoiceAnswers = Rules,
+        OperationReplyState = FileOperation,
+        MarkRealTimeData = FileOperation,
+        LabelReplyState = Manual,
+        Dispensed = Manual
     }
 }

@@ -32,7 +32,7 @@ namespace SYNETOR.QB.DomainModel.Entity
             HtmlDocument rootTemplate = new HtmlDocument();
 
             //从本程序集加载Root.html
-            using (Stream stream = Assembly.Load("SYNETOR.QB.DomainModel")
+            using (Stream stream = typeof(Paper).Assembly
                 .GetManifestResourceStream("SYNETOR.QB.DomainModel.Layout.Frags.Root.html"))
             {
                 using (StreamReader sr=new StreamReader(stream))

@@ -14,6 +14,12 @@ namespace SYNETOR.QB.DomainModel.Entity
         MarkFile = 7,
         MaterialFile = 8,
         SampleFile = 9,
+
+        // 程序（008）使用的名称：素材文件的同义名称；图片
+        Material = MaterialFile,
+        COMMON = MaterialFile,
+        PaperDataFile = MaterialFile,
+        Picture = 10,
     }
 
     /// <summary>

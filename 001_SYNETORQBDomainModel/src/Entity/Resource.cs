@@ -69,6 +69,15 @@ namespace SYNETOR.QB.DomainModel.Entity
                         FileUtils.EnsureDirectoryDeleted(websitefd[0],true);
                     }
                     return result;
+                case MaterialExtractOption.Flat:
+                    var flatDir = Path.Combine(path, Guid.NewGuid().ToString("N"));
+                    var flatResult = this.ResourceData.ExtractToPath(flatDir, extract, password);
+                    foreach (var file in Directory.GetFiles(flatDir, "*", SearchOption.AllDirectories))
+                    {
+                        File.Copy(file, Path.Combine(path, Path.GetFileName(file)), true);
+                    }
+                    FileUtils.EnsureDirectoryDeleted(flatDir, true);
+                    return flatResult.Select(x => Path.Combine(path, Path.GetFileName(x))).ToList();
 
    
             }

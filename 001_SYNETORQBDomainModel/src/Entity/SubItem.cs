@@ -95,7 +95,7 @@ namespace SYNETOR.QB.DomainModel.Entity
                         this.Data = SYNETOR.Infrastructure.Json.JsonUtils.Serialize<Dictionary<string, object>>(ps);
                     }catch(Exception){}
 
-                    this._concreteSubItem = (SYNETOR.QB.DomainModel.Entity.IConcreteSubItem)
+                    this._concreteSubItem = (SYNETOR.QB.DomainModel.IConcreteSubItem)
                         Newtonsoft.Json.JsonConvert.DeserializeObject(this.Data, this.SubItemType.ConcreteClass());
                 }
                 this._concreteSubItem.Owner = this;

@@ -24,6 +24,11 @@ namespace SYNETOR.QB.DomainModel.Entity
 
         [Description("库集式填空题")]
         GapMatch=61,
+
+        // 程序（008）使用的同义名称
+        ChoiceQuestionWithSingleAnswerSingleMedia = Choice,
+        FileOperation = Operate,
+        OperationFile = Operate,
     }
 
 }

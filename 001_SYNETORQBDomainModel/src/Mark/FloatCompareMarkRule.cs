@@ -30,7 +30,7 @@ namespace SYNETOR.QB.DomainModel.Mark
             }
             else
             {
-                return data[0] != null && Evaluate((float)data[0]);
+                return data[0] != null && Evaluate(System.Convert.ToSingle(data[0]));
             }
         }
         /// <summary>

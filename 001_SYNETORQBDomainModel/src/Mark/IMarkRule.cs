@@ -40,7 +40,7 @@ namespace SYNETOR.QB.DomainModel.Mark
         /// <param name="startInteraction"></param>
         /// <param name="owner"></param>
         /// <returns></returns>
-        string GetShortTextDescription(int startInteraction, IMarkRule owner);
+        string GetShortTextDescription(int startInteraction, IMarkRule owner = null);
        
     }
 }

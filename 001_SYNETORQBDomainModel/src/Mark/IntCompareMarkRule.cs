@@ -32,7 +32,7 @@ namespace SYNETOR.QB.DomainModel.Mark
             }
             else
             {
-                return data[0] != null && Evaluate((int)data[0]);
+                return data[0] != null && Evaluate(System.Convert.ToInt32(data[0]));
             }
         }
         /// <summary>

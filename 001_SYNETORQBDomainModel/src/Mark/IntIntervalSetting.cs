@@ -5,7 +5,7 @@ namespace SYNETOR.QB.DomainModel.Mark
         /// <summary>
         /// 区间上限
         /// </summary>
-        private int? UpperBound
+        [Newtonsoft.Json.JsonProperty] private int? UpperBound
         {
             get;
             set;
@@ -14,7 +14,7 @@ namespace SYNETOR.QB.DomainModel.Mark
         /// <summary>
         /// 是否包含上限
         /// </summary>
-        private bool ContainUpper
+        [Newtonsoft.Json.JsonProperty] private bool ContainUpper
         {
             get;
             set;
@@ -22,7 +22,7 @@ namespace SYNETOR.QB.DomainModel.Mark
         /// <summary>
         /// 区间下限
         /// </summary>
-        private int? LowerBound
+        [Newtonsoft.Json.JsonProperty] private int? LowerBound
         {
             get;
             set;
@@ -30,7 +30,7 @@ namespace SYNETOR.QB.DomainModel.Mark
         /// <summary>
         /// 是否包含下限
         /// </summary>
-        private bool ContainLower
+        [Newtonsoft.Json.JsonProperty] private bool ContainLower
         {
             get;
             set;
@@ -73,6 +73,13 @@ namespace SYNETOR.QB.DomainModel.Mark
                 }
             }
             return true;
+        }
+
+        public override string ToString()
+        {
+            if (LowerBound == null && UpperBound == null) return string.Empty;
+
+            return $"{LowerBound}~{UpperBound}";
         }
     }
 }

@@ -5,7 +5,6 @@ using SYNETOR.Infrastructure.IO;
 using SYNETOR.Infrastructure.Office;
 using SYNETOR.Infrastructure.XmlSerialization;
 using SYNETOR.QB.DomainModel.Exception;
-using SYNETOR.QB.DomainModel.Item.OFO;
 using SYNETOR.QB.FileOperationItem.Mark.Interface.CommonData;
 using log4net;
 using Newtonsoft.Json;

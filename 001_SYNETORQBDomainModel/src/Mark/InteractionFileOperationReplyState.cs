@@ -5,7 +5,6 @@ using SYNETOR.Infrastructure.IO;
 using SYNETOR.Infrastructure.Office;
 using SYNETOR.Infrastructure.XmlSerialization;
 using SYNETOR.QB.DomainModel.Exception;
-using SYNETOR.QB.DomainModel.Item.OFO;
 using SYNETOR.QB.FileOperationItem.Mark.Interface.CommonData;
 using log4net;
 using Newtonsoft.Json;
@@ -123,7 +122,7 @@ namespace SYNETOR.QB.DomainModel.Mark
                         hidden = ((item.Attributes & FileAttributes.Hidden) > 0);
                         readOnly = ((item.Attributes & FileAttributes.ReadOnly) > 0);
                     }
-                    catch (Exception e)
+                    catch (System.Exception e)
                     {
                         if (log.IsWarnEnabled)
                         {
@@ -139,7 +138,7 @@ namespace SYNETOR.QB.DomainModel.Mark
                         {
                             hash = EncryptHelper.EncryptSHA1(FileUtils.ReadAllBytesShareWrite(item.FullName));
                         }
-                        catch (Exception e)
+                        catch (System.Exception e)
                         {
                             hash = DateTime.Now.ToString("yyyyMMddHHmmss");
                             if (log.IsWarnEnabled)
@@ -206,13 +205,13 @@ namespace SYNETOR.QB.DomainModel.Mark
                 {
                     try
                     {
-                        string thisHash = EncryptHelper.EncryptSHA1(FileUtils.ReadAllBytesShareWrite(Path.Combine(directory, thisEntryState.FullName)));
+                        string thisHash = EncryptHelper.EncryptSHA1(FileUtils.ReadAllBytesShareWrite(Path.Combine(directory, thisEntryState.FullName.Replace('\\', Path.DirectorySeparatorChar))));
                         if (thisHash != compareState.DataHash)
                         {
                             return false;
                         }
                     }
-                    catch (Exception e)
+                    catch (System.Exception e)
                     {
                         if (log.IsWarnEnabled)
                         {

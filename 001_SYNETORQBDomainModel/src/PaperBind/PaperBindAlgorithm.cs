@@ -405,7 +405,7 @@ namespace SYNETOR.QB.DomainModel.PaperBind
 
         public class ItemHolder
         {
-            public IList<IPropertyValue> AcceptItems { get; private set; }
+            public IList<Item> AcceptItems { get; private set; }
             public Dictionary<string, int> AcceptItemsIndexSet { get; private set; }
             public SortedSet<int> ExcludeItemsIndexSet { get; private set; }
             public int[] AcceptItemsShuffle { get; private set; }
@@ -455,7 +455,7 @@ namespace SYNETOR.QB.DomainModel.PaperBind
 
             public ItemHolder(IList<Item> items)
             {
-                AcceptItems = (IList<IPropertyValue>)items;
+                AcceptItems = items;
                 AcceptItemsIndexSet = new Dictionary<string, int>();
                 for (int i = 0; i < items.Count; i++)
                 {
