@@ -42,7 +42,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestXmlParse
                     var isSngMkRul = StringUtils.SetFindParam(chiXe.GetAttribute(XmlScoringResource.IsSingleMarkRule));
                     var wepName = chiXe.GetAttribute(XmlScoringResource.WepName);
                     var wepType = chiXe.GetAttribute(XmlScoringResource.WepType);
-                    var spd = new ScorePointDefineOfMsOffice {};
+                    var spd = new ScorePointDefineOfMsOffice { ScorePointName = wepName, ScorePointType = wepType };
                     IScoringRule scoringRule = null;
                     foreach (XmlNode chiXn in chiXe.ChildNodes)
                     {
