@@ -20,13 +20,21 @@ namespace WELSAVIO
         public static void Main()
         {
             //杀其他已经打开的相同进程
-            foreach (System.Diagnostics.Process process in System.Diagnostics.Process.GetProcessesByName(System.Diagnostics.Process.GetCurrentProcess().ProcessName))
+            foreach (System.Diagnostics.Process process in NativeUtils.GetProgramProcesses())
             {
                 if (process.Id != System.Diagnostics.Process.GetCurrentProcess().Id)
                 {
                     while (!process.HasExited)
                     {
-                        process.Kill();
+                        try
+                        {
+                            process.Kill();
+                        }
+                        catch (InvalidOperationException)
+                        {
+                            // 进程已退出（Mono 下被杀死的进程在回收前 HasExited 仍为 false，再次 Kill 即抛出此异常）
+                            break;
+                        }
                     }
                 }
             }

@@ -30,6 +30,14 @@ namespace CefSharp.WinForms
         public void Load(string url)
         {
             Address = url;
+            Invalidate();
+        }
+
+        // No page is drawn: the control shows the address it holds.
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            TextRenderer.DrawText(e.Graphics, Address, Font, ClientRectangle, ForeColor);
         }
 
         // The page's main frame: what it loads, this browser loads.

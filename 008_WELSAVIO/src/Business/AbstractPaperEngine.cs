@@ -267,7 +267,7 @@ namespace WELSAVIO.Business
             {
                 new JsbDescriptor()
                 {
-                    Name = nameof(PaperEngine),
+                    Name = "PaperEngine",
                     Object = this,
                     Type = JsbDescriptor.JsbType.Sync | JsbDescriptor.JsbType.ASync
                 }
@@ -896,7 +896,7 @@ namespace WELSAVIO.Business
                     }
                     Log.Info("作答文件编码完成");
                     Log.Info("准备评分" + item.Sid + " - " + subItem.Sid);
-                    scoreFeedBack = standard.Mark(ksDirectoryList, ref scoringPointGroupResults);
+                    scoreFeedBack = standard.Mark(ksDirectoryList, out scoringPointGroupResults);
                     Log.Info("评分完成");
                 }
                 else if (standard.StandardType == MarkStandardType.ChoiceAnswers)

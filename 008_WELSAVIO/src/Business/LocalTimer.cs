@@ -45,7 +45,7 @@ namespace WELSAVIO.Business
                     }
                 }
             }
-            else if (_timerType == TimerType.Increment)
+            else if (_timerType == TimerType.Up)
             {
                 RemainDuration += intervalFactor;
             }

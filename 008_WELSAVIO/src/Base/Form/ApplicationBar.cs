@@ -235,8 +235,8 @@ namespace WELSAVIO.Base.Form
 
         protected override void WndProc(ref Message m)
         {
-            // 屏蔽 WM_SHOWWINDOW、WM_ACTIVATEAPP、WM_WINDOWPOSCHANGING 消息
-            if (m.Msg == 24 || m.Msg == 28 || m.Msg == 0x46)
+            // 屏蔽 WM_SHOWWINDOW、WM_ACTIVATEAPP、WM_WINDOWPOSCHANGING 消息（Mono 显示窗口时等待 WM_SHOWWINDOW 处理完，不屏蔽）
+            if ((m.Msg == 24 && Type.GetType("Mono.Runtime") == null) || m.Msg == 28 || m.Msg == 0x46)
             {
                 return;
             }

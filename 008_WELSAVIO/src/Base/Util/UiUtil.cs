@@ -46,12 +46,15 @@ namespace WELSAVIO.Base.Util
             {
                 IntPtr desktop = g.GetHdc();
                 Int32 LOGPIXELSX = GetDeviceCaps(desktop, (Int32) DeviceCap.LOGPIXELSX);
+                g.ReleaseHdc(desktop); // Mono 的 Graphics.Dispose 不释放 HDC，未释放时抛出 ObjectBusy
                 return ((Single) LOGPIXELSX) / StandardDpi;
             }
         }
 
         public static Single GetScaleFactorFromManagedObject()
         {
+            // Mono 没有 WMI（ManagementClass 抛出 NotImplementedException），取设备 DPI
+            if (Type.GetType("Mono.Runtime") != null) return GetScaleFactor();
             using (var mc = new ManagementClass("Win32_DesktopMonitor"))
             using (var moc = mc.GetInstances())
             {

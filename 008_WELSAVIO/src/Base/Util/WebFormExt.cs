@@ -11,5 +11,10 @@ namespace WELSAVIO.Base.Util
             task.Wait();
             return task.Result;
         }
+
+        public static JavascriptResponse ExecuteJavascript(this string script, WebForm form)
+        {
+            return form.ExecuteJavascript(script);
+        }
     }
 }

@@ -400,7 +400,7 @@ namespace WELSAVIO.Business.Engine
 
         public void SubmitWithoutCheckInternal(bool programatic)
         {
-            SubmitCause = programatic ? SubmitCause.AbortSubmit : SubmitCause.Normal;
+            SubmitCause = programatic ? SubmitCause.Programatically : SubmitCause.Manually;
             var appNotClosedProblems = new List<Problem>();
             foreach (var problem in GetProblemsInner(false))
             {
@@ -442,7 +442,7 @@ namespace WELSAVIO.Business.Engine
 
         protected virtual void SubmitWithCheckInternal( bool programatic)
         {
-            SubmitCause = programatic ? SubmitCause.AbortSubmit : SubmitCause.Normal;
+            SubmitCause = programatic ? SubmitCause.Programatically : SubmitCause.Manually;
             if (!IsAllQuestionReplied() && IsCheckAllQuestionHasReplied())
             {
                 switch (ShowQuestionFinishTipWindow())

@@ -20,7 +20,6 @@ using WELSAVIO.Business.Entity;
 using WELSAVIO.Business.Engine;
 using WELSAVIO.DomainModel.WELSAVIO.DomainModel.Mark;
 using Paper = SYNETOR.QB.DomainModel.Entity.Paper;
-using IMarkServer = SYNETOR.QB.FileOperationItem.Mark.IMarkServer;
 
 namespace WELSAVIO.Business.ExamPoint
 {

@@ -294,7 +294,7 @@ namespace WELSAVIO.Business.Homework
                     if (markResult == null)
                     {
                         //本地无评分记录，主动评分
-                        markResult = MarkItemInternal(paperPart, item,ActivatedSubItem ?? FindOutPrimarySubItem(item),false);
+                        markResult = MarkItemInternal(paperPart, item,ActivatedSubItem ?? FindOutPrimarySubItem(item),false, false);
                     }
                     
                     if (markResult != null)

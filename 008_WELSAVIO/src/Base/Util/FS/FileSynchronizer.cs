@@ -36,7 +36,7 @@ namespace WELSAVIO.Base.Util.FS
 
         static FileSynchronizer()
         {
-            DirectoryInfo ksFileDirectory = new DirectoryInfo(KsFileDirectory = new FileInfo("C:/WELSAVIO_KSWJJ/").FullName);
+            DirectoryInfo ksFileDirectory = new DirectoryInfo(KsFileDirectory = new FileInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "C:/WELSAVIO_KSWJJ/")).FullName);
             if (!ksFileDirectory.Exists)
             {
                 ksFileDirectory.Create();
