@@ -1703,7 +1703,7 @@ namespace WELSAVIO.Business
                     {
                         try
                         {
-                            using (var fs = new FileStream(Path.Combine(ksDir, resource.FileName), FileMode.OpenOrCreate, FileAccess.ReadWrite))
+                            using (var fs = new FileStream(Path.Combine(ksDir, resource.FileName), FileMode.Create, FileAccess.ReadWrite))
                             {
                                 FileSynchronizer.Sync(resource.DataUrl, fs);
                             }

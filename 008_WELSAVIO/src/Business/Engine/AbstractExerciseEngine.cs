@@ -552,7 +552,8 @@ namespace WELSAVIO.Business.Engine
                                 var form = ActiveForm();
                                 if (!closeByContinueReply)
                                 {
-                                    form.Close(true);
+                                    // 模态的评分总览关闭过程中其所有者仍被禁用，关闭完成后再关闭所有者
+                                    form.BeginInvoke(new Action(() => form.Close(true)));
                                 }
                                 else
                                 {

@@ -10,8 +10,8 @@ namespace WELSAVIO.Business.Entity
 
         public bool IsChanged(string absFile)
         {
-            absFile = absFile.ToLower();
             var fileInfo = new FileInfo(absFile);
+            absFile = absFile.ToLower();
             var tracked = _trackedInfo.ContainsKey(absFile);
             if (fileInfo.Exists && !tracked)
             {
@@ -32,7 +32,7 @@ namespace WELSAVIO.Business.Entity
             foreach (var file in absFileList)
             {
                 var absFile = file.ToLower();
-                var fileInfo = new FileInfo(absFile);
+                var fileInfo = new FileInfo(file);
                 var time = fileInfo.Exists ? fileInfo.LastWriteTime : DateTime.MinValue;
                 _trackedInfo[absFile] = new TFileInfo
                 {
