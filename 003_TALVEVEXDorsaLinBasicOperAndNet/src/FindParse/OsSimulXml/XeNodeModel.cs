@@ -24,12 +24,12 @@ namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse.OsSimulXml
         }
 
         /// <summary>
-        /// 获取属性值（属性名不区分大小写），不存在时为空字符串
+        /// 获取属性值（属性名不区分大小写），不存在时为null
         /// </summary>
         public string GetNodePropVal(string propKey)
         {
             NodeKeyValue kv = nodePropKvs.FirstOrDefault(p => p.PropKey.Equals(propKey, StringComparison.OrdinalIgnoreCase));
-            return kv == null ? string.Empty : kv.PropVal;
+            return kv?.PropVal;
         }
     }
 }

@@ -74,7 +74,7 @@ namespace TALVEVEX.NIT.IESimulator.InternetOptions {
       dataModel = osBll.LoadXmlNode(dataModel);
       if (dataModel != null) {
         string val = dataModel.GetNodePropVal("IsDelViewHistoryWhenQuit");
-        // A missing property gives "", which compares false, so anything other than the string 1
+        // A missing property gives null, which compares false, so anything other than the string 1
         // leaves the box unchecked.
         chbDelHistoryWhenQuit.Checked = "1".Equals(val) ? true : false;
         // The start-up radio buttons are enabled only while history is not deleted on exit.
