@@ -6,24 +6,9 @@ namespace SYNETOR.Infrastructure.OS
     /// <summary>
     /// 32位系统的系统（全局）钩子：模块句柄取本程序集的模块
     /// </summary>
-    public class Win32SysHook : WinHookBase
+    public class Win32SysHook : WinProcHook
     {
-        protected override IntPtr SetMouseHook(int hookID)
-        {
-            return SetHook(hookID, mouseHookProc);
-        }
-
-        protected override IntPtr SetKeyboardHook(int hookID)
-        {
-            return SetHook(hookID, keyboardHookProc);
-        }
-
-        protected override IntPtr SetSysMsgHook(int hookID)
-        {
-            return SetHook(hookID, sysMsgHookProc);
-        }
-
-        private static IntPtr SetHook(int hookID, WinHookProc proc)
+        protected override IntPtr SetHook(int hookID, WinHookProc proc)
         {
             return WinHookAPI.SetWindowsHookEx(hookID, proc, Marshal.GetHINSTANCE(GetDefaultModule()), 0);
         }
@@ -32,24 +17,9 @@ namespace SYNETOR.Infrastructure.OS
     /// <summary>
     /// 64位系统的系统（全局）钩子：模块句柄取当前进程的可执行模块
     /// </summary>
-    public class Win64SysHook : WinHookBase
+    public class Win64SysHook : WinProcHook
     {
-        protected override IntPtr SetMouseHook(int hookID)
-        {
-            return SetHook(hookID, mouseHookProc);
-        }
-
-        protected override IntPtr SetKeyboardHook(int hookID)
-        {
-            return SetHook(hookID, keyboardHookProc);
-        }
-
-        protected override IntPtr SetSysMsgHook(int hookID)
-        {
-            return SetHook(hookID, sysMsgHookProc);
-        }
-
-        private static IntPtr SetHook(int hookID, WinHookProc proc)
+        protected override IntPtr SetHook(int hookID, WinHookProc proc)
         {
             return WinHookAPI.SetWindowsHookEx(hookID, proc, WinHookAPI.GetModuleHandle(null), 0);
         }

@@ -5,24 +5,9 @@ namespace SYNETOR.Infrastructure.OS
     /// <summary>
     /// 线程钩子：只钩当前线程，回调在本进程内，故不需要模块句柄
     /// </summary>
-    public class Win32ThreadHook : WinHookBase
+    public class Win32ThreadHook : WinProcHook
     {
-        protected override IntPtr SetMouseHook(int hookID)
-        {
-            return SetHook(hookID, mouseHookProc);
-        }
-
-        protected override IntPtr SetKeyboardHook(int hookID)
-        {
-            return SetHook(hookID, keyboardHookProc);
-        }
-
-        protected override IntPtr SetSysMsgHook(int hookID)
-        {
-            return SetHook(hookID, sysMsgHookProc);
-        }
-
-        private static IntPtr SetHook(int hookID, WinHookProc proc)
+        protected override IntPtr SetHook(int hookID, WinHookProc proc)
         {
             return WinHookAPI.SetWindowsHookEx(hookID, proc, IntPtr.Zero, WinHookAPI.GetCurrentThreadId());
         }

@@ -66,22 +66,13 @@ namespace WELSAVIO.Tests.Office
             Assert.Contains("不支持的属性类型", OfficeKit.Details(result).SelectSingleNode("//ScorePoint").InnerText);
         }
 
-        [Theory]
-        [InlineData(1, true)]
-        [InlineData(2, false)]
-        public void ComOpening_WithoutOffice_EndsInACatchableScoringFileError(int parseType, bool validDocx)
+        [Fact]
+        public void UnreadableFile_FallsBackToComAndEndsInACatchableScoringFileError()
         {
             string dir = NewDir();
             string path = Path.Combine(dir, "答题.docx");
-            if (validDocx)
-            {
-                OfficeKit.Docx(path, Body);
-            }
-            else
-            {
-                File.WriteAllText(path, "这不是一个Word文档");
-            }
-            var quest = new OfficeParseQuestScoreXml().ParseXml(OfficeKit.ScoringXml(1, parseType, "答题.docx", "ParaFind", Points, "16", 0, 2));
+            File.WriteAllText(path, "这不是一个Word文档");
+            var quest = new OfficeParseQuestScoreXml().ParseXml(OfficeKit.ScoringXml(1, 2, "答题.docx", "ParaFind", Points, "16", 0, 2));
 
             var error = Assert.Throws<ScoringFileErrorException>(() =>
                 quest.Mark(dir, dir, new FileOperationMarkOption(), new System.Progress<string>(), null));

@@ -1,6 +1,5 @@
 using TALVEVEX.DorsaLin.BasicOperAndNet.FindParse.OsSimulXml;
 using TALVEVEX.DorsaLin.BasicOperAndNet.FindParse.Utils;
-using TALVEVEX.NIT.IESimulator.BLL;
 using TALVEVEX.NIT.IESimulator.Model;
 using System;
 using System.Drawing;
@@ -11,14 +10,10 @@ namespace TALVEVEX.NIT.IESimulator.InternetOptions {
   /// 选项卡浏览设置：确定时把三个选项的序号写入 IEOptions/InternetTab 节点
   /// （NewOptionPage 打开新选项卡后打开的页面、PopWindow 遇到弹出窗口时、OpenTheLinkPos 打开来自其他程序的链接位置）。
   /// </summary>
-  public class InternetTabDlg : Form {
-    private IECommonBLL osBll = new IECommonBLL();
-
+  public class InternetTabDlg : IEOptionsSubDlg {
     private ComboBox cmbNewOptionPage = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(15, 32), Size = new Size(200, 20) };
     private RadioButton[] rdPopWindow;
     private RadioButton[] rdOpenTheLinkPos;
-    private Button btnOK = new Button { Text = "确定", Location = new Point(218, 305), Size = new Size(75, 23) };
-    private Button btnCancel = new Button { Text = "取消", Location = new Point(303, 305), Size = new Size(75, 23), DialogResult = DialogResult.Cancel };
 
     public InternetTabDlg() {
       cmbNewOptionPage.Items.AddRange(new object[] { "新标签页", "空白页", "你的第一个主页" });
@@ -34,19 +29,8 @@ namespace TALVEVEX.NIT.IESimulator.InternetOptions {
       rdOpenTheLinkPos = AddRadios(gbLink, "新窗口(N)", "当前窗口中的新选项卡(B)", "当前选项卡或窗口(C)");
       rdOpenTheLinkPos[1].Checked = true;
 
-      btnOK.Click += btnOK_Click;
-      Controls.AddRange(new Control[] { gbPop, gbLink, btnOK, btnCancel });
-      AcceptButton = btnOK;
-      CancelButton = btnCancel;
-      ClientSize = new Size(390, 340);
-      FormBorderStyle = FormBorderStyle.FixedDialog;
-      MaximizeBox = false;
-      MinimizeBox = false;
-      ShowIcon = false;
-      ShowInTaskbar = false;
-      StartPosition = FormStartPosition.CenterParent;
-      Text = "选项卡浏览设置";
-      Load += InternetTabDlg_Load;
+      Controls.AddRange(new Control[] { gbPop, gbLink });
+      InitDialog("选项卡浏览设置", "确定", 340, IESimulatorConst.InternetTab, "Internet选项-选项卡浏览设置");
     }
 
     private static RadioButton[] AddRadios(GroupBox gb, params string[] texts) {
@@ -58,35 +42,21 @@ namespace TALVEVEX.NIT.IESimulator.InternetOptions {
       return rds;
     }
 
-    private void InternetTabDlg_Load(object sender, EventArgs e) {
-      CommonModel dataModel = new CommonModel {
-        Level2NodeName = IESimulatorConst.IEOptions,
-        Level3NodeName = IESimulatorConst.InternetTab,
-      };
-      dataModel = osBll.LoadXmlNode(dataModel);
-      if (dataModel != null) {
-        string val = dataModel.GetNodePropVal("NewOptionPage");
-        cmbNewOptionPage.SelectedIndex = string.IsNullOrEmpty(val) ? 0 : Convert.ToInt32(val);
+    protected override void ShowValues(CommonModel dataModel) {
+      string val = dataModel.GetNodePropVal("NewOptionPage");
+      cmbNewOptionPage.SelectedIndex = string.IsNullOrEmpty(val) ? 0 : Convert.ToInt32(val);
 
-        val = dataModel.GetNodePropVal("PopWindow");
-        rdPopWindow[string.IsNullOrEmpty(val) ? 0 : Convert.ToInt32(val)].Checked = true;
+      val = dataModel.GetNodePropVal("PopWindow");
+      rdPopWindow[string.IsNullOrEmpty(val) ? 0 : Convert.ToInt32(val)].Checked = true;
 
-        val = dataModel.GetNodePropVal("OpenTheLinkPos");
-        rdOpenTheLinkPos[string.IsNullOrEmpty(val) ? 1 : Convert.ToInt32(val)].Checked = true;
-      }
+      val = dataModel.GetNodePropVal("OpenTheLinkPos");
+      rdOpenTheLinkPos[string.IsNullOrEmpty(val) ? 1 : Convert.ToInt32(val)].Checked = true;
     }
 
-    private void btnOK_Click(object sender, EventArgs e) {
-      CommonModel dataModel = new CommonModel {
-        Level2NodeName = IESimulatorConst.IEOptions,
-        Level3NodeName = IESimulatorConst.InternetTab,
-        Name = "Internet选项-选项卡浏览设置"
-      };
+    protected override void AddValues(CommonModel dataModel) {
       dataModel.AddNodePropKv(new NodeKeyValue("NewOptionPage", cmbNewOptionPage.SelectedIndex.ToString()));
       dataModel.AddNodePropKv(new NodeKeyValue("PopWindow", Array.FindIndex(rdPopWindow, r => r.Checked).ToString()));
       dataModel.AddNodePropKv(new NodeKeyValue("OpenTheLinkPos", Array.FindIndex(rdOpenTheLinkPos, r => r.Checked).ToString()));
-      osBll.UpdateSettingXml(dataModel);
-      DialogResult = DialogResult.OK;
     }
   }
 }

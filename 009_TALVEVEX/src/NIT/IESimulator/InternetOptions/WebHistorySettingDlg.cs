@@ -1,6 +1,5 @@
 using TALVEVEX.DorsaLin.BasicOperAndNet.FindParse.OsSimulXml;
 using TALVEVEX.DorsaLin.BasicOperAndNet.FindParse.Utils;
-using TALVEVEX.NIT.IESimulator.BLL;
 using TALVEVEX.NIT.IESimulator.Model;
 using System;
 using System.Drawing;
@@ -10,15 +9,11 @@ namespace TALVEVEX.NIT.IESimulator.InternetOptions {
   /// <summary>
   /// 网站数据设置（Internet 临时文件、历史记录、缓存和数据库）：确定时写入 IEOptions/BrowseHistoryRecSetting 节点。
   /// </summary>
-  public class WebHistorySettingDlg : Form {
-    private IECommonBLL osBll = new IECommonBLL();
-
+  public class WebHistorySettingDlg : IEOptionsSubDlg {
     private RadioButton[] rdCheckPageNewVer;
     private NumericUpDown nudUseDiskSpace = new NumericUpDown { Location = new Point(220, 133), Size = new Size(80, 21), Minimum = 8, Maximum = 1024, Value = 250 };
     private NumericUpDown nudSaveWebDays = new NumericUpDown { Location = new Point(220, 26), Size = new Size(80, 21), Minimum = 0, Maximum = 999, Value = 20 };
     private CheckBox chbAllUseCacheAndDb = new CheckBox { Text = "允许网站缓存和数据库(A)", Location = new Point(15, 24), Size = new Size(300, 20), Checked = true };
-    private Button btnOK = new Button { Text = "确定", Location = new Point(218, 335), Size = new Size(75, 23) };
-    private Button btnCancel = new Button { Text = "取消", Location = new Point(303, 335), Size = new Size(75, 23), DialogResult = DialogResult.Cancel };
 
     public WebHistorySettingDlg() {
       string[] texts = { "每次访问网页时(E)", "每次启动 Internet Explorer 时(S)", "自动(A)", "从不(N)" };
@@ -40,54 +35,29 @@ namespace TALVEVEX.NIT.IESimulator.InternetOptions {
       GroupBox gbCache = new GroupBox { Text = "缓存和数据库", Location = new Point(12, 253), Size = new Size(366, 60) };
       gbCache.Controls.Add(chbAllUseCacheAndDb);
 
-      btnOK.Click += btnOK_Click;
-      Controls.AddRange(new Control[] { gbTemp, gbHistory, gbCache, btnOK, btnCancel });
-      AcceptButton = btnOK;
-      CancelButton = btnCancel;
-      ClientSize = new Size(390, 370);
-      FormBorderStyle = FormBorderStyle.FixedDialog;
-      MaximizeBox = false;
-      MinimizeBox = false;
-      ShowIcon = false;
-      ShowInTaskbar = false;
-      StartPosition = FormStartPosition.CenterParent;
-      Text = "网站数据设置";
-      Load += WebHistorySettingDlg_Load;
+      Controls.AddRange(new Control[] { gbTemp, gbHistory, gbCache });
+      InitDialog("网站数据设置", "确定", 370, IESimulatorConst.BrowseHistoryRecSetting, "Internet选项-网站数据设置");
     }
 
-    private void WebHistorySettingDlg_Load(object sender, EventArgs e) {
-      CommonModel dataModel = new CommonModel {
-        Level2NodeName = IESimulatorConst.IEOptions,
-        Level3NodeName = IESimulatorConst.BrowseHistoryRecSetting,
-      };
-      dataModel = osBll.LoadXmlNode(dataModel);
-      if (dataModel != null) {
-        string val = dataModel.GetNodePropVal("CheckPageNewVerIndex");
-        rdCheckPageNewVer[string.IsNullOrEmpty(val) ? 2 : Convert.ToInt32(val)].Checked = true;
+    protected override void ShowValues(CommonModel dataModel) {
+      string val = dataModel.GetNodePropVal("CheckPageNewVerIndex");
+      rdCheckPageNewVer[string.IsNullOrEmpty(val) ? 2 : Convert.ToInt32(val)].Checked = true;
 
-        val = dataModel.GetNodePropVal("UseDiskSpace");
-        nudUseDiskSpace.Value = string.IsNullOrEmpty(val) ? 250 : Convert.ToInt32(val);
+      val = dataModel.GetNodePropVal("UseDiskSpace");
+      nudUseDiskSpace.Value = string.IsNullOrEmpty(val) ? 250 : Convert.ToInt32(val);
 
-        val = dataModel.GetNodePropVal("SaveWebDays");
-        nudSaveWebDays.Value = string.IsNullOrEmpty(val) ? 20 : Convert.ToInt32(val);
+      val = dataModel.GetNodePropVal("SaveWebDays");
+      nudSaveWebDays.Value = string.IsNullOrEmpty(val) ? 20 : Convert.ToInt32(val);
 
-        val = dataModel.GetNodePropVal("chbAllUseCacheAndDb");
-        chbAllUseCacheAndDb.Checked = "1".Equals(val);
-      }
+      val = dataModel.GetNodePropVal("chbAllUseCacheAndDb");
+      chbAllUseCacheAndDb.Checked = "1".Equals(val);
     }
 
-    private void btnOK_Click(object sender, EventArgs e) {
-      CommonModel dataModel = new CommonModel {
-        Level2NodeName = IESimulatorConst.IEOptions,
-        Level3NodeName = IESimulatorConst.BrowseHistoryRecSetting,
-        Name = "Internet选项-网站数据设置"
-      };
+    protected override void AddValues(CommonModel dataModel) {
       dataModel.AddNodePropKv(new NodeKeyValue("CheckPageNewVerIndex", Array.FindIndex(rdCheckPageNewVer, r => r.Checked).ToString()));
       dataModel.AddNodePropKv(new NodeKeyValue("UseDiskSpace", nudUseDiskSpace.Value.ToString()));
       dataModel.AddNodePropKv(new NodeKeyValue("SaveWebDays", nudSaveWebDays.Value.ToString()));
       dataModel.AddNodePropKv(new NodeKeyValue("chbAllUseCacheAndDb", chbAllUseCacheAndDb.Checked ? "1" : "0"));
-      osBll.UpdateSettingXml(dataModel);
-      DialogResult = DialogResult.OK;
     }
   }
 }

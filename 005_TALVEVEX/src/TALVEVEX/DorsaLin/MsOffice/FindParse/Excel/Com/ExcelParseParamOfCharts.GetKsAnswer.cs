@@ -48,26 +48,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                 ksAnswerOfString.ErrInfo = "不支持的属性类型！";
                 return ksAnswerOfString;
             }
-            MsExcel.Worksheet sheet = null;
-            foreach (MsExcel.Worksheet ws in book.Worksheets)
-            {
-                if (ws.Name.Equals(SheetName, StringComparison.OrdinalIgnoreCase))
-                {
-                    sheet = ws;
-                    break;
-                }
-            }
+            MsExcel.Worksheet sheet = ExcelComUtils.FindSheet(book, SheetName, SheetNameAlias);
             if (sheet == null)
             {
-                if (SheetNameAlias > 0 && book.Worksheets.Count >= SheetNameAlias)
-                {
-                    sheet = (MsExcel.Worksheet)book.Worksheets[SheetNameAlias];
-                }
-                else
-                {
-                    ksAnswerOfString.ErrInfo = "不存在'" + SheetName + "'Sheet";
-                    return ksAnswerOfString;
-                }
+                ksAnswerOfString.ErrInfo = "不存在'" + SheetName + "'Sheet";
+                return ksAnswerOfString;
             }
             int chartCont = sheet.ChartObjects().Count;
             log.Debug("Sheet'" + sheet.Name + "'中的图表数量为：'" + chartCont + "'");

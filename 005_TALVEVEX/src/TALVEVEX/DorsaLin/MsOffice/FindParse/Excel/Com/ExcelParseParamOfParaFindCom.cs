@@ -38,26 +38,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                 answer.ErrInfo = "不支持的属性类型！";
                 return answer;
             }
-            Microsoft.Office.Interop.Excel.Worksheet sheet = null;
-            foreach (Microsoft.Office.Interop.Excel.Worksheet ws in book.Worksheets)
-            {
-                if (ws.Name.Equals(SheetName, StringComparison.OrdinalIgnoreCase))
-                {
-                    sheet = ws;
-                    break;
-                }
-            }
+            Microsoft.Office.Interop.Excel.Worksheet sheet = ExcelComUtils.FindSheet(book, SheetName, SheetNameAlias);
             if (sheet == null)
             {
-                if (SheetNameAlias > 0 && book.Worksheets.Count >= SheetNameAlias)
-                {
-                    sheet = (Microsoft.Office.Interop.Excel.Worksheet)book.Worksheets[SheetNameAlias];
-                }
-                else
-                {
-                    answer.ErrInfo = "不存在'" + SheetName + "'Sheet";
-                    return answer;
-                }
+                answer.ErrInfo = "不存在'" + SheetName + "'Sheet";
+                return answer;
             }
             if (ExcelParaFindEnum.FindContent == proType)
             {

@@ -40,26 +40,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                 ksAnswer.ErrInfo = "不支持的属性类型！";
                 return ksAnswer;
             }
-            Worksheet sheet = null;
-            foreach (Worksheet ws in book.Worksheets)
-            {
-                if (ws.Name.Equals(SheetName, StringComparison.OrdinalIgnoreCase))
-                {
-                    sheet = ws;
-                    break;
-                }
-            }
+            Worksheet sheet = ExcelComUtils.FindSheet(book, SheetName, SheetNameAlias);
             if (sheet == null)
             {
-                if (SheetNameAlias > 0 && book.Worksheets.Count >= SheetNameAlias)
-                {
-                    sheet = (Worksheet)book.Worksheets[SheetNameAlias];
-                }
-                else
-                {
-                    ksAnswer.ErrInfo = "参数指定的sheet:'" + SheetName + "'不存在！";
-                    return ksAnswer;
-                }
+                ksAnswer.ErrInfo = "参数指定的sheet:'" + SheetName + "'不存在！";
+                return ksAnswer;
             }
             int count = sheet.PivotTables().Count;
             log.Debug("Sheet'" + sheet.Name + "'中的数据透视表数量为：'" + count + "'");

@@ -34,26 +34,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                 ksAnswer.ErrInfo = "不支持的属性类型！";
                 return ksAnswer;
             }
-            MsExcel.Worksheet sheet = null;
-            foreach (MsExcel.Worksheet ws in book.Worksheets)
-            {
-                if (ws.Name.Equals(SheetName, StringComparison.OrdinalIgnoreCase))
-                {
-                    sheet = ws;
-                    break;
-                }
-            }
+            MsExcel.Worksheet sheet = ExcelComUtils.FindSheet(book, SheetName, SheetNameAlias);
             if (sheet == null)
             {
-                if (SheetNameAlias > 0 && book.Worksheets.Count >= SheetNameAlias)
-                {
-                    sheet = (MsExcel.Worksheet)book.Worksheets[SheetNameAlias];
-                }
-                else
-                {
-                    ksAnswer.ErrInfo = "参数指定的sheet:'" + SheetName + "'不存在！";
-                    return ksAnswer;
-                }
+                ksAnswer.ErrInfo = "参数指定的sheet:'" + SheetName + "'不存在！";
+                return ksAnswer;
             }
             int index = FndTableIndex <= 0 ? 1 : FndTableIndex;
             bool exists = sheet.ListObjects.Count >= index;

@@ -10,6 +10,7 @@ using TALVEVEX.DorsaLin.DorsaLinRule.KsAnswer;
 using TALVEVEX.DorsaLin.Log;
 using TALVEVEX.DorsaLin.MsOffice.FindParse.QuestPropKey;
 using TALVEVEX.DorsaLin.MsOffice.FindParse.Word.WordParseParam;
+using TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml;
 using MSWord = Microsoft.Office.Interop.Word;
 
 namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
@@ -154,7 +155,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                     ksAnswer.ErrInfo = "未找到GetHeaderFirstJustification";
                     break;
                 case WordDocumentEnum.CoverFindAllAndNot: //封面（第一页）所有文字内容
-                    int pCnt = GetWordParasMax((int)doc.Paragraphs.Count);
+                    int pCnt = WordParseParamOfDocumentXml.GetWordParasMax((int)doc.Paragraphs.Count);
                     int pTwo = 0;
                     for (int i = 1; i <= pCnt; i++)
                     {
@@ -185,7 +186,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                     break;
                 case WordDocumentEnum.FindStyleName: //指定样式的段落
                     ksAnswer.KsAnswerTxt = "false";
-                    int maxVal = GetWordParasMax((int)doc.Paragraphs.Count);
+                    int maxVal = WordParseParamOfDocumentXml.GetWordParasMax((int)doc.Paragraphs.Count);
                     for (int i = 1; i <= maxVal; i++)
                     {
                         dynamic pr = doc.Paragraphs[i];
@@ -412,7 +413,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
         /// </summary>
         private void FindParaTitle(MSWord._Document doc, WordDocumentEnum dEnum, KsAnswerOfString ksAnswer)
         {
-            int pCount = GetWordParasMax((int)doc.Paragraphs.Count);
+            int pCount = WordParseParamOfDocumentXml.GetWordParasMax((int)doc.Paragraphs.Count);
             List<string> texts = new List<string>();
             List<string> markFonts = new List<string>();
             for (int i = 1; i <= pCount; i++)
@@ -447,17 +448,6 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                 return styleName;
             }
             return (match.Groups[1].Value.ToLower() == "toc" ? "目录 " : "标题 ") + match.Groups[2].Value;
-        }
-
-        //获取最大段落数
-        private int GetWordParasMax(int ParaCount)
-        {
-            int lmtCount = ScoringConst.GetWordParasMax();
-            if (ParaCount > lmtCount)
-            {
-                ParaCount = lmtCount;
-            }
-            return ParaCount;
         }
 
         #endregion

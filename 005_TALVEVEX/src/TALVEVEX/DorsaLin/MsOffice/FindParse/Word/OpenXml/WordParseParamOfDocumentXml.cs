@@ -981,7 +981,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
 
 
         //获取最大段落数
-        private int GetWordParasMax(int ParaCount)
+        internal static int GetWordParasMax(int ParaCount)
         {
             int lmtCount = ScoringConst.GetWordParasMax();
             if (ParaCount > lmtCount)
