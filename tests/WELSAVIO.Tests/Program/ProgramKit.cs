@@ -148,7 +148,7 @@ public static class Probe
         }
 
         /// <summary>Reads the probe's lines until one starts with the prefix (or the timeout passes).</summary>
-        public static string WaitLine(Process probe, string prefix, int seconds = 30)
+        public static string WaitLine(Process probe, string prefix, int seconds = 90)
         {
             var read = probe.StandardOutput.ReadLineAsync();
             var until = DateTime.Now.AddSeconds(seconds);

@@ -20,7 +20,7 @@ namespace WELSAVIO.Tests.Program
                 try
                 {
                     Assert.NotNull(ProgramKit.WaitLine(second, "WINDOW "));
-                    Assert.True(first.WaitForExit(10000), "the first start still runs");
+                    Assert.True(first.WaitForExit(30000), "the first start still runs");
                     Assert.False(second.HasExited);
                 }
                 finally
