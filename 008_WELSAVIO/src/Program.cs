@@ -30,9 +30,9 @@ namespace WELSAVIO
                         {
                             process.Kill();
                         }
-                        catch (InvalidOperationException)
+                        catch (Exception e) when (e is InvalidOperationException || e is System.ComponentModel.Win32Exception)
                         {
-                            // 进程已退出（Mono 下被杀死的进程在回收前 HasExited 仍为 false，再次 Kill 即抛出此异常）
+                            // 进程已退出（Mono 下被杀死的进程在回收前 HasExited 仍为 false，再次 Kill 即抛出上述异常之一）
                             break;
                         }
                     }
