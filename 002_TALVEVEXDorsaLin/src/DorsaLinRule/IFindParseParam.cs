@@ -13,10 +13,5 @@ namespace TALVEVEX.DorsaLin.DorsaLinRule
         /// <param name="obj">考生作答对象（考生文件夹、打开的文档等）</param>
         /// <param name="scoringResourcePath">评分资源路径</param>
         IKsAnswer GetKsAnswer(object obj, string scoringResourcePath);
-
-        /// <summary>
-        /// 获取查找参数转换为字符串结果
-        /// </summary>
-        string GetFindParseParamToString();
     }
 }

@@ -65,6 +65,9 @@ namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse
         /// 获取解析参数
         /// </summary>
         /// <returns></returns>
-        public abstract string GetFindParseParamToString();
+        public virtual string GetFindParseParamToString()
+        {
+            return "要查找解析的属性为：" + PropKey + "(" + PropKeyDesc + ")";
+        }
     }
 }

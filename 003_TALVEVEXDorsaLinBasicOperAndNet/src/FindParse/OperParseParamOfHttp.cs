@@ -391,14 +391,6 @@ namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse
             return ksStr;
         }
 
-        /// <summary>
-        /// 获取查找参数转换为字符串结果
-        /// </summary>
-        public override string GetFindParseParamToString()
-        {
-            return "要查找解析的属性为：" + PropKey + "(" + PropKeyDesc + ")";
-        }
-
         #region 私有方法
         //读取word文件
         private string readDocContent(string docFile)

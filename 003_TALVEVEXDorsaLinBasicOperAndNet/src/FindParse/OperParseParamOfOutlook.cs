@@ -346,14 +346,6 @@ namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse
         }
 
         /// <summary>
-        /// 获取查找参数转换为字符串结果
-        /// </summary>
-        public override string GetFindParseParamToString()
-        {
-            return "要查找解析的属性为：" + PropKey + "(" + PropKeyDesc + ")";
-        }
-
-        /// <summary>
         /// Collects mails from every element named nodeName at any depth. Only their direct child
         /// elements named Mail, in any case, are used.
         /// </summary>

@@ -2728,14 +2728,6 @@ namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse {
         }
 
         /// <summary>
-        /// 获取查找参数转换为字符串结果
-        /// </summary>
-        public override string GetFindParseParamToString()
-        {
-            return "要查找解析的属性为：" + PropKey + "(" + PropKeyDesc + ")";
-        }
-
-        /// <summary>
         /// Translates a three-way radio code: 1 shows the item as a menu, 2 as a link, and anything
         /// else hides it.
         /// </summary>

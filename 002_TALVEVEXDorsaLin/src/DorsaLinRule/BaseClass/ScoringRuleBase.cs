@@ -36,22 +36,11 @@ namespace TALVEVEX.DorsaLin.DorsaLinRule.BaseClass
         }
 
         /// <summary>
-        /// 考生作答是否满足规则；规则组按RuleOperType（0并且，1或）判断各子规则，具体规则由派生类重写
+        /// 考生作答是否满足规则，由具体规则（WordSimpleScoringRule等）重写；规则组由ScorePointDefineOfMsOffice逐条判断
         /// </summary>
         public virtual bool IsMatchRule(IKsAnswer ksAnswer)
         {
-            ScoringDetail = "";
-            bool isMatch = RuleOperType == 0 && _lstScoringRule.Count > 0;
-            foreach (IScoringRule sr in _lstScoringRule)
-            {
-                bool subMatch = sr.IsMatchRule(ksAnswer);
-                ScoringDetail += sr.GetScoringDetails() + "\r\n";
-                if (subMatch != (RuleOperType == 0))
-                {
-                    return subMatch;
-                }
-            }
-            return isMatch;
+            return false;
         }
 
         public void AddScoringRule(IScoringRule sr)

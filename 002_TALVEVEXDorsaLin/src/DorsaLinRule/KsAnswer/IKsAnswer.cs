@@ -6,11 +6,6 @@ namespace TALVEVEX.DorsaLin.DorsaLinRule.KsAnswer
     public interface IKsAnswer
     {
         /// <summary>
-        /// 作答的描述
-        /// </summary>
-        string GetKsAnswerDesc();
-
-        /// <summary>
         /// 作答信息
         /// </summary>
         string GetKsAnswerInfo();
