@@ -89,8 +89,7 @@ namespace SYNETOR.Infrastructure.IO
             {
                 try
                 {
-                    File.SetAttributes(file, FileAttributes.Normal);
-                    File.Delete(file);
+                    EnsureFileDeleted(file, 0);
                 }
                 catch (Exception)
                 {

@@ -13,15 +13,7 @@ namespace SYNETOR.Infrastructure.Json
         /// <summary>
         /// 序列化为 JSON 字符串
         /// </summary>
-        public static string Serialize(this object obj)
-        {
-            return JsonConvert.SerializeObject(obj);
-        }
-
-        /// <summary>
-        /// 序列化为 JSON 字符串
-        /// </summary>
-        public static string Serialize<T>(T obj)
+        public static string Serialize<T>(this T obj)
         {
             return JsonConvert.SerializeObject(obj);
         }

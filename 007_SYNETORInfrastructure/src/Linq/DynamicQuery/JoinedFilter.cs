@@ -54,11 +54,6 @@ namespace SYNETOR.Infrastructure.Linq.DynamicQuery
         {
         }
 
-        public AndFilter(IEnumerable<IFilter> subFilters)
-            : base(subFilters)
-        {
-        }
-
         public override string FilterType
         {
             get { return "And"; }

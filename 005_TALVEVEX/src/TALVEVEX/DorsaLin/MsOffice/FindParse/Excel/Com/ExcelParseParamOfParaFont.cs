@@ -39,12 +39,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                 qAnswe.ErrInfo = "不支持的属性类型！";
                 return qAnswe;
             }
-            bool found = false;
-            foreach (Worksheet ws in objWb.Worksheets)
-            {
-                found = found || ws.Name.Equals(this.SheetName, StringComparison.OrdinalIgnoreCase);
-            }
-            if (!found && (SheetNameAlias <= 0 || objWb.Worksheets.Count < SheetNameAlias))
+            if (ExcelComUtils.FindSheet(objWb, this.SheetName, SheetNameAlias) == null)
             {
                 qAnswe.ErrInfo = "不存在'" + this.SheetName + "'Sheet";
                 return qAnswe;
