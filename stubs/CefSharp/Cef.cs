@@ -8,11 +8,8 @@ namespace CefSharp
 {
     public static class Cef
     {
-        public static bool IsInitialized { get; private set; }
-
         public static bool Initialize(CefSettingsBase settings)
         {
-            IsInitialized = true;
             return true;
         }
 
@@ -48,8 +45,6 @@ namespace CefSharp
 
     public abstract class CefSettingsBase
     {
-        private readonly List<CefCustomScheme> _schemes = new List<CefCustomScheme>();
-
         public string Locale { get; set; }
 
         public bool MultiThreadedMessageLoop { get; set; }
@@ -60,11 +55,9 @@ namespace CefSharp
 
         public IDictionary<string, string> CefCommandLineArgs { get; } = new Dictionary<string, string>();
 
-        public IEnumerable<CefCustomScheme> CefCustomSchemes => _schemes;
-
+        // No browser here requests the scheme: an example or test calls its handler factory itself.
         public void RegisterScheme(CefCustomScheme scheme)
         {
-            _schemes.Add(scheme);
         }
     }
 }

@@ -40,12 +40,6 @@ namespace CefSharp.WinForms
             TextRenderer.DrawText(e.Graphics, Address, Font, ClientRectangle, ForeColor);
         }
 
-        // The page's main frame: what it loads, this browser loads.
-        public IFrame GetMainFrame()
-        {
-            return new Frame(this);
-        }
-
         // Answered on the calling thread, so a handler may use the program's windows freely.
         public Task<JavascriptResponse> EvaluateScriptAsync(string script, TimeSpan? timeout = null)
         {
@@ -63,21 +57,6 @@ namespace CefSharp.WinForms
             {
                 // a script that throws gives a failed response, not an exception
                 return Task.FromResult(new JavascriptResponse { Success = false, Message = e.Message });
-            }
-        }
-
-        private class Frame : IFrame
-        {
-            private readonly ChromiumWebBrowser _browser;
-
-            public Frame(ChromiumWebBrowser browser)
-            {
-                _browser = browser;
-            }
-
-            public void LoadUrl(string url)
-            {
-                _browser.Load(url);
             }
         }
     }

@@ -9,8 +9,6 @@ namespace CefSharp
     public interface IWebBrowser
     {
         string Address { get; }
-
-        void Load(string url);
     }
 
     public interface IBrowser

@@ -14,35 +14,19 @@ namespace CefSharp
         public object Result { get; set; }
     }
 
-    public class BindingOptions
-    {
-        public bool CamelCaseJavascriptNames { get; set; } = true;
-    }
-
-    // One object bound under a name; async objects' methods return promises to the page.
-    public class JavascriptObject
-    {
-        public string Name { get; set; }
-
-        public object Value { get; set; }
-
-        public bool IsAsync { get; set; }
-
-        public BindingOptions Options { get; set; }
-    }
-
     public class JavascriptObjectRepository
     {
-        private readonly Dictionary<string, JavascriptObject> _objects = new Dictionary<string, JavascriptObject>();
+        private readonly Dictionary<string, object> _objects = new Dictionary<string, object>();
 
-        public void Register(string name, object objectToBind, bool isAsync = false, BindingOptions options = null)
+        // isAsync: the object's methods return promises to the page; no page runs here to see the difference.
+        public void Register(string name, object objectToBind, bool isAsync = false)
         {
             if (IsBound(name))
             {
                 throw new ArgumentException("Object already bound with name:" + name, nameof(name));
             }
 
-            _objects[name] = new JavascriptObject { Name = name, Value = objectToBind, IsAsync = isAsync, Options = options ?? new BindingOptions() };
+            _objects[name] = objectToBind;
         }
 
         public bool IsBound(string name)
@@ -50,9 +34,7 @@ namespace CefSharp
             return _objects.ContainsKey(name);
         }
 
-        // Stand-in: the objects as a page sees them, for the example that plays the pages' part.
-        public IReadOnlyCollection<JavascriptObject> Objects => _objects.Values;
-
-        public object this[string name] => _objects[name].Value;
+        // Stand-in: an object as a page sees it, for the example that plays the pages' part.
+        public object this[string name] => _objects[name];
     }
 }

@@ -25,7 +25,7 @@ namespace SqlSugar
 
         public DbType DbType { get; set; }
 
-        // true: a connection per command, closed after it; false: one connection kept open until Dispose.
+        // The settings store asks for true; each command runs on its own connection, closed after it.
         public bool IsAutoCloseConnection { get; set; }
     }
 
@@ -44,10 +44,6 @@ namespace SqlSugar
     public class SugarColumn : Attribute
     {
         public bool IsPrimaryKey { get; set; }
-
-        public string ColumnName { get; set; }
-
-        public bool IsIgnore { get; set; }
     }
 
     public interface ISugarQueryable<T>
@@ -65,10 +61,9 @@ namespace SqlSugar
         void InitTables<T>();
     }
 
-    public class SqlSugarClient : IDisposable
+    public class SqlSugarClient
     {
         private readonly ConnectionConfig _config;
-        private SqliteConnection _connection;
 
         public SqlSugarClient(ConnectionConfig config)
         {
@@ -93,28 +88,12 @@ namespace SqlSugar
             return new Save<T>(this, saveObject);
         }
 
-        public void Dispose()
-        {
-            _connection?.Dispose();
-            _connection = null;
-        }
-
         private TResult Run<TResult>(Func<SqliteConnection, TResult> work)
         {
-            if (_config.IsAutoCloseConnection)
+            using (var connection = Open())
             {
-                using (var connection = Open())
-                {
-                    return work(connection);
-                }
+                return work(connection);
             }
-
-            if (_connection == null)
-            {
-                _connection = Open();
-            }
-
-            return work(_connection);
         }
 
         private SqliteConnection Open()
@@ -154,7 +133,7 @@ namespace SqlSugar
                 foreach (var property in type.GetProperties(BindingFlags.Public | BindingFlags.Instance))
                 {
                     var column = property.GetCustomAttribute<SugarColumn>();
-                    if (!property.CanRead || !property.CanWrite || column != null && column.IsIgnore)
+                    if (!property.CanRead || !property.CanWrite)
                     {
                         continue;
                     }
@@ -162,7 +141,7 @@ namespace SqlSugar
                     columns.Add(new ColumnInfo
                     {
                         Property = property,
-                        Name = Quote(column?.ColumnName ?? property.Name),
+                        Name = Quote(property.Name),
                         IsPrimaryKey = column != null && column.IsPrimaryKey,
                         Parameter = "@p" + columns.Count
                     });

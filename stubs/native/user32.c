@@ -95,36 +95,6 @@ EXPORT UINT WINAPI RegisterWindowMessage(const char *name)
     return id;
 }
 
-/* The UTF-16 form (declarations with CharSet.Unicode), kept in the same table as UTF-8. */
-EXPORT UINT WINAPI RegisterWindowMessageW(const uint16_t *name)
-{
-    char utf8[1024];
-    size_t n = 0;
-
-    for (; name != NULL && *name != 0 && n + 4 < sizeof utf8; name++) {
-        uint32_t c = *name;
-        if (c >= 0xD800 && c < 0xDC00 && name[1] >= 0xDC00 && name[1] < 0xE000)
-            c = 0x10000 + ((c - 0xD800) << 10) + (*++name - 0xDC00);
-        if (c < 0x80) {
-            utf8[n++] = (char)c;
-        } else if (c < 0x800) {
-            utf8[n++] = (char)(0xC0 | c >> 6);
-            utf8[n++] = (char)(0x80 | (c & 0x3F));
-        } else if (c < 0x10000) {
-            utf8[n++] = (char)(0xE0 | c >> 12);
-            utf8[n++] = (char)(0x80 | (c >> 6 & 0x3F));
-            utf8[n++] = (char)(0x80 | (c & 0x3F));
-        } else {
-            utf8[n++] = (char)(0xF0 | c >> 18);
-            utf8[n++] = (char)(0x80 | (c >> 12 & 0x3F));
-            utf8[n++] = (char)(0x80 | (c >> 6 & 0x3F));
-            utf8[n++] = (char)(0x80 | (c & 0x3F));
-        }
-    }
-    utf8[n] = '\0';
-    return RegisterWindowMessage(utf8);
-}
-
 /*
  * Hooks: a hook of a valid type with a procedure is installed and gets a handle, and unhooking
  * that handle removes it; as in Win32, a system-wide hook (thread 0) needs a module handle and the

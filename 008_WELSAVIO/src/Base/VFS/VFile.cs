@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using SYNETOR.Infrastructure.IO;
 
 namespace WELSAVIO.Base.VFS
 {
@@ -48,9 +49,7 @@ namespace WELSAVIO.Base.VFS
         /// </summary>
         public Stream CreateStream()
         {
-            var path = Path();
-            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
-            return new FileStream(path, FileMode.Create, FileAccess.Write);
+            return FileUtils.EnsureFileCreate(Path());
         }
 
         public static implicit operator string(VFile file)
