@@ -56,12 +56,12 @@ namespace SYNETOR.QB.DomainModel
                 return query;
             }
 
-            return new OrFilter(Params.Where(x => x.Filter.GroupedFilters.Count > 0).Where(x => allowEdit == null ? true : x.AllowEdit == allowEdit.Value).Where(x => allowDelete == null ? true : x.AllowEdit == allowDelete.Value).Select(x => x.Filter.ResolveFilter())).FilterQuery(query);
+            return new OrFilter(Params.Where(x => x.Filter.GroupedFilters.Count > 0).Where(x => allowEdit == null ? true : x.AllowEdit == allowEdit.Value).Where(x => allowDelete == null ? true : x.AllowDelete == allowDelete.Value).Select(x => x.Filter.ResolveFilter())).FilterQuery(query);
         }
 
         public Expression<Func<Item, bool>> ParseLambda(FilterMode filterMode, bool? allowEdit = null, bool? allowDelete = null)
         {
-            return new OrFilter(Params.Where(x => x.Filter.GroupedFilters.Count > 0).Where(x => allowEdit == null ? true : x.AllowEdit == allowEdit.Value).Where(x => allowDelete == null ? true : x.AllowEdit == allowDelete.Value).Select(x => x.Filter.ResolveFilter())).ParseLambda<Item>(filterMode);
+            return new OrFilter(Params.Where(x => x.Filter.GroupedFilters.Count > 0).Where(x => allowEdit == null ? true : x.AllowEdit == allowEdit.Value).Where(x => allowDelete == null ? true : x.AllowDelete == allowDelete.Value).Select(x => x.Filter.ResolveFilter())).ParseLambda<Item>(filterMode);
         }
 
         public static QuestionManageAuthorityItem CreateUnlimited()

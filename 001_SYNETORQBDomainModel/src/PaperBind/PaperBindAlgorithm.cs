@@ -159,6 +159,7 @@ namespace SYNETOR.QB.DomainModel.PaperBind
                         var set = Sections[i].Sets[selectedSets[i]];
                         itemHolders.AddRange(set.ItemHolders);
                     }
+                    itemHolders.ForEach(item => item.ResetExclude(ExcludeItems));
                     var accptItemIterator = AcceptItemsIterator(itemHolders).GetEnumerator();
                     while (accptItemIterator.MoveNext())
                     {

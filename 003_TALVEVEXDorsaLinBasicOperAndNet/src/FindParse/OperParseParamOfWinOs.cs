@@ -881,7 +881,7 @@ namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse {
                         {
                             //Sunday =0 ,Monday=1,Tuesday=2,Wednesday=3,Thursday=4,Friday=5,Saturday=6;意味着0对应周日
                             int dayIndex = Convert.ToInt32(allowDay.Replace("7", "0"));
-                            ksAnswer.KsAnswerTxt += fullTimePCControlVal.Substring(dayIndex * 7, 24) + ",";
+                            ksAnswer.KsAnswerTxt += fullTimePCControlVal.Substring(dayIndex * 24, 24) + ",";
                         }
                         ksAnswer.KsAnswerTxt = ksAnswer.KsAnswerTxt.Trim(',');
                     }
@@ -2494,7 +2494,7 @@ namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse {
                         ksAnswer.KsAnswerTxt += winOsUtils.GetAttributeVal(releasedNode, "Name", "") + ",";
                         ksAnswer.KsAnswerTxt += winOsUtils.GetAttributeVal(releasedNode, "Type", "") + "|";
                     }
-                    ksAnswer.KsAnswerTxt = ksAnswer.KsAnswerTxt.Trim(',');
+                    ksAnswer.KsAnswerTxt = ksAnswer.KsAnswerTxt.Trim('|');
                     ksAnswer.KsAnswerDescription = "回收站文件资源";
                 }
             }

@@ -118,15 +118,10 @@ namespace SYNETOR.Infrastructure.OS
             ParseKeyPath(keyPath, out rootKey, out subKey);
 
             RegistryHive registryHive = GetRootKey(rootKey);
-            RegistryKey registryKey = OpenRegistryKey(registryHive, subKey);
+            // CreateRegistryKey opens an existing key writable, or creates it.
+            RegistryKey registryKey = CreateRegistryKey(registryHive, subKey);
             try
             {
-                // Only a missing key leads to CreateRegistryKey. An existing key is used as
-                // opened.
-                if (registryKey == null)
-                {
-                    registryKey = CreateRegistryKey(registryHive, subKey);
-                }
                 registryKey.SetValue(name, value, RegistryValueKind.String);
             }
             finally

@@ -1,4 +1,5 @@
 using System.Linq;
+using SYNETOR.Infrastructure.Linq.DynamicQuery;
 using SYNETOR.QB.DomainModel;
 using SYNETOR.QB.DomainModel.Entity;
 using SYNETOR.QB.DomainModel.Exception;
@@ -25,6 +26,24 @@ namespace WELSAVIO.Tests.DomainModel
             Assert.Equal(new[] { "I1", "I2" }, allowed.FilterQuery(items).Select(x => x.Sid));
             Assert.Empty(allowed.FilterQuery(items, allowEdit: false));
             Assert.Equal(4, QuestionManageAuthorityItem.CreateUnlimited().FilterQuery(items).Count());
+        }
+
+        [Fact]
+        public void QuestionManageAuthority_DeleteFilterReadsAllowDelete()
+        {
+            var authority = new Authority
+            {
+                Domain = "D1",
+                Item = AuthorityItemType.QuestionManage,
+                Params = "[{'Filter':[{'FilterType':'And','SubFilters':[{'FilterType':'Common','Key':'Seq','Operator':4,'Value':[3]}]}],'AllowEdit':true}," +
+                    "{'Filter':[{'FilterType':'And','SubFilters':[{'FilterType':'Common','Key':'Seq','Operator':2,'Value':[2]}]}],'AllowDelete':true}]"
+            };
+            var items = Enumerable.Range(1, 4).Select(x => new Item { Sid = "I" + x, Seq = x }).AsQueryable();
+
+            var allowed = (QuestionManageAuthorityItem)new AuthorityItemCollection().CreateAuthorityItem(authority);
+
+            Assert.Equal(new[] { "I3", "I4" }, allowed.FilterQuery(items, allowDelete: true).Select(x => x.Sid));
+            Assert.Equal(new[] { "I3", "I4" }, items.Where(allowed.ParseLambda(FilterMode.Must, allowDelete: true)).Select(x => x.Sid));
         }
 
         [Fact]

@@ -30,6 +30,29 @@ namespace WELSAVIO.Tests.DomainModel
         }
 
         [Fact]
+        public void FreeStyleSubItem_ReplacesEachInteractionNodeWithItsView()
+        {
+            var subItem = Newtonsoft.Json.JsonConvert.DeserializeObject<SubItem>(
+                "{'Sid':'S2','SubItemType':21,'Data':{'Content':'<p>A <input id=\"I1\"/> B <select id=\"I2\"></select> C <textarea id=\"I3\"></textarea></p>'}," +
+                "'Interaction':[{'Sid':'I1','Seq':1,'InteractionType':2,'Data':{'ViewType':11}}," +
+                "{'Sid':'I2','Seq':2,'InteractionType':1,'Data':{'OptionList':[{'Sid':'O1','Content':'yes'}]}}," +
+                "{'Sid':'I3','Seq':3,'InteractionType':2,'Data':{'ViewType':99}}]}");
+            subItem.Owner = new Item { Sid = "IT2" };
+
+            string html;
+            using (var reader = new StreamReader(subItem.ConcreteSubItem.CreateHtmlFrag(5)))
+            {
+                html = reader.ReadToEnd();
+            }
+
+            Assert.Contains("id=\"S2\" data-item-sid=\"IT2\"", html);
+            Assert.Contains("<span class=\"sn\">5.</span><input type=\"text\" class=\"reply\" id=\"I1\"", html);
+            Assert.Contains("<span class=\"sn\">6.</span><select class=\"reply\" id=\"I2\">", html);
+            Assert.Contains("<option value=\"O1\">yes</option>", html);
+            Assert.Contains("<span class=\"sn\">7.</span><textarea class=\"reply\" id=\"I3\"></textarea>", html);
+        }
+
+        [Fact]
         public void PageLayout_PlacesEachZoneFragment()
         {
             var layout = new PageLayout

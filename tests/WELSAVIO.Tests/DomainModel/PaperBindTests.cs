@@ -64,6 +64,27 @@ namespace WELSAVIO.Tests.DomainModel
         }
 
         [Fact]
+        public void Exhaust_StartsEachSetCombinationWithFreshExclusions()
+        {
+            // sections: A|B, C|D (tied to the first), (E,E)|F; A1 excluded
+            var linked = NewSection(new[] { Holder("C1") }, new[] { Holder("D1") });
+            linked.RefSection = 0;
+            var algorithm = new PaperBindAlgorithm
+            {
+                Sections = new[] { NewSection(new[] { Holder("A1", "A2") }, new[] { Holder("B1") }), linked,
+                    NewSection(new[] { Holder("E1", "E2", "E3"), Holder("E1", "E2", "E3") }, new[] { Holder("F1") }) },
+                ExcludeItems = new List<string> { "A1" }
+            };
+            algorithm.Initialize();
+
+            var all = algorithm.ExhaustBindResultIterator().Select(x => string.Join(",", x.SelectedItems)).ToList();
+
+            Assert.Equal(14, all.Count);
+            Assert.Contains("B1,D1,E1,E3", all);
+            Assert.Contains("B1,D1,E2,E3", all);
+        }
+
+        [Fact]
         public void ExcludedItems_RuleOutTheSetsThatCannotBeFilled()
         {
             var algorithm = Algorithm(new List<string> { "C" });

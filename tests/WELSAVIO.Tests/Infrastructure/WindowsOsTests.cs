@@ -36,6 +36,23 @@ namespace WELSAVIO.Tests.Infrastructure
         }
 
         [Fact]
+        public void WinRegistryHive_CreatesTheKeyAndOverwritesItsValue()
+        {
+            var key = TestKey + Guid.NewGuid().ToString("N");
+            try
+            {
+                Assert.Null(WinRegistryHive.GetStringValue(key, "name"));
+                WinRegistryHive.SetStringValue(key, "name", "first");
+                WinRegistryHive.SetStringValue(key, "name", "second");
+                Assert.Equal("second", WinRegistryHive.GetStringValue(key, "name"));
+            }
+            finally
+            {
+                WinRegistry.DeleteRegistryKey(key, true);
+            }
+        }
+
+        [Fact]
         public void WinTaskManager_ShieldingIsWrittenToTheUserPolicies()
         {
             WinTaskManager.StartShieldingAll();

@@ -54,6 +54,18 @@ namespace WELSAVIO.Tests.Office
         }
 
         [Fact]
+        public void FileSavedWithItsExtensionDoubled_IsFoundAndMarked()
+        {
+            string dir = NewDir();
+            OfficeKit.Docx(Path.Combine(dir, "答题.v2.docx.docx"), Body);
+
+            var result = OfficeKit.Mark(dir, Groups("答题.v2.docx"));
+
+            Assert.Equal("Normal", Flag(OfficeKit.Details(result), "答题.v2.docx"));
+            Assert.Equal(2, result.Score);
+        }
+
+        [Fact]
         public void KeyTheParserDoesNotSupport_ScoresZero_WithTheReason()
         {
             string dir = NewDir();

@@ -159,6 +159,23 @@ namespace WELSAVIO.Tests.Scoring
         }
 
         [Fact]
+        public void Mark_WinOsListsReadTheirOwnSlicesAndSeparators()
+        {
+            var range = string.Concat(Enumerable.Range(0, 7).Select(d => new string((char)('0' + d), 24)));
+            Quest quest = new Ext.OperNetParseQuestScoreXml().ParseXml(ScoringXml("OsSimult.data",
+                Point("time", "WinOs", "PropKey='PcTimeControlRange' Define1='kid' Define2='1'", new string('1', 24)),
+                Point("time6", "WinOs", "PropKey='PcTimeControlRange' Define1='kid' Define2='6'", new string('6', 24)),
+                Point("bin", "WinOs", "PropKey='RecycleResource'", "a.txt,1|b,0")));
+            var osFile = "<OsSimulator><UserAccount Name='kid' SID='S1'/><ParentCtrl ParentID='S1' PcTimeControlRange='" + range + "'/>"
+                + "<RecResource Name='a.txt' Type='1'/><RecResource Name='b' Type='0'/></OsSimulator>";
+
+            var result = Mark(quest, Candidate("os", true, osFile), out var results);
+
+            Assert.Equal(6d, result.Score);
+            Assert.Equal("a.txt,1|b,0", results.Single().ScorePointResults[2].MarkRuleResults[0].Desc);
+        }
+
+        [Fact]
         public void ParseXml_UnknownWepTypeIsRefused()
         {
             var ex = Assert.Throws<IllegalMarkParamException>(() =>

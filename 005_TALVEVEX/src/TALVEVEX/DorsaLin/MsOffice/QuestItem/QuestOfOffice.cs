@@ -475,12 +475,10 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                     {
                         bool flag = false;
                         DirectoryInfo info = new DirectoryInfo(ksPath);
-                        // The extension is taken from the first dot, so for "report.xlsx" the
-                        // search uses "*.xlsx" and accepts "report .xlsx" or "report.xlsx.xlsx";
-                        // for "a.b.xlsx" the suffix would be ".b.xlsx".
-                        int startIndex = group.FileName.IndexOf(".");
+                        // The extension is taken from the last dot, so for "report.xlsx" the
+                        // search uses "*.xlsx" and accepts "report .xlsx" or "report.xlsx.xlsx".
                         string str3 = "";
-                        string str4 = group.FileName.Substring(startIndex);
+                        string str4 = Path.GetExtension(group.FileName);
                         foreach (FileInfo info2 in info.GetFiles("*" + str4))
                         {
                             str3 = group.FileName + str4;
