@@ -9,19 +9,22 @@ namespace WELSAVIO.Tests.DomainModel
     /// <summary>J21: HTML fragments of a sub-item and of a page layout through the Razor engine and its views.</summary>
     public class HtmlFragTests
     {
+        private static string Render(SubItem subItem, string itemSid, int startSnSeq)
+        {
+            subItem.Owner = new Item { Sid = itemSid };
+            using (var reader = new StreamReader(subItem.ConcreteSubItem.CreateHtmlFrag(startSnSeq)))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+
         [Fact]
         public void ChoiceSubItem_RendersItsContentAndOptions()
         {
             var subItem = Newtonsoft.Json.JsonConvert.DeserializeObject<SubItem>(
                 "{'Sid':'S1','SubItemType':11,'Data':{'Content':'<p>Pick one</p>'}," +
                 "'Interaction':[{'Sid':'I1','Seq':1,'InteractionType':1,'Data':{'OptionList':[{'Sid':'O1','Content':'<b>yes</b>'},{'Sid':'O2','Content':'no'}]}}]}");
-            subItem.Owner = new Item { Sid = "IT1" };
-
-            string html;
-            using (var reader = new StreamReader(subItem.ConcreteSubItem.CreateHtmlFrag(3)))
-            {
-                html = reader.ReadToEnd();
-            }
+            var html = Render(subItem, "IT1", 3);
 
             Assert.Contains("id=\"S1\"", html);
             Assert.Contains("<span class=\"sn\">3.</span> <p>Pick one</p>", html);
@@ -37,13 +40,7 @@ namespace WELSAVIO.Tests.DomainModel
                 "'Interaction':[{'Sid':'I1','Seq':1,'InteractionType':2,'Data':{'ViewType':11}}," +
                 "{'Sid':'I2','Seq':2,'InteractionType':1,'Data':{'OptionList':[{'Sid':'O1','Content':'yes'}]}}," +
                 "{'Sid':'I3','Seq':3,'InteractionType':2,'Data':{'ViewType':99}}]}");
-            subItem.Owner = new Item { Sid = "IT2" };
-
-            string html;
-            using (var reader = new StreamReader(subItem.ConcreteSubItem.CreateHtmlFrag(5)))
-            {
-                html = reader.ReadToEnd();
-            }
+            var html = Render(subItem, "IT2", 5);
 
             Assert.Contains("id=\"S2\" data-item-sid=\"IT2\"", html);
             Assert.Contains("<span class=\"sn\">5.</span><input type=\"text\" class=\"reply\" id=\"I1\"", html);
