@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Linq;
+using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using SYNETOR.Infrastructure.OS;
@@ -50,6 +53,20 @@ namespace WELSAVIO.Tests.Infrastructure
             {
                 WinRegistry.DeleteRegistryKey(key, true);
             }
+        }
+
+        [Fact]
+        public void WinMemoryAndWinHost_AnswerThisMachinesMemoryAddressAndMac()
+        {
+            var memTotal = ulong.Parse(File.ReadAllLines("/proc/meminfo").First(x => x.StartsWith("MemTotal:")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1]);
+            Assert.Equal(memTotal, WinMemory.GetPhysicalMemorySizeWithOS());
+            Assert.Equal(memTotal * 1024, WinMemory.GetPhysicalMemorySize());
+
+            var ip = WinHost.GetIPv4();
+            var adapter = NetworkInterface.GetAllNetworkInterfaces().Single(x => x.GetIPProperties().UnicastAddresses.Any(a => a.Address.ToString() == ip));
+            Assert.NotEqual(NetworkInterfaceType.Loopback, adapter.NetworkInterfaceType);
+            Assert.Equal(File.ReadAllText("/sys/class/net/" + adapter.Name + "/address").Trim().ToUpperInvariant(), WinHost.GetMAC());
+            Assert.Equal(adapter.GetIPProperties().GatewayAddresses[0].Address.ToString(), WinHost.GetGateway());
         }
 
         [Fact]

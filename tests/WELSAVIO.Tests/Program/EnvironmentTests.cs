@@ -85,6 +85,37 @@ namespace WELSAVIO.Tests.Program
         }
 
         [Fact]
+        public void CloseLockedProcess_ClosesTheProcessThatHoldsAnAnswerFile()
+        {
+            UserMgr.Instance.SetLoginAccount("lockstu" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            AbstractPaperEngine engine = null;
+            ProgramKit.Sta(() => engine = new ExamPointEngine(WebForm.CreateLocalFileBaseApplicationPath(Pages.Instance.Index())));
+            var ks = engine.GetKsDirectory();
+            var answer = Path.Combine(ks, "答题.docx");
+            File.WriteAllText(answer, "answer");
+            var holderExe = Path.Combine(ks, "rmhold" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            File.Copy("/usr/bin/tail", holderExe);
+            var holder = Process.Start(holderExe, "-n 0 -f \"" + answer + "\"");
+            try
+            {
+                var locking = new List<string>();
+                for (var wait = 0; wait < 50 && locking.Count == 0; wait++, Thread.Sleep(100))
+                {
+                    locking = FileLockDetectUtils.GetExecutableByLockingFile(ks);
+                }
+                Assert.Equal(new[] { holderExe }, locking);
+
+                engine.CloseLockedProcess();
+                Assert.True(holder.WaitForExit(5000), "the process holding the answer file still runs");
+            }
+            finally
+            {
+                if (!holder.HasExited) holder.Kill();
+                Directory.Delete(ks, true);
+            }
+        }
+
+        [Fact]
         public void LocalTimer_UpAdvances_AndDownCountsToZero()
         {
             var up = new LocalTimer(0, TimerType.Up);

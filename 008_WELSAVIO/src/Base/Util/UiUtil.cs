@@ -53,8 +53,6 @@ namespace WELSAVIO.Base.Util
 
         public static Single GetScaleFactorFromManagedObject()
         {
-            // Mono 没有 WMI（ManagementClass 抛出 NotImplementedException），取设备 DPI
-            if (Type.GetType("Mono.Runtime") != null) return GetScaleFactor();
             using (var mc = new ManagementClass("Win32_DesktopMonitor"))
             using (var moc = mc.GetInstances())
             {
