@@ -72,6 +72,7 @@ namespace SYNETOR.QB.DomainModel.Entity
                 case MaterialExtractOption.Flat:
                     var flatDir = Path.Combine(path, Guid.NewGuid().ToString("N"));
                     var flatResult = this.ResourceData.ExtractToPath(flatDir, extract, password);
+                    FileUtils.EnsureDirectoryExists(flatDir);
                     foreach (var file in Directory.GetFiles(flatDir, "*", SearchOption.AllDirectories))
                     {
                         File.Copy(file, Path.Combine(path, Path.GetFileName(file)), true);

@@ -37,6 +37,9 @@ namespace WELSAVIO.Tests.DomainModel
             material.ExtractToPath(flat, MaterialExtractOption.Flat, x => !x.StartsWith("site"));
             Assert.Equal(new[] { "a.txt", "b.txt" }, Files(flat));
             Assert.Empty(Directory.GetDirectories(flat));
+            var none = TempDir();
+            material.ExtractToPath(none, MaterialExtractOption.Flat, x => false);
+            Assert.Empty(Files(none));
         }
 
         [Fact]
