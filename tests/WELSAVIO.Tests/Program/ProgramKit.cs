@@ -135,7 +135,13 @@ public static class Probe
                 File.Copy(Probe.Value, exe);
             }
 
-            var info = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", args))
+            return StartMono(exe, string.Join(" ", args), dir);
+        }
+
+        /// <summary>Starts a program of this build under Mono in a folder, reading its output; it finds the program beside the tests.</summary>
+        public static Process StartMono(string exe, string args, string dir)
+        {
+            var info = new ProcessStartInfo("mono", "\"" + exe + "\" " + args)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -145,6 +151,16 @@ public static class Probe
             info.EnvironmentVariables["LANG"] = "C.UTF-8";
             info.EnvironmentVariables["MONO_PATH"] = Path.GetDirectoryName(typeof(WELSAVIO.Base.Form.WebForm).Assembly.Location);
             return Process.Start(info);
+        }
+
+        /// <summary>A port on 127.0.0.1 that no one listens on.</summary>
+        public static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint) probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         /// <summary>Reads the probe's lines until one starts with the prefix (or the timeout passes).</summary>
@@ -186,11 +202,7 @@ public static class Probe
         public LocalServer(Func<HttpListenerRequest, byte[], HttpListenerResponse, byte[]> handler)
         {
             _handler = handler;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint) probe.LocalEndpoint).Port;
-            probe.Stop();
-            Url = "http://127.0.0.1:" + port;
+            Url = "http://127.0.0.1:" + ProgramKit.FreePort();
             _listener.Prefixes.Add(Url + "/");
             _listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();

@@ -2,8 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using Microsoft.CSharp;
 using Xunit;
@@ -42,25 +40,13 @@ namespace WELSAVIO.Tests.Program
         /// <summary>Runs the example's flow with the program's server setting on a free port and returns what it printed.</summary>
         private static string Run(string flow)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            var port = ProgramKit.FreePort();
             var dir = ProgramKit.TempDir();
             var exe = Path.Combine(dir, "Sessions.exe");
             File.Copy(Example.Value, exe);
             File.WriteAllText(exe + ".config", "<configuration><appSettings><add key=\"server\" value=\"http://127.0.0.1:" + port +
                 "\"/></appSettings></configuration>");
-            var info = new ProcessStartInfo("mono", "\"" + exe + "\" " + flow + " \"" + Path.Combine(Root, "stubs", "server", "data") + "\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                StandardOutputEncoding = System.Text.Encoding.UTF8,
-                WorkingDirectory = dir
-            };
-            info.EnvironmentVariables["LANG"] = "C.UTF-8";
-            info.EnvironmentVariables["MONO_PATH"] = Path.GetDirectoryName(typeof(WELSAVIO.Base.Form.WebForm).Assembly.Location);
-            using (var process = Process.Start(info))
+            using (var process = ProgramKit.StartMono(exe, flow + " \"" + Path.Combine(Root, "stubs", "server", "data") + "\"", dir))
             {
                 var output = process.StandardOutput.ReadToEndAsync();
                 if (!process.WaitForExit(300000))
