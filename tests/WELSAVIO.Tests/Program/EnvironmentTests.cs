@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -120,16 +121,29 @@ namespace WELSAVIO.Tests.Program
         {
             var up = new LocalTimer(0, TimerType.Up);
             var down = new LocalTimer(1500, TimerType.Down);
-            var downTicks = new List<ulong>();
-            down.Elapsed += timer => { lock (downTicks) downTicks.Add(timer.GetRemainDuration()); };
+            // The down timer's inner timer fires once per start, so each reading follows its own tick however late the thread pool runs it.
+            ((System.Timers.Timer) typeof(LocalTimer).GetField("mInnerTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(down)).AutoReset = false;
+            var downTicks = new BlockingCollection<ulong>();
+            down.Elapsed += timer => downTicks.Add(timer.GetRemainDuration());
             up.StartTimer();
             down.StartTimer();
-            for (var wait = 0; wait < 100 && downTicks.Count < 2; wait++) Thread.Sleep(100);
+            var readings = new List<ulong>();
+            for (var tick = 0; tick < 3; tick++)
+            {
+                if (tick > 0)
+                {
+                    down.PauseTimer();
+                    down.ResumeTimer();
+                }
+                Assert.True(downTicks.TryTake(out var remain, TimeSpan.FromSeconds(60)), "no down tick");
+                readings.Add(remain);
+            }
+            for (var wait = 0; wait < 600 && up.GetRemainDuration() < 2000; wait++) Thread.Sleep(100);
             up.StopTimer();
             down.StopTimer();
 
-            Assert.True(up.GetRemainDuration() >= 1000, "up timer at " + up.GetRemainDuration());
-            lock (downTicks) Assert.Equal(new ulong[] { 500, 0 }, downTicks.GetRange(0, 2));
+            Assert.True(up.GetRemainDuration() >= 2000, "up timer at " + up.GetRemainDuration());
+            Assert.Equal(new ulong[] { 500, 0, 0 }, readings);
             Assert.Equal(TimerState.Destroyed, down.GetState());
         }
 
