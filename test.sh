@@ -8,7 +8,8 @@ dotnet build tests/WELSAVIO.Tests/WELSAVIO.Tests.csproj -c Release -v q -nologo 
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
 rm -f TestResults.xml
 set +e
-xvfb-run -a mono "$runner" tests/WELSAVIO.Tests/bin/Release/net48/WELSAVIO.Tests.dll -noshadow -nologo -xml TestResults.xml
+# -noreset: Mono's WinForms opens and closes one display connection before its own; a server that resets then can refuse the next.
+xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" mono "$runner" tests/WELSAVIO.Tests/bin/Release/net48/WELSAVIO.Tests.dll -noshadow -nologo -xml TestResults.xml
 rc=$?
 set -e
 python3 - <<'PY'
