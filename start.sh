@@ -9,4 +9,4 @@ dotnet build WELSAVIO.csproj -c Release -v q -nologo
 mono stubs/server/bin/Debug/net48/Server.exe &
 trap 'kill $!' EXIT
 cd bin/Release/net48
-if [ -n "$DISPLAY" ]; then mono WELSAVIO.exe; else xvfb-run -a mono WELSAVIO.exe; fi
+if [ -n "$DISPLAY" ]; then mono WELSAVIO.exe; else xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" mono WELSAVIO.exe; fi
