@@ -9,6 +9,8 @@ using Xunit;
 
 namespace WELSAVIO.Tests.Infrastructure
 {
+    // Not beside EnvironmentTests' screen lock: both write the user's Ctrl+Alt+Del policies.
+    [Collection("ProgramProbe")]
     public class WindowsOsTests
     {
         private const string TestKey = @"HKEY_CURRENT_USER\Software\WELSAVIO.Tests\";

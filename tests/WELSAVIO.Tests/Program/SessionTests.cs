@@ -12,6 +12,8 @@ namespace WELSAVIO.Tests.Program
     /// J7, J8: exercise and exam sessions through the example that plays the pages (examples/Sessions, compiled here
     /// with the server stand-in), run as its own process on a free port with the sample data of stubs/server.
     /// </summary>
+    // Not beside EnvironmentTests: the full-screen exam locks and unlocks the screen through the same user policies.
+    [Collection("ProgramProbe")]
     public class SessionTests
     {
         private static readonly string Root = Path.GetFullPath(Path.Combine(Here(), "..", "..", "..", ".."));
