@@ -13,7 +13,8 @@ namespace WELSAVIO.Tests.IESimulator
     /// <summary>
     /// J32: the IE simulator's settings store (IECommonBLL over IECommonDAO) on a file made here.
     /// </summary>
-    [Collection("IESimulator")]
+    // Beside InternetOptionsDlgTests: both set the simulator's settings file.
+    [Collection("ProgramProbe")]
     public class IESimulatorStoreTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "iesim-" + Guid.NewGuid().ToString("N"));

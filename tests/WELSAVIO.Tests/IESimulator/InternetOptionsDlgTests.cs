@@ -15,7 +15,8 @@ namespace WELSAVIO.Tests.IESimulator
     /// J32: the Internet Options dialog and its sub-dialogs (run under xvfb-run) edit the settings file,
     /// and 003's HTTP scorer reads what they saved.
     /// </summary>
-    [Collection("IESimulator")]
+    // Not beside other classes that open forms (see WindowTests).
+    [Collection("ProgramProbe")]
     public class InternetOptionsDlgTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "iesim-" + Guid.NewGuid().ToString("N"));

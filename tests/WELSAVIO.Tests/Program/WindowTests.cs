@@ -11,7 +11,9 @@ using Xunit;
 namespace WELSAVIO.Tests.Program
 {
     /// <summary>J2: page windows, their bound objects, closing, the app bar and the loading window.</summary>
-    [Collection("ProgramWindows")]
+    // Not beside other classes that open forms: under Mono a modal dialog on any thread disables every other open form,
+    // and libgdiplus crashes now and then when forms are measured on two threads at once.
+    [Collection("ProgramProbe")]
     public class WindowTests
     {
         [Fact]
