@@ -44,7 +44,7 @@ namespace SYNETOR.QB.DomainModel.Entity
 
         public void LoadDataFromFile(string fileName)
         {
-            using (FileStream stream = new FileStream(fileName, FileMode.Open))
+            using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
                 if (stream.Length > int.MaxValue)
                 {
