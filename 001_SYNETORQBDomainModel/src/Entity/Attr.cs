@@ -42,6 +42,7 @@ namespace SYNETOR.QB.DomainModel.Entity
             set
             {
                 _extType = value;
+                defSnap = Def;
             }
         }
 
