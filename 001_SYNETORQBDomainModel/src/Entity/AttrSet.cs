@@ -61,6 +61,7 @@ namespace SYNETOR.QB.DomainModel.Entity
             }
             set
             {
+                _attrListSnap = AttrList;
                 synchronousSections(value);
             }
         }
