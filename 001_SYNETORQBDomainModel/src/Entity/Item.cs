@@ -81,6 +81,9 @@ namespace SYNETOR.QB.DomainModel.Entity
                     continue;
                 }
 
+                if (src.IndexOf('?') < 0)
+                    continue;
+
                 NameValueCollection queries = HttpUtility.ParseQueryString(src.Substring(src.IndexOf('?')).Split('#')[0]);
 
                 if(!queries.AllKeys.Contains("file"))
