@@ -58,7 +58,14 @@ namespace SYNETOR.QB.DomainModel.Entity
                 }
             }
 
-            rootTemplate.DocumentNode.SelectSingleNode("//body").PrependChild(HtmlNode.CreateNode(htmlFrag));
+            HtmlDocument fragDoc = new HtmlDocument();
+            fragDoc.LoadHtml(htmlFrag);
+            HtmlNode bodyNode = rootTemplate.DocumentNode.SelectSingleNode("//body");
+            List<HtmlNode> fragNodes = fragDoc.DocumentNode.ChildNodes.ToList();
+            for (int i = fragNodes.Count - 1; i >= 0; i--)
+            {
+                bodyNode.PrependChild(fragNodes[i]);
+            }
 
             return rootTemplate.DocumentNode.OuterHtml;
         }
@@ -95,7 +102,11 @@ namespace SYNETOR.QB.DomainModel.Entity
                         continue;
                     }
 
-                    NameValueCollection queries = HttpUtility.ParseQueryString(src.Substring(src.IndexOf('?')).Split('#')[0]);
+                    int queryIndex = src.IndexOf('?');
+                    if (queryIndex < 0)
+                        continue;
+
+                    NameValueCollection queries = HttpUtility.ParseQueryString(src.Substring(queryIndex).Split('#')[0]);
 
                     if (!queries.AllKeys.Contains("file"))
                         continue; ;
