@@ -124,7 +124,7 @@ namespace SYNETOR.QB.DomainModel
             }
             if (ListRef != null && ListRef.Length > 0)
             {
-                var refArray = ListRef.Split(rowSplitor.ToCharArray(),System.StringSplitOptions.RemoveEmptyEntries);
+                var refArray = ListRef.Split(new string[] { rowSplitor }, System.StringSplitOptions.RemoveEmptyEntries);
                 if (RefContainsHeader)
                 {
                     refArray = refArray.Skip(1).ToArray();
@@ -134,7 +134,7 @@ namespace SYNETOR.QB.DomainModel
                 {
                     if (refArray.Contains(item) == false)
                     {
-                        verifyMsg = string.Format("错误:属性值第{0}个元素不在参照之中。", index);
+                        verifyMsg = string.Format("错误:属性值第{0}个元素不在参照之中。", index + 1);
                         return false;
                     }
                     index++;

@@ -71,7 +71,7 @@ namespace WELSAVIO.Tests.DomainModel
 
             var list = new ExtListType { ListRef = "a\nb\nc", MaxCount = 2 };
             Assert.False(list.VerifyString("a\nd", out msg));
-            Assert.Equal("错误:属性值第1个元素不在参照之中。", msg);
+            Assert.Equal("错误:属性值第2个元素不在参照之中。", msg);
             Assert.False(list.VerifyString("a\nb\nc", out msg));
             Assert.Equal("错误:属性值条目数量超出最大值:2。", msg);
             Assert.Null(list.ParseValueFromString("a\nd", true));
