@@ -159,7 +159,7 @@ namespace SYNETOR.QB.DomainModel
 			// check num is fit the num reference
 			if (NumRef != null && NumRef.Length > 0)
 			{
-				if (!NumRef.Contains(value.InnerValue.Value))
+				if (IsValueEmpty(value) || !NumRef.Contains(value.InnerValue.Value))
 				{
 					verifyMsg = string.Format("错误:属性值不在参照之中。");
 					return false;
