@@ -171,7 +171,9 @@ namespace SYNETOR.QB.DomainModel
 		{
 			var result = new ExtTreeType(Name)
 							 {
-								 AllowMulti = AllowMulti
+								 AllowMulti = AllowMulti,
+								 OutterSplitor = OutterSplitor,
+								 InnerSplitor = InnerSplitor
 							 };
 
 			result.Thumbnails = Thumbnails == null ? null : Thumbnails.ToArray<string>();
