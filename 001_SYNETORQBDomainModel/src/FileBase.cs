@@ -6,11 +6,13 @@ namespace SYNETOR.QB.DomainModel
 
     public class FileBase
     {
+        private string _id;
+
         public string id
         {
             get
             {
-                return ShortGuid.NewFormatedString();
+                return _id ?? (_id = ShortGuid.NewFormatedString());
             }
         }
 
