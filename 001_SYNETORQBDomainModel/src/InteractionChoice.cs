@@ -286,7 +286,7 @@ namespace SYNETOR.QB.DomainModel
             var result = new List<KeyValuePair<string, string>>();
             if (this.OptionList != null & oldInteractionChoice.OptionList != null)
             {
-                for (int i = 0; i < this.OptionList.Count; i++)
+                for (int i = 0; i < this.OptionList.Count && i < oldInteractionChoice.OptionList.Count; i++)
                 {
                     result.Add(new KeyValuePair<string, string>(oldInteractionChoice.OptionList[i].Sid, this.OptionList[i].Sid));
                 }
