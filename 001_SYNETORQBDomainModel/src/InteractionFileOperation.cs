@@ -161,6 +161,8 @@ namespace SYNETOR.QB.DomainModel
                 //  但是我们需要一个临时的目录来解压材料文件。
                 string tempDir = Path.Combine(directory, Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(tempDir);
+                try
+                {
                 // 对所有材料，解压到临时目录。注意，如果材料文件不存在。就不解压了（甚至会报错（YesFileNotExistReport=QBErrorIgnore.Throw 的情况下））。
                 if (Owner.Owner.Resource != null)
                 {
@@ -186,8 +188,12 @@ namespace SYNETOR.QB.DomainModel
                     InitialState = InteractionFileOperationReplyState.GetReplyState(tempDir, null);
                 }
 
+                }
+                finally
+                {
                 // 删除临时目录。
                 FileUtils.EnsureDirectoryDeleted(tempDir, true);
+                }
             }
             else
             {
@@ -244,7 +250,10 @@ namespace SYNETOR.QB.DomainModel
                 //  但是我们需要一个临时的目录来解压材料文件。
                 string tempDir = Path.Combine(directory, Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(tempDir);
+                try
+                {
                 // 对所有材料，解压到临时目录。注意，如果材料文件不存在。就不解压了（甚至会报错（YesFileNotExistReport=QBErrorIgnore.Throw 的情况下））。
+                if (Owner.Owner.Resource != null)
                 foreach (var r in Owner.Owner.Resource)
                 {
                     r?.ExtractToPath(tempDir, MaterialExtractOption.All);
@@ -270,8 +279,12 @@ namespace SYNETOR.QB.DomainModel
                     InitialState = InteractionFileOperationReplyState.GetReplyState(tempDir, null);
                 }
 
+                }
+                finally
+                {
                 // 删除临时目录。
                 FileUtils.EnsureDirectoryDeleted(tempDir, true);
+                }
             }
             else
             {
