@@ -80,6 +80,7 @@ namespace SYNETOR.QB.DomainModel.Mark
                     {
                         this.Rules.Remove(sub);
                         this.Rules.InsertRange(l, sub.Rules);
+                        l--;
                     }
                     else
                     {
