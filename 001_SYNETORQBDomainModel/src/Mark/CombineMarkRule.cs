@@ -129,6 +129,10 @@ namespace SYNETOR.QB.DomainModel.Mark
 
         private static bool EvaluateSort(List<object> data, List<IMarkRule> rules)
         {
+            if (data.Count < rules.Count)
+            {
+                return false;
+            }
             List<object> dataList = new List<object>
             {
                 null
