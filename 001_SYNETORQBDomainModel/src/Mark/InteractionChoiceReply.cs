@@ -91,7 +91,7 @@ namespace SYNETOR.QB.DomainModel.Mark
                     info.info = String.Format(info.info, index);
                     throw new QBException(info);
                 }
-                start++;
+                start = index + 1;
                 sb.Append("ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz"[index]);
             }
             this._data = sb.ToString();
