@@ -93,9 +93,10 @@ namespace SYNETOR.QB.DomainModel.Mark
             //确定文件状态
             InteractionFileOperationReplyState state = new InteractionFileOperationReplyState();
             DirectoryInfo dir = new DirectoryInfo(directory);
+            int baseLength = dir.FullName.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar).Length + 1;
             foreach (var item in dir.EnumerateDirectories("*", SearchOption.AllDirectories))
             {
-                var name = item.FullName.Substring(dir.FullName.Length + 1);
+                var name = item.FullName.Substring(baseLength);
                 if (dirDetermines.Any(x => x.Match(name)))
                 {
                     state.EntryStates.Add(new EntryState()
@@ -110,7 +111,7 @@ namespace SYNETOR.QB.DomainModel.Mark
             }
             foreach (var item in dir.EnumerateFiles("*", SearchOption.AllDirectories))
             {
-                var name = item.FullName.Substring(dir.FullName.Length + 1);
+                var name = item.FullName.Substring(baseLength);
                 if (fileDetermines.Any(x => x.Match(name)))
                 {
                     long size = 0;
