@@ -41,7 +41,7 @@ namespace SYNETOR.QB.DomainModel.Mark
 
         public string GetShortTextDescription(int startInteraction, IMarkRule owner)
         {
-            return Rule.GetTextDescription(startInteraction, this);
+            return Rule.GetShortTextDescription(startInteraction, this);
         }
     }
 }
