@@ -248,6 +248,10 @@ namespace SYNETOR.QB.DomainModel.Mark
             if (RuleSet.Count > 0)
             {
                 List<string> interaList = new List<string>();
+                foreach (int iseq in Owner.InteractionSeqList)
+                {
+                    interaList.Add("交互" + iseq);
+                }
 
                 sb.Append("<table class='ruledescription'>");
                 sb.Append(string.Format("<tr><td colspan='2'>{0} [{1}]</td></tr>", string.Join(" & ", interaList), Mode.GetDescription()));
