@@ -182,7 +182,7 @@ namespace SYNETOR.QB.DomainModel
             {
                 shuffle = new List<int>();
                 foreach (char c in shuffleSetting)
-                    shuffle.Add(Convert.ToInt32(c));
+                    shuffle.Add(c - '0');
             }
             this.Shuffle(list, shuffle, doShuffleAction);
         }
