@@ -95,6 +95,7 @@ namespace SYNETOR.QB.DomainModel
         {
            var t = JsonConvert.DeserializeObject<PageLayout>(data);
             this.Sid = t.Sid;
+            this.Seq = t.Seq;
             this.TemplateType = t.TemplateType;
             this.TPWidth = t.TPWidth;
 
@@ -122,6 +123,7 @@ namespace SYNETOR.QB.DomainModel
         {
             PageLayout newObj = (PageLayout)(this.MemberwiseClone());
             newObj.Sid = BaseEntity.NewGuidStr();
+            newObj.Zones = this.Zones?.ConvertAll(z => z == null ? null : new Zone { BindType = z.BindType, BindSeq = z.BindSeq == null ? null : new List<int>(z.BindSeq) });
             return newObj;
         }
 
