@@ -85,16 +85,23 @@ namespace SYNETOR.QB.DomainModel.PaperBind
 		/// </summary>
 		public void CopyFrom(BindResult bindResult)
 		{
-			if (SelectedSets.Length != bindResult.SelectedSets.Length)
+			if (SelectedSets == null)
 			{
-				throw new ArgumentException("BindResult.SelectedSets数组的长度不一致");
+				SelectedSets = bindResult.SelectedSets;
 			}
-
-			for (var i = 0; i < SelectedSets.Length; ++i)
+			else if (bindResult.SelectedSets != null)
 			{
-				if (SelectedSets[i] < 0)
+				if (SelectedSets.Length != bindResult.SelectedSets.Length)
 				{
-					SelectedSets[i] = bindResult.SelectedSets[i];
+					throw new ArgumentException("BindResult.SelectedSets数组的长度不一致");
+				}
+
+				for (var i = 0; i < SelectedSets.Length; ++i)
+				{
+					if (SelectedSets[i] < 0)
+					{
+						SelectedSets[i] = bindResult.SelectedSets[i];
+					}
 				}
 			}
 
