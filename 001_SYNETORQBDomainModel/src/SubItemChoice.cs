@@ -121,7 +121,9 @@ namespace SYNETOR.QB.DomainModel
 			var textStr = new StringBuilder();
 
 			textStr.Append(Content.ToHtmlPlainText());
-			foreach (var option in (this.Owner.InteractionList.FirstOrDefault().ConcreteInteraction as InteractionChoice).OptionList)
+			var choice = this.Owner.InteractionList.FirstOrDefault()?.ConcreteInteraction as InteractionChoice;
+			if (choice != null)
+			foreach (var option in choice.OptionList)
 			{
 				textStr.AppendLine(option.Content.ToHtmlPlainText());
 			}
