@@ -184,7 +184,7 @@ namespace SYNETOR.QB.DomainModel
 
 		private string GetSize(long len)
 		{
-			double l = len / 1024; //计算单位 k
+			double l = len / 1024d; //计算单位 k
 			if (l < 1024) return l.ToString() + "KB";
 			l = l / 1024;     //计算单位 M
 			if (l < 1024) return l.ToString() + "M";
