@@ -17,7 +17,7 @@ namespace TALVEVEX.DorsaLin.CommonUtils
                 return result;
             }
             strSrc = strSrc.Trim();
-            int index = strSrc.IndexOf("-");
+            int index = strSrc.IndexOf('-', 1);
             if (index == -1)
             {
                 msg = "不是有效的区间表达式！";
