@@ -13,6 +13,7 @@ namespace TALVEVEX.DorsaLin.CommonUtils
         /// </summary>
         public static bool IsRight(string detailInfo)
         {
+            detailInfo = detailInfo ?? string.Empty;
             bool flag = !((string.IsNullOrEmpty(detailInfo) || !detailInfo.Contains(ScoreIsZero) || !detailInfo.Contains("【错误】")) && (!detailInfo.Contains("【错误:其中一条不满足评分规则】"))) || detailInfo.Contains("【错误:任意规则都不满足】");
 
             return !flag;
