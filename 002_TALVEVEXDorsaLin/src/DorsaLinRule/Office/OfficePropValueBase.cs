@@ -39,7 +39,8 @@ namespace TALVEVEX.DorsaLin.DorsaLinRule.Office
                 PropVal = this.PropVal,
                 PropDesc = this.PropDesc,
                 PropValDesc = this.PropValDesc,
-                Info = this.Info
+                Info = this.Info,
+                Seq = this.Seq
             };
 
             return newItem;
