@@ -25,7 +25,8 @@ namespace TALVEVEX.DorsaLin.Log.Log4NetImpl
         /// <param name="args">格式化参数</param>
         public void Debug(string message, params object[] args)
         {
-            this.logger.Debug(message);
+            if (args != null && args.Length > 0) this.logger.DebugFormat(message, args);
+            else this.logger.Debug(message);
         }
 
         /// <summary>
@@ -35,7 +36,8 @@ namespace TALVEVEX.DorsaLin.Log.Log4NetImpl
         /// <param name="args">格式化参数</param>
         public void Info(string message, params object[] args)
         {
-            this.logger.Info(message);
+            if (args != null && args.Length > 0) this.logger.InfoFormat(message, args);
+            else this.logger.Info(message);
         }
 
         /// <summary>
@@ -45,7 +47,8 @@ namespace TALVEVEX.DorsaLin.Log.Log4NetImpl
         /// <param name="args">格式化参数</param>
         public void Warning(string message, params object[] args)
         {
-            this.logger.Warn(message);
+            if (args != null && args.Length > 0) this.logger.WarnFormat(message, args);
+            else this.logger.Warn(message);
         }
 
         /// <summary>
@@ -55,7 +58,8 @@ namespace TALVEVEX.DorsaLin.Log.Log4NetImpl
         /// <param name="args">格式化参数</param>
         public void Error(string message, params object[] args)
         {
-            this.logger.Error(message);
+            if (args != null && args.Length > 0) this.logger.ErrorFormat(message, args);
+            else this.logger.Error(message);
         }
 
         /// <summary>
@@ -65,7 +69,8 @@ namespace TALVEVEX.DorsaLin.Log.Log4NetImpl
         /// <param name="args">格式化参数</param>
         public void Fatal(string message, params object[] args)
         {
-            this.logger.Fatal(message);
+            if (args != null && args.Length > 0) this.logger.FatalFormat(message, args);
+            else this.logger.Fatal(message);
         }
     }
 }
