@@ -88,7 +88,7 @@ namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse.Utils
         /// <returns></returns>
         public List<XElement> FindNodes(string nodeNames, string conditionStr = "")
         {
-            nodes.Clear();
+            nodes = new List<XElement>();
             XElement xll = GetOsXmlConfig();
 
             var nodeNameList = nodeNames.Split('^').ToList();
