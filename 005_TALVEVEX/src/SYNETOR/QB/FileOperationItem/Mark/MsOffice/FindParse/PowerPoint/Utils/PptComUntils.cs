@@ -22,7 +22,7 @@ namespace SYNETOR.QB.FileOperationItem.Mark.MsOffice.FindParse.PowerPoint.Utils
                         propName += "文本轮廓";
                         propName += "文本效果：顶部棱台类型|顶部棱台宽度|顶部棱台高度|底部棱台类型|底部棱台宽度|底部棱台高度|棱台深度|曲面图大小|材料";
                         propName += "文本效果:映像|预设";
-                        propName += "阴影";
+                        propName += "阴影样式|阴影-X|阴影-Y|阴影-模糊|阴影-透明度";
                         isTrue = true;
                     }
                     if (propName.Contains("阴影"))
@@ -196,7 +196,7 @@ namespace SYNETOR.QB.FileOperationItem.Mark.MsOffice.FindParse.PowerPoint.Utils
                         if (propName.Contains("转换"))
                         {
                             re += "跟随路径:" + ((MsoPathFormat)txtFrame.PathFormat).ToString() + "|";
-                            re += "弯曲:" + ((MsoPathFormat)txtFrame.WordWrap).ToString() + "|";
+                            re += "弯曲:" + ((MsoWarpFormat)txtFrame.WarpFormat).ToString() + "|";
                         }
                         if (propName.Contains("映像"))
                         {
@@ -227,7 +227,7 @@ namespace SYNETOR.QB.FileOperationItem.Mark.MsOffice.FindParse.PowerPoint.Utils
                         re3 += "棱台：" + (!re.Contains("顶部棱台类型:msoBevelTypeMixed|顶部棱台宽度:0|" +
                                     "顶部棱台高度:0|底部棱台类型:msoBevelTypeMixed|底部棱台宽度:0|底部棱台高度:0|深度:0|曲面图大小:0|材料:msoPresetMaterialMixed")) + "|";
                         re3 += "映像：" + (!re.Contains("映像预设:msoReflectionTypeNone")) + "|";
-                        re3 += "发光：" + (!re.Contains("发光：0 0 wdNotThemeColor")) + "|";
+                        re3 += "发光：" + (range.Font.Glow.Radius > 0) + "|";
                         if (propName.Contains("任意"))
                         {
                             re = (re3.Contains("True")).ToString();
