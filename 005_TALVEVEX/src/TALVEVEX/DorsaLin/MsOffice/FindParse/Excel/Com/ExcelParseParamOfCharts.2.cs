@@ -82,7 +82,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                 chartNodeObj = (chartObj as Microsoft.Office.Interop.Excel._Chart).SeriesCollection(Find_SeriesIndex);
             }
             else if (Define1.Contains("数据点："))
-                chartNodeObj = (chartObj as Microsoft.Office.Interop.Excel._Chart).ChartGroups(Find_SeriesIndex);
+                chartNodeObj = (chartObj as Microsoft.Office.Interop.Excel._Chart).SeriesCollection(Find_SeriesIndex).Points(Find_SeriesPoints);
             else if (Define1.Contains("数据标签："))
                 chartNodeObj = (chartObj as Microsoft.Office.Interop.Excel._Chart).SeriesCollection(Find_SeriesIndex).Points(Find_SeriesPoints).DataLabel;
             return chartNodeObj;
