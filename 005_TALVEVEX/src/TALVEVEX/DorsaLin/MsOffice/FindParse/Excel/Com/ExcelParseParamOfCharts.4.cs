@@ -18,7 +18,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
         private string GetChartCustomProperties(Microsoft.Office.Interop.Excel.Chart chartObj)
         {
             string strFindPath1 = "";
-            var objChart = this.GetChartObject(chartObj, ref strFindPath1);
+            dynamic objChart = this.GetChartObject(chartObj, ref strFindPath1);
 
             string strChartCustomProperties = "";
 
