@@ -82,7 +82,17 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
             /*条件格式   设置为公式为true才通过*/
             if (match == FormatConditionEnu.IsFormatConditionsFormula)
             {
-                ksa.KsAnswerTxt = "True";
+                var isFormula = false;
+                for (var i = 1; i <= fcCount; i++)
+                {
+                    dynamic fcItem = stoer.FormatConditions[i];
+                    if (fcItem.Type == 2)//xlExpression
+                    {
+                        isFormula = true;
+                        break;
+                    }
+                }
+                ksa.KsAnswerTxt = isFormula ? "True" : "False";
                 return ksa;
             }
             if (fcCount < this.Find_FormatConditionsIndex && this.Find_FormatConditionsIndex > 0)
