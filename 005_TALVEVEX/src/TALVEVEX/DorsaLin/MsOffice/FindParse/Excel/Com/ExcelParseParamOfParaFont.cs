@@ -75,7 +75,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
             {
                 try
                 {
-                    if(fndRange.Validation.Formula1.IndexOf("$") != -1 && fndRange.Validation.Formula1.IndexOf(":") != -1)
+                    if(fndRange.Validation.Formula1.IndexOf(":") != -1)
                     {
                         fndRange = sheet.Range[fndRange.Validation.Formula1];
                     }
