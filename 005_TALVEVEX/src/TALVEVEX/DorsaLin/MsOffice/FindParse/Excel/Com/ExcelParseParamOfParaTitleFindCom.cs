@@ -66,15 +66,16 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
             ASCIIEncoding aSCIIEncoding = new ASCIIEncoding();
             int srow = (int)(aSCIIEncoding.GetBytes(this.Row))[0];
             int erow = (int)(aSCIIEncoding.GetBytes(this.Range))[0];
-            if(!ScoringConst.IsNumeric(this.Row.Substring(1)) && !ScoringConst.IsNumeric(this.Row.Substring(1)))
+            if(!ScoringConst.IsNumeric(this.Row.Substring(1)) || !ScoringConst.IsNumeric(this.Range.Substring(1)))
             {
                 ksanswer.ErrInfo = "指定的单元格范围定义错误,请查看";
+                return ksanswer;
             }
             int scell = Convert.ToInt32(this.Row.Substring(1));
-            int ecell = Convert.ToInt32(this.Row.Substring(1));
+            int ecell = Convert.ToInt32(this.Range.Substring(1));
             string FindTag = "";
             MSExcel.Range cell = null;
-            for (int i = scell; i <= ecell; i++)
+            for (int i = scell; i <= ecell && string.IsNullOrEmpty(FindTag); i++)
             {
                 for (int j = srow; j <= erow; j++)
                 {
@@ -105,7 +106,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                 {
                     RightCell = FindTag.Substring(0, 1) + (FindNum + 1).ToString();
                 }
-                MSExcel.Range rightCell = (MSExcel.Range)sheet.Range[RightCell];
+                MSExcel.Range rightCell = string.IsNullOrEmpty(RightCell) ? null : (MSExcel.Range)sheet.Range[RightCell];
                 if (rightCell != null)
                 {
                     if (telKeyType == ExcelParaTitleFindEnu.Find_Value)
