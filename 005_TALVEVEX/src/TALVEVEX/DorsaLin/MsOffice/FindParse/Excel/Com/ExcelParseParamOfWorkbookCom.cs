@@ -45,6 +45,10 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                 for (int i = 1; i <= wb.CustomDocumentProperties.Count;i++)
                 {
                     var docProperty = wb.CustomDocumentProperties[i];
+                    if (i > 1)
+                    {
+                        ksAnswer.KsAnswerTxt += ";";
+                    }
                     ksAnswer.KsAnswerTxt += string.Format("Name:{0}|Value:{1}|Type:{2}",docProperty.Name, docProperty.Value, docProperty.Type);
                 }
             }
