@@ -73,13 +73,13 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.OpenXml
             BarChartSeries seriesData = null;
             if (chart.PlotArea.Descendants<Bar3DChart>().FirstOrDefault() != null)
             {
-                seriesData = chart.PlotArea.Descendants<Bar3DChart>().FirstOrDefault().Descendants<BarChartSeries>().FirstOrDefault();
+                seriesData = chart.PlotArea.Descendants<Bar3DChart>().FirstOrDefault().Descendants<BarChartSeries>().ElementAtOrDefault(Find_SeriesIndex - 1);
             }
             else if (chart.PlotArea.Descendants<BarChart>().FirstOrDefault() != null)
             {
-                if (chart.PlotArea.Descendants<BarChart>().FirstOrDefault().Descendants<BarChartSeries>().FirstOrDefault() != null)
+                if (chart.PlotArea.Descendants<BarChart>().FirstOrDefault().Descendants<BarChartSeries>().ElementAtOrDefault(Find_SeriesIndex - 1) != null)
                 {
-                    seriesData = chart.PlotArea.Descendants<BarChart>().FirstOrDefault().Descendants<BarChartSeries>().FirstOrDefault();
+                    seriesData = chart.PlotArea.Descendants<BarChart>().FirstOrDefault().Descendants<BarChartSeries>().ElementAtOrDefault(Find_SeriesIndex - 1);
                 }
                 else
                 {
@@ -107,7 +107,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.OpenXml
                         {
                             theColor = solidFill.SchemeColor.Val.Value.ToString().ToLower();
                             seriNameEnu = System.Convert.ToInt32(solidFill.SchemeColor.Val.Value).ToString();
-                            if (solidFill.SchemeColor.Descendants<LuminanceModulation>().FirstOrDefault() != null)
+                            if (solidFill.SchemeColor.Descendants<LuminanceModulation>().FirstOrDefault() != null && solidFill.SchemeColor.Descendants<LuminanceOffset>().FirstOrDefault() == null)
                             {
                                 int LuminanceModulationVal = solidFill.SchemeColor.Descendants<LuminanceModulation>().FirstOrDefault().Val.Value;
                                 LuminanceModulationVal = 100 - LuminanceModulationVal / 1000;
@@ -117,7 +117,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.OpenXml
                             else if (solidFill.SchemeColor.Descendants<LuminanceOffset>().FirstOrDefault() != null)
                             {
                                 int LuminanceOffset = solidFill.SchemeColor.Descendants<DocumentFormat.OpenXml.Drawing.LuminanceOffset>().FirstOrDefault().Val.Value;
-                                LuminanceOffset = 100 - LuminanceOffset / 1000;
+                                LuminanceOffset = LuminanceOffset / 1000;
                                 //提高彩色的亮度，获得淡色
                                 toneStr = "淡色 " + LuminanceOffset.ToString() + "%";
                             }
