@@ -84,19 +84,32 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.OpenXml
                 {
                     if (FormatConditionEnu.FormatConditionsRank == proType)
                     {
-                        answer.KsAnswerTxt = dfRu.Rank.Value.ToString();
+                        if (dfRu.Rank != null)
+                        {
+                            answer.KsAnswerTxt = dfRu.Rank.Value.ToString();
+                        }
                     }
                     else if (FormatConditionEnu.FormatConditionsColor == proType)
                     {
-                        answer.KsAnswerTxt = ((ColorType)dbFormat.Font.Color).Rgb.Value;
+                        if (dbFormat.Font != null && dbFormat.Font.Color != null && ((ColorType)dbFormat.Font.Color).Rgb != null)
+                        {
+                            answer.KsAnswerTxt = ((ColorType)dbFormat.Font.Color).Rgb.Value;
+                        }
                     }
                     else if (FormatConditionEnu.FormatConditionsBold == proType)
                     {
-                        answer.KsAnswerTxt = (((BooleanPropertyType)dbFormat.Font.Bold).Val == null) ? "true" : ((BooleanPropertyType)dbFormat.Font.Bold).Val.Value.ToString();
+                        if (dbFormat.Font != null && dbFormat.Font.Bold != null)
+                        {
+                            answer.KsAnswerTxt = (((BooleanPropertyType)dbFormat.Font.Bold).Val == null) ? "true" : ((BooleanPropertyType)dbFormat.Font.Bold).Val.Value.ToString();
+                        }
                     }
                     else if (FormatConditionEnu.FormatConditionsInteriorColor == proType)
                     {
-                        answer.KsAnswerTxt = ((ColorType)dbFormat.Descendants<BackgroundColor>().FirstOrDefault()).Rgb.Value;
+                        BackgroundColor bgColor = dbFormat.Descendants<BackgroundColor>().FirstOrDefault();
+                        if (bgColor != null && ((ColorType)bgColor).Rgb != null)
+                        {
+                            answer.KsAnswerTxt = ((ColorType)bgColor).Rgb.Value;
+                        }
                     }
                 }
             }
