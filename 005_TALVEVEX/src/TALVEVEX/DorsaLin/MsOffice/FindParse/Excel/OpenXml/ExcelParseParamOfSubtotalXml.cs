@@ -80,10 +80,10 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.OpenXml
                 qAnswe.ErrInfo = "未设置过分类汇总";
                 return aAnswe;
             }
-            baseCellRow = SheetDimension.Substring(0, 1);
-            baseCellColumn = SheetDimension.Substring(ColonPos + 1, 1);
-            int bRow = Convert.ToInt32(SheetDimension.Substring(1, ColonPos - 1));
-            int eRow = Convert.ToInt32(SheetDimension.Substring(ColonPos + 2));
+            baseCellRow = Regex.Match(SheetDimension, "^[A-Za-z]+").Value;
+            baseCellColumn = Regex.Match(SheetDimension.Substring(ColonPos + 1), "^[A-Za-z]+").Value;
+            int bRow = Convert.ToInt32(SheetDimension.Substring(baseCellRow.Length, ColonPos - baseCellRow.Length));
+            int eRow = Convert.ToInt32(SheetDimension.Substring(ColonPos + 1 + baseCellColumn.Length));
             int RowsMax = ScoringConst.GetExcelRowsMax();
             int ColsMax = ScoringConst.GetExcelColsMax();
             if (eRow > RowsMax)
@@ -154,10 +154,10 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.OpenXml
             int colonPos = Txt.IndexOf(":") + 1;
             string Text1 = Txt.Substring(dotPos, colonPos - dotPos - 1).Trim();
             string Text2 = Txt.Substring(colonPos).Replace(")", "").Trim();
-            baseCellRow = Text1.Substring(0, 1);
-            baseCellColumn = Text2.Substring(0, 1);
-            bRow = Convert.ToInt32(Text1.Substring(1));
-            eRow = Convert.ToInt32(Text2.Substring(1));
+            baseCellRow = Regex.Match(Text1, "^[A-Za-z]+").Value;
+            baseCellColumn = Regex.Match(Text2, "^[A-Za-z]+").Value;
+            bRow = Convert.ToInt32(Text1.Substring(baseCellRow.Length));
+            eRow = Convert.ToInt32(Text2.Substring(baseCellColumn.Length));
             int ShowAsPosition = -1;
             int eItemRow = -1;
             if (rowScope > bRow && rowScope > eRow)
@@ -172,8 +172,8 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.OpenXml
             }
             if (skey == QuestPropKey.ExcelSubtotalEnu.SummaryItem)
             {
-                baseCellRow = SheetDimension.Substring(0, 1);
-                baseCellColumn = SheetDimension.Substring(ColonPos + 1, 1);
+                baseCellRow = Regex.Match(SheetDimension, "^[A-Za-z]+").Value;
+                baseCellColumn = Regex.Match(SheetDimension.Substring(ColonPos + 1), "^[A-Za-z]+").Value;
                 eColumn = ToIndex(baseCellColumn);
                 if (eColumn > ColsMax)
                 {
@@ -207,8 +207,8 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.OpenXml
             }
             else if (skey == QuestPropKey.ExcelSubtotalEnu.CategoryField)
             {
-                baseCellRow = SheetDimension.Substring(0, 1);
-                baseCellColumn = SheetDimension.Substring(ColonPos + 1, 1);
+                baseCellRow = Regex.Match(SheetDimension, "^[A-Za-z]+").Value;
+                baseCellColumn = Regex.Match(SheetDimension.Substring(ColonPos + 1), "^[A-Za-z]+").Value;
                 eColumn = ToIndex(baseCellColumn);
                 if (eColumn > ColsMax)
                 {
