@@ -198,7 +198,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                     if (slide.TimeLine.MainSequence[n1].Shape.ZOrderPosition == TextFrame)
                     {
                         result.KsAnswerTxt = slide.TimeLine.MainSequence[n1].EffectType.ToString();
-                        if (slide.TimeLine.MainSequence[n1].Exit == Microsoft.Office.Core.MsoTriState.msoTrue)
+                        if (key == PptAnimationSettingEnum.AnimDirection && slide.TimeLine.MainSequence[n1].Exit == Microsoft.Office.Core.MsoTriState.msoTrue)
                         {
                             result.ErrInfo = "动画效果设置错误,未得到方向属性";
                             return result;
