@@ -326,7 +326,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                 for (int i = 1; i <= sCount; i++)
                 {
                     int shapeCount = objPres.Slides[i].Shapes.Count;
-                    if (shapeCount > 1)
+                    if (shapeCount >= 1)
                     {
                         Microsoft.Office.Interop.PowerPoint.Shape oneShape = objPres.Slides[i].Shapes[1];
                         if (oneShape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
@@ -364,7 +364,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                     Slide currentSlide = objPres.Slides[i];
                     if ( currentSlide.Layout== PpSlideLayout.ppLayoutTitle)
                     {
-                        if (currentSlide.HeadersFooters.Footer.Visible != Microsoft.Office.Core.MsoTriState.msoFalse &&
+                        if (currentSlide.HeadersFooters.Footer.Visible != Microsoft.Office.Core.MsoTriState.msoFalse ||
                        currentSlide.HeadersFooters.SlideNumber.Visible != Microsoft.Office.Core.MsoTriState.msoFalse)
                         {
                             isNotSet = false;
@@ -373,7 +373,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                     }
                     else
                     {
-                        if (currentSlide.HeadersFooters.Footer.Visible != Microsoft.Office.Core.MsoTriState.msoTrue &&
+                        if (currentSlide.HeadersFooters.Footer.Visible != Microsoft.Office.Core.MsoTriState.msoTrue ||
                       currentSlide.HeadersFooters.SlideNumber.Visible != Microsoft.Office.Core.MsoTriState.msoTrue)
                         {
                             isNotSet = false;
@@ -786,6 +786,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                                 {
                                     s = false;
                                 }
+                                temp = leftValues[i];
 
                             }
                         }
@@ -990,7 +991,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
             if (String.IsNullOrEmpty(src) || String.IsNullOrEmpty(containedTxt))
                 return false;
             else
-                return src.ToLower().Contains(containedTxt.Replace(" ", "").ToLower());
+                return src.Replace(" ", "").ToLower().Contains(containedTxt.Replace(" ", "").ToLower());
         }
 
 
