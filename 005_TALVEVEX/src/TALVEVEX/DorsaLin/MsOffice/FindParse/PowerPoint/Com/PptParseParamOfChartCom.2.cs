@@ -101,7 +101,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                         }
                         else if (enPropKey == PptChartEnum.ChartTitle)
                         {
-                            txtPostion.KsAnswerTxt = objchart.ChartTitle.Text;
+                            txtPostion.KsAnswerTxt = objchart.HasTitle ? objchart.ChartTitle.Text : "";
                         }
                         else if (enPropKey == PptChartEnum.ChartTitleOverlay)
                         {
@@ -156,7 +156,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                                 StringBuilder ssb = new StringBuilder();
                                 foreach (object item in seriesc.XValues as Array)
                                 {
-                                    ScoringConst.JoinToString(ssb, item.ToString());
+                                    ScoringConst.JoinToString(ssb, System.Convert.ToString(item));
                                     if (item != null && item.ToString().Contains(Find))
                                     {
                                         txtPostion.KsAnswerTxt = "true";
@@ -164,6 +164,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                                         return txtPostion;
                                     }                                    
                                 }
+                                txtPostion.KsAnswerTxt = "false";
                                 log.Debug("XSeries值为：" + ssb.ToString());
                             }
                             catch (Exception ex)
