@@ -278,7 +278,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                             return ksResult;
                         }
                     }
-                    else if (numIdx == this.ShapeNum)
+                    else if (numIdx == ((this.ShapeNum <= -1) ? 1 : this.ShapeNum))//如果是等于-1,默认为取第1个
                     {
                         this.FillKsAnswerOfShape(actionType, ksResult, fWid, fHet, shapeOfSub);
                         return ksResult;
