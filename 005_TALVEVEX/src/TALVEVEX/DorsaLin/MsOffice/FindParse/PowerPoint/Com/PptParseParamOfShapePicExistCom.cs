@@ -59,7 +59,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
             Slide slide = presentation.Slides[this.SlideNum];
             int shapeCount = slide.Shapes.Count;
             this.log.Debug("考生作答指定的第" + this.SlideNum.ToString() + "个幻灯片的图形数量为：'" + shapeCount.ToString() + "'");
-            if (this.PicFrame > shapeCount)
+            if (this.PicFrame > shapeCount + slide.Shapes.Cast<MSPowerPoint.Shape>().Where(s => s.Type == Microsoft.Office.Core.MsoShapeType.msoGroup).Sum(s => s.GroupItems.Count))
             {
                 ksResult.ErrInfo = @"未在指定的位置找到图形！";
                 log.Debug(ksResult.ErrInfo);
@@ -264,12 +264,17 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                         int valueMaxWidth = 2;//最小间距为2个
                         for (int i = 0; i < lstResult.Count; i++)
                         {
+                            int sameCount = 1;
                             for (int j = i + 1; j < lstResult.Count; j++)
                             {
                                 if (lstResult[j] - lstResult[i] < 0.5)
                                 {
-                                    valueMaxWidth = valueMaxWidth + 1;
+                                    sameCount = sameCount + 1;
                                 }
+                            }
+                            if (sameCount + 1 > valueMaxWidth)
+                            {
+                                valueMaxWidth = sameCount + 1;
                             }
                         }
 
