@@ -38,7 +38,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                     }                   
                     pKsAnswerOfString.KsAnswerTxt = pKsAnswerOfString.KsAnswerTxt + temp.KsAnswerTxt + "|";
                 }
-                pKsAnswerOfString.KsAnswerTxt = pKsAnswerOfString.KsAnswerTxt.Trim(new char[] { '|' });
+                pKsAnswerOfString.KsAnswerTxt = pKsAnswerOfString.KsAnswerTxt.TrimEnd(new char[] { '|' });
                 return pKsAnswerOfString;
             }
             else
