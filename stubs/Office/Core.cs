@@ -218,6 +218,7 @@ namespace Microsoft.Office.Core
 		msoEmbeddedOLEObject = 7,
 		msoLinkedOLEObject = 10,
 		msoLinkedPicture = 11,
+		msoOLEControlObject = 12,
 		msoPicture = 13,
 		msoPlaceholder = 14,
 		msoTextEffect = 15,

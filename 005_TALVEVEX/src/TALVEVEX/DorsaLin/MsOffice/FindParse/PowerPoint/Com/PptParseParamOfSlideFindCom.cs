@@ -144,6 +144,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                 {
                     strError = "考生幻灯片个数小于指定的参数！";
                     msg.ErrInfo = strError;
+                    return msg;
                 }
                 Microsoft.Office.Interop.PowerPoint.Slide objSlide = objPres.Slides[this.SlideNum];
                 if (objSlide.Shapes.Count < this.TextFrame)
@@ -520,6 +521,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
             }
             else if (propKey == PptSlideFindEnum.SlidePicNums)
             {
+                if (objPres.Slides.Count < SlideNum)
+                {
+                    msg.ErrInfo = "考生幻灯片个数小于指定的参数！";
+                    return msg;
+                }
                 int nPicNum = 0;
                 int shpNum = objPres.Slides[SlideNum].Shapes.Count;
                 for (int i = 1; i <= shpNum; i++)
@@ -531,6 +537,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
             else if (propKey == PptSlideFindEnum.MediaTypeSoundAutoHideWhileNotPlayingNums)
             {
                 int n = 0, k = 0;
+                if (objPres.Slides.Count < SlideNum)
+                {
+                    msg.ErrInfo = "考生幻灯片个数小于指定的参数！";
+                    return msg;
+                }
                 Microsoft.Office.Interop.PowerPoint.Slide objSlide = objPres.Slides[SlideNum];
                 for (int i = 1; i <= objSlide.Shapes.Count; i++)
                 {
@@ -560,6 +571,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                 || (propKey == PptSlideFindEnum.MediaFormat_Muted)
                 )
             {
+                if (objPres.Slides.Count < SlideNum)
+                {
+                    msg.ErrInfo = "考生幻灯片个数小于指定的参数！";
+                    return msg;
+                }
                 Microsoft.Office.Interop.PowerPoint.Slide objSlide = objPres.Slides[SlideNum];
                 for (int i = 1; i <= objSlide.Shapes.Count; i++)
                 {
@@ -616,6 +632,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
             }
             else if (propKey == PptSlideFindEnum.StopAfterSlides)
             {
+                if (objPres.Slides.Count < SlideNum)
+                {
+                    msg.ErrInfo = "考生幻灯片个数小于指定的参数！";
+                    return msg;
+                }
                 Microsoft.Office.Interop.PowerPoint.Slide objSlide = objPres.Slides[SlideNum];
                 for (int i = 1; i <= objSlide.Shapes.Count; i++)
                 {
@@ -632,6 +653,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
             else if (propKey == PptSlideFindEnum.ShapeAttrOfType)
             {
                 msg.KsAnswerTxt = "";
+                if (objPres.Slides.Count < SlideNum)
+                {
+                    msg.ErrInfo = "考生幻灯片个数小于指定的参数！";
+                    return msg;
+                }
                 Microsoft.Office.Interop.PowerPoint.Slide objSlide = objPres.Slides[SlideNum];
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in objSlide.Shapes)
                 {
@@ -836,6 +862,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                                     {
                                         Microsoft.Office.Interop.PowerPoint.TextRange tmptxt = m_slide.Shapes[i].Table.Cell(j, k).Shape.TextFrame.
                                             TextRange.Find(this.Find, 0, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse);
+                                        if (tmptxt == null) continue;
                                         if (propKey == PptSlideFindEnum.ParagraphFormatBulletStyle)
                                         {
                                             msg.KsAnswerTxt = tmptxt.ParagraphFormat.Bullet.Style.ToString();
@@ -1239,13 +1266,13 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
             {
                 return false;
             }
-            string strYear = dateSrc.Substring(fitstIndy + 1, secondIndy - fitstIndy - 1);
+            string strYear = dateSrc.Substring(Math.Max(0, fitstIndy - 4), Math.Min(4, fitstIndy));
             int thirdIndy = dateSrc.IndexOf(strDay, secondIndy);
-            if (thirdIndy == -1)
+            if (thirdIndy != -1 && !IsNumeric(dateSrc.Substring(secondIndy + 1, thirdIndy - secondIndy - 1)))
             {
                 return false;
             }
-            string strMonth = dateSrc.Substring(secondIndy + 1, thirdIndy - secondIndy - 1);
+            string strMonth = dateSrc.Substring(fitstIndy + 1, secondIndy - fitstIndy - 1);
             if (IsNumeric(strYear) && IsNumeric(strMonth))
                 return true;
             return false;
@@ -1510,11 +1537,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                                 }
                                 else if (pptEnu == PptSlideFindEnum.ColumnNumber)
                                 {
-                                    return shape.TextFrame2.Column.Number.ToString();
+                                    return shape.Table.Cell(j, k).Shape.TextFrame2.Column.Number.ToString();
                                 }
                                 else if (pptEnu == PptSlideFindEnum.ColumnSpacing)
                                 {
-                                    return shape.TextFrame2.Column.Spacing.ToString();
+                                    return shape.Table.Cell(j, k).Shape.TextFrame2.Column.Spacing.ToString();
                                 }
                                 else if (pptEnu == PptSlideFindEnum.SlideFontName_FarEast)
                                 {
@@ -1743,7 +1770,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                                         Cell(j, k).Shape.TextFrame.TextRange.Find(Find, 0,
                                         Microsoft.Office.Core.MsoTriState.msoFalse,
                                         Microsoft.Office.Core.MsoTriState.msoFalse);
-                                    if (objTxtrange.ParagraphFormat.Bullet.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
+                                    if ((objTxtrange != null) && (objTxtrange.ParagraphFormat.Bullet.Visible == Microsoft.Office.Core.MsoTriState.msoTrue))
                                     {
                                         msg = "在指定的幻灯片'" + slideNum.ToString() + "'中找到'" + findText + "'并带有Bullet";
                                         return true;
@@ -1906,7 +1933,13 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
             string tp;
             foreach (Microsoft.Office.Interop.PowerPoint.Shape objShp in objSlide.Shapes)
             {
-                if (objShp.OLEFormat.ObjectVerbs.Count > 0)
+                if ((objShp.Type == Microsoft.Office.Core.MsoShapeType.msoEmbeddedOLEObject
+                    || objShp.Type == Microsoft.Office.Core.MsoShapeType.msoLinkedOLEObject
+                    || objShp.Type == Microsoft.Office.Core.MsoShapeType.msoOLEControlObject
+                    || (objShp.Type == Microsoft.Office.Core.MsoShapeType.msoPlaceholder
+                        && (objShp.PlaceholderFormat.ContainedType == Microsoft.Office.Core.MsoShapeType.msoEmbeddedOLEObject
+                            || objShp.PlaceholderFormat.ContainedType == Microsoft.Office.Core.MsoShapeType.msoLinkedOLEObject)))
+                    && objShp.OLEFormat.ObjectVerbs.Count > 0)
                 {
                     tp = objShp.OLEFormat.ProgID.ToString();
                     if (tp.ToUpper().Contains(this.Find.ToUpper()))
@@ -2360,13 +2393,13 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                         }
                         string strVertical = "";
                         double dVertical = objPres.PageSetup.SlideHeight - shape.Height;
-                        if ((shape.Top < 0) || (shape.Top < dVertical * 0.75))
-                        {
-                            strVertical = "上";
-                        }
-                        else if (Math.Abs(dVertical * 0.5 - shape.Top) < 0.2)
+                        if (Math.Abs(dVertical * 0.5 - shape.Top) < 0.2)
                         {
                             strVertical = "居中";
+                        }
+                        else if ((shape.Top < 0) || (shape.Top < dVertical * 0.75))
+                        {
+                            strVertical = "上";
                         }
                         else if (shape.Top > dVertical * 0.75)
                         {
@@ -2418,7 +2451,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                                         strPosition = string.Format("水平自定义、垂直靠{0}", strVertical);
                                         break;
                                     case "居中":
-                                        strPosition = "水平居中、垂直自定义";
+                                        strPosition = "水平自定义、垂直居中";
                                         break;
                                     case "自定义":
                                         strPosition = "水平自定义、垂直自定义";
@@ -2721,7 +2754,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
         private bool isEquals(List<double> vals, double numerError)
         {
             bool blRes = false;
-            if (vals.Count > 2)
+            if (vals.Count >= 2)
             {
                 blRes = true;
                 for (int i = 1; i < vals.Count; i++)
