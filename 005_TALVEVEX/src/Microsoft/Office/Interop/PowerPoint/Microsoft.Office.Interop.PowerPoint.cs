@@ -409,6 +409,11 @@ namespace Microsoft.Office.Interop.PowerPoint {
         get; }
         
         /// <summary>
+        /// Index
+        /// </summary>
+        int Index { get; }
+        
+        /// <summary>
         /// TimeLine
         /// </summary>
         TimeLine TimeLine { [System.Runtime.InteropServices.DispIdAttribute(2012)]

@@ -841,6 +841,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                                         }
                                     }
                                     ksResult.ErrInfo = "按照条件未找到图片！";
+                                    return ksResult;
                                 }
                             }
                         }
@@ -995,7 +996,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                                 {
                                     result.Append(shape.TextFrame.TextRange.Find(this.Define3, 0, MSOffice.MsoTriState.msoFalse, MSOffice.MsoTriState.msoFalse).Font.NameFarEast.ToString() + "|");
                                 }
-                                if (this.Define4.Contains("FontName"))
+                                if (this.Define4.Replace("FontNameFarEast", "").Contains("FontName"))
                                 {
                                     result.Append(shape.TextFrame.TextRange.Find(this.Define3, 0, MSOffice.MsoTriState.msoFalse, MSOffice.MsoTriState.msoFalse).Font.Name.ToString() + "|");
                                 }
@@ -1088,18 +1089,18 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
             {
                 //首先获取所有使用的SlideMaster及其版式
                 int num = objPres.Slides.Count;
-                Dictionary<MSPowerPoint.Design, List<MSPowerPoint.PpSlideLayout>> dicMasterUsed = new Dictionary<MSPowerPoint.Design,List<MSPowerPoint.PpSlideLayout>>();
+                Dictionary<MSPowerPoint.Design, List<int>> dicMasterUsed = new Dictionary<MSPowerPoint.Design,List<int>>();
                 List<string> result = new List<string>();
                 for (int i = 1; i <= num; i++)
                 {
                     if (!dicMasterUsed.ContainsKey(objPres.Slides[i].Design))
                     {
-                        dicMasterUsed.Add(objPres.Slides[i].Design, new List<MSPowerPoint.PpSlideLayout>());
+                        dicMasterUsed.Add(objPres.Slides[i].Design, new List<int>());
                     }
 
-                    if (!dicMasterUsed[objPres.Slides[i].Design].Contains(objPres.Slides[i].Layout))
+                    if (!dicMasterUsed[objPres.Slides[i].Design].Contains(objPres.Slides[i].CustomLayout.Index))
                     {
-                        dicMasterUsed[objPres.Slides[i].Design].Add(objPres.Slides[i].Layout);
+                        dicMasterUsed[objPres.Slides[i].Design].Add(objPres.Slides[i].CustomLayout.Index);
                     }
                 }
 
@@ -1470,7 +1471,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                             //------标题
                             if (this.Define3.Contains("标题"))
                             {
-                                if (customLayout.Shapes.Title.TextFrame.HasText == MSOffice.MsoTriState.msoTrue)
+                                if (customLayout.Shapes.HasTitle == MSOffice.MsoTriState.msoTrue && customLayout.Shapes.Title.TextFrame.HasText == MSOffice.MsoTriState.msoTrue)
                                 {
                                     if (this.Define3.Contains("标题字体"))
                                     {
@@ -1485,17 +1486,19 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                             //------幻灯片版式正文字体
                             if (this.Define3.Contains("正文"))
                             {
-                                if (customLayout.Shapes.Title.TextFrame.HasText == MSOffice.MsoTriState.msoTrue)
+                                if (customLayout.Shapes.Count > 0)
                                 {
                                     if (this.Define3.Contains("正文字体"))
                                     {
                                         foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in customLayout.Shapes)
                                         {
+                                            if (shape.HasTextFrame != MSOffice.MsoTriState.msoTrue)
+                                                continue;
                                             if (Define4 == "")
                                             {
                                                 returntxt += string.Format("Define4：{0} 正文字体：{1},", shape.Name.ToString(), shape.TextFrame.TextRange.Font.Name);
                                             }
-                                            if (shape.Name.ToString().Contains(Define4))
+                                            else if (shape.Name.ToString().Contains(Define4))
                                             {
                                                 returntxt += string.Format("正文字体：{0},", shape.TextFrame.TextRange.Font.Name);
                                             }
@@ -1518,7 +1521,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                             {
                                 foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in customLayout.Shapes)
                                 {
-                                    if (string.IsNullOrEmpty(Define4) || Define4.ToUpper().Contains(shape.PlaceholderFormat.Type.ToString().ToUpper()))
+                                    if (string.IsNullOrEmpty(Define4) || (shape.Type == MSOffice.MsoShapeType.msoPlaceholder && Define4.ToUpper().Contains(shape.PlaceholderFormat.Type.ToString().ToUpper())))
                                     {
                                         if (Define4.Contains("#"))
                                         {
@@ -1542,7 +1545,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                                     try
                                     {
                                         string shapeName = Define4;
-                                        if (string.IsNullOrEmpty(shapeName) || (shape.TextFrame2.HasText == MSOffice.MsoTriState.msoTrue && shape.TextFrame2.TextRange.Text.ToString().ToUpper().Contains(shapeName)))
+                                        if (string.IsNullOrEmpty(shapeName) || (shape.TextFrame2.HasText == MSOffice.MsoTriState.msoTrue && shape.TextFrame2.TextRange.Text.ToString().ToUpper().Contains(shapeName.ToUpper())))
                                         {
                                             if (this.Define3.Contains("分栏"))
                                             {
