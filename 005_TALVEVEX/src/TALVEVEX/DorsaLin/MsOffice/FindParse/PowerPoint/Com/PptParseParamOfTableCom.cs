@@ -205,7 +205,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                                             {
                                                 tmpNumOfBevelTop++;
                                             }
-                                            else if (BevelBottom.Equals(cell.Shape.TextFrame2.ThreeD.BevelBottomType))
+                                            if (BevelBottom.Equals(cell.Shape.TextFrame2.ThreeD.BevelBottomType))
                                             {
                                                 tmpNumOfBevelBottom++;
                                             }
@@ -590,7 +590,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
             string fontprop = "";//字体属性不能取：NameFarEast、NameComplexScript、NameOther、UnderlineColor、NameAscii
 
             //color类是个对象，RGB为值所有特殊处理
-            if (Define1.Contains("Color".ToLowerInvariant()))
+            if (Define1.ToLowerInvariant().Contains("Color".ToLowerInvariant()))
             {
                 fontprop = font.Color.RGB + "";
             }
