@@ -311,6 +311,10 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                                 {
                                     shapeNames.Append(MsOfficeConvert.PToCm(shape.Width) + ",");
                                 }
+                                else if (match == PptTextEffectEnum.ShapeHeight)
+                                {
+                                    shapeNames.Append(MsOfficeConvert.PToCm(shape.Height) + ",");
+                                }
                                 else if (match == PptTextEffectEnum.ShapeLeft)
                                 {
                                     shapeNames.Append(MsOfficeConvert.PToCm(shape.Left) + ",");
@@ -321,15 +325,15 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                                 }
                                 else if (match == PptTextEffectEnum.ShapeGlowColorObjTheme)
                                 {
-                                    ksAnswer.KsAnswerTxt = shape.Glow.Color.ObjectThemeColor.ToString();
+                                    shapeNames.Append(shape.Glow.Color.ObjectThemeColor.ToString() + ",");
                                 }
                                 else if (match == PptTextEffectEnum.ShapeGlowRadius)
                                 {
-                                    ksAnswer.KsAnswerTxt = shape.Glow.Radius.ToString();
+                                    shapeNames.Append(shape.Glow.Radius.ToString() + ",");
                                 }
                                 else if (match == PptTextEffectEnum.ShapeThreeD_Preset3DFmt)
                                 {
-                                    ksAnswer.KsAnswerTxt = shape.ThreeD.PresetThreeDFormat.ToString();
+                                    shapeNames.Append(shape.ThreeD.PresetThreeDFormat.ToString() + ",");
                                 }
                             }
                         }
@@ -511,6 +515,10 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                     if (workShape.AnimationSettings.Animate == MSOffice.MsoTriState.msoTrue)
                     {
                         ksResult.KsAnswerTxt = workShape.AnimationSettings.Animate == MSOffice.MsoTriState.msoTrue ? "true" : "false";
+                    }
+                    else
+                    {
+                        ksResult.KsAnswerTxt = "false";
                     }
                 }
                 else if (pptEnum == PptTextEffectEnum.ShapeAnimateStartByShapeName)
