@@ -94,7 +94,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                     {
                         DocumentFormat.OpenXml.OpenXmlElementList slideIds = presentationPart.Presentation.SlideIdList.ChildElements;
                         int slideSum = slideIds.Count();
-                        if (SlideNum > slideSum)
+                        if (SlideNum < 1 || SlideNum > slideSum)
                         {
                             ksAnswer.ErrInfo = "幻灯片总数为:" + slideSum.ToString() + ",题目要求在第" + SlideNum.ToString() + "个幻灯片中查找";
                             return ksAnswer;
@@ -117,11 +117,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                             P.CommonMediaNode mediaNode = slide.Slide.Descendants<P.CommonMediaNode>().FirstOrDefault();
                             if (mediaNode != null)
                             {
-                                ksAnswer.KsAnswerTxt = mediaNode.ShowWhenStopped == null ? "视频未播放时不隐藏" : "视频未播放时隐藏";
+                                ksAnswer.KsAnswerTxt = (mediaNode.ShowWhenStopped == null || mediaNode.ShowWhenStopped.Value) ? "视频未播放时不隐藏" : "视频未播放时隐藏";
                             }
                             else
                             {
-                                ksAnswer.ErrInfo = String.Format("幻灯片 {0} 中无视频", slideSum.ToString());
+                                ksAnswer.ErrInfo = String.Format("幻灯片 {0} 中无视频", SlideNum.ToString());
                             }
                             return ksAnswer;
                         }
@@ -275,7 +275,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                 log.Debug(ksAnswerTxt.ErrInfo, new object[0]);
                 return ksAnswerTxt;
             }
-            using (PresentationDocument presentationDocument = PresentationDocument.Open(filePath, true))
+            using (PresentationDocument presentationDocument = PresentationDocument.Open(filePath, false))
             {
                 PresentationPart presentationPart = presentationDocument.PresentationPart;
                 if (presentationPart != null && presentationPart.Presentation != null)
@@ -311,9 +311,12 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                                             string imageRIdValue = picture.BlipFill.Blip.Embed.Value;
 
                                             DocumentFormat.OpenXml.Packaging.ImagePart ip = (DocumentFormat.OpenXml.Packaging.ImagePart)slide.GetPartById(imageRIdValue);
-                                            System.Drawing.Image image = System.Drawing.Image.FromStream(ip.GetStream());
-                                            ksAnswerTxt.KsAnswerTxt = image.Size.Height.ToString() + "*" + image.Size.Width.ToString();
-                                            ksAnswerTxt.KsAnswerDescription = "图片高度和宽度为:'" + ksAnswerTxt.KsAnswerTxt + "'";
+                                            using (Stream imageStream = ip.GetStream(FileMode.Open, FileAccess.Read))
+                                            using (System.Drawing.Image image = System.Drawing.Image.FromStream(imageStream))
+                                            {
+                                                ksAnswerTxt.KsAnswerTxt = image.Size.Height.ToString() + "*" + image.Size.Width.ToString();
+                                                ksAnswerTxt.KsAnswerDescription = "图片高度和宽度为:'" + ksAnswerTxt.KsAnswerTxt + "'";
+                                            }
                                         }
                                         else if (pptShapePicEnum == PptShapePicExistEnum.IsPicBackgroundRemoval)
                                         {
