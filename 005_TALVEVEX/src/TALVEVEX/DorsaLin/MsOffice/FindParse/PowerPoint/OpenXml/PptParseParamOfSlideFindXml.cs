@@ -42,7 +42,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                 return resultError;
             }
             KsAnswerOfString ksAnswer = new KsAnswerOfString();
-            using (PresentationDocument presDoc = PresentationDocument.Open(tFilePath, true))
+            using (PresentationDocument presDoc = PresentationDocument.Open(tFilePath, false))
             {
                 PresentationPart presPart = presDoc.PresentationPart;
                 if (presPart != null && presPart.Presentation != null)
@@ -57,7 +57,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                             /*获取幻灯片页码*/
                             string[] arr = Define1.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
                             string relId = "";
-                            int SlideNum=Convert.ToInt32(arr[arr.Count() - 1]);
+                            int SlideNum=arr.Max(s => Convert.ToInt32(s));
                             if (SlideNum > slideIds.Count)
                             {
                                 resultError.ErrInfo = $"SlideNum个数'{SlideNum}'大于考生作答幻灯片数量'{ slideIds.Count.ToString()}'。";
@@ -79,7 +79,8 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                                     {
                                         if (tTexBody.Descendants<A.Paragraph>() != null)
                                         {
-                                            string tSlideType = (tTexBody.Parent.Descendants<PlaceholderShape>().FirstOrDefault().Type).ToString().ToUpper();
+                                            PlaceholderShape tPh = tTexBody.Parent.Descendants<PlaceholderShape>().FirstOrDefault();
+                                            string tSlideType = tPh == null ? "" : (tPh.Type != null ? tPh.Type.ToString() : "obj").ToUpper();
                                             string tSlideBodyType = Define2.ToUpper();
                                             string tSlideBodyLevel = (Convert.ToInt32(Define3.ToUpper().Replace("LEVEL:", "")) - 1).ToString();
                                             foreach (A.Paragraph paragraph in tTexBody.Descendants<A.Paragraph>())
@@ -191,7 +192,8 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                             slidePart = (SlidePart)presPart.GetPartById(relationshipId);
                             if (findEnum == PptSlideFindEnum.SmartArtHyperlinkAddress)
                             {
-                                var tT = slidePart.DiagramDataParts.FirstOrDefault().DataModelRoot.Descendants<D.Point>().ToList();
+                                var tDataPart = slidePart.DiagramDataParts.FirstOrDefault();
+                                var tT = tDataPart != null ? tDataPart.DataModelRoot.Descendants<D.Point>().ToList() : new List<D.Point>();
                                 foreach (var item in tT)
                                 {
                                     var tT1 = item.Descendants<A.Text>().ToList();
@@ -205,7 +207,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                                         var tLink = item.Descendants<A.HyperlinkOnClick>().FirstOrDefault();
                                         if (tLink != null)
                                         {
-                                            ksAnswer.KsAnswerTxt = tLink.Action.Value;
+                                            ksAnswer.KsAnswerTxt = tLink.Action != null ? tLink.Action.Value : tDataPart.HyperlinkRelationships.FirstOrDefault(r => r.Id == tLink.Id?.Value)?.Uri.ToString();
                                             return ksAnswer;
                                         }
                                     }
@@ -220,7 +222,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                                     {
                                         if (textBody.InnerText.Contains(Find))
                                         {
-                                            ksAnswer.KsAnswerTxt = textBody.BodyProperties.ColumnCount.ToString();
+                                            ksAnswer.KsAnswerTxt = textBody.BodyProperties.ColumnCount != null ? textBody.BodyProperties.ColumnCount.ToString() : "1";
                                             return ksAnswer;
                                         }
                                     }
@@ -509,7 +511,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                                         }
                                         else
                                         {
-                                            long current = f8posx[2] - (f8posx[1] + f8extx[1]);
+                                            long current = f8posx[1] - (f8posx[0] + f8extx[0]);
                                             for (int i = 2; i < n; i++)
                                             {
                                                 long v = f8posx[i] - (f8posx[i - 1] + f8extx[i - 1]);
@@ -521,7 +523,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                                         ksAnswer.KsAnswerTxt = "";
                                         for (int i = 0; i < f8posx.Count(); i++)
                                         {
-                                            if (f8extx[i] != 0)
+                                            if (f8posx[i] != 0)
                                             {
                                                 ksAnswer.KsAnswerTxt += "false|";
                                             }
@@ -866,7 +868,8 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
         {
             A.SolidFill solidFill = null;
             string tSlideType = "";
-            tSlideType = (pptTextBody.Parent.Descendants<PlaceholderShape>().FirstOrDefault().Type).ToString().ToUpper();
+            PlaceholderShape tPh = pptTextBody.Parent.Descendants<PlaceholderShape>().FirstOrDefault();
+            tSlideType = tPh == null ? "" : (tPh.Type != null ? tPh.Type.ToString() : "obj").ToUpper();
             foreach (Shape shape in layout.SlideLayout.Descendants<Shape>())
             {
                 foreach (TextBody ppttBody in shape.Descendants<TextBody>())
@@ -897,7 +900,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                                                 {
                                                     if (textStyle.ElementAt(i).ElementAt(ii).LocalName.Contains(string.Format("lvl{0}", tLevel)))
                                                     {
-                                                        foreach (A.SolidFill soFill in textStyle.ElementAt(i).Descendants<A.SolidFill>()) { A.SolidFill tSolidFill = soFill; if (fillType == 0 && tSolidFill.Parent.LocalName != "ln" || fillType == 1 && tSolidFill.Parent.LocalName == "ln") { solidFill = tSolidFill; return solidFill; } }
+                                                        foreach (A.SolidFill soFill in textStyle.ElementAt(i).ElementAt(ii).Descendants<A.SolidFill>()) { A.SolidFill tSolidFill = soFill; if (fillType == 0 && tSolidFill.Parent.LocalName != "ln" || fillType == 1 && tSolidFill.Parent.LocalName == "ln") { solidFill = tSolidFill; return solidFill; } }
                                                     }
                                                 }
                                             }
@@ -969,7 +972,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
             }
             else
             {
-                if ((bool)layout.SlideLayout.UserDrawn)
+                if (layout.SlideLayout.UserDrawn != null && layout.SlideLayout.UserDrawn.Value)
                 {
                     tSlideLayout = (string)layout.SlideLayout.CommonSlideData.Name;
                 }
@@ -985,7 +988,8 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
             {
                 foreach (TextBody textBody in slidePart.Slide.Descendants<TextBody>())
                 {
-                    string tSlideType = (textBody.Parent.Descendants<PlaceholderShape>().FirstOrDefault().Type).ToString().ToUpper();
+                    PlaceholderShape tPh = textBody.Parent.Descendants<PlaceholderShape>().FirstOrDefault();
+                    string tSlideType = tPh == null ? "" : (tPh.Type != null ? tPh.Type.ToString() : "obj").ToUpper();
                     if (string.IsNullOrWhiteSpace(findType) || this.GetIsEquals(tSlideType, findType))
                     {
                         foreach (A.Paragraph paragraph in textBody.Descendants<A.Paragraph>())
