@@ -103,14 +103,15 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                                 if (smartEnum == PptSmartArtEnum.SmartArthlinkClick)
                                 {
                                     //单击链接动作
-                                    ks.KsAnswerTxt = ((Drawing.HyperlinkType)hyperLink).Action.Value.ToString();
+                                    ks.KsAnswerTxt = ((Drawing.HyperlinkType)hyperLink).Action != null ? ((Drawing.HyperlinkType)hyperLink).Action.Value.ToString() : "";
                                 }
                                 else if (smartEnum == PptSmartArtEnum.SmartArthlinkClickUri)
                                 {
                                     //链接对象
                                     string hyperRelationId = ((Drawing.HyperlinkType)hyperLink).Id.Value.ToString();
+                                    var extRel = ddp.HyperlinkRelationships.FirstOrDefault(r => r.Id == hyperRelationId);
                                     ks.KsAnswerTxt
-                                        = ddp.GetPartById(hyperRelationId).Uri.ToString();
+                                        = extRel != null ? extRel.Uri.ToString() : ddp.GetPartById(hyperRelationId).Uri.ToString();
                                 }
                                 return ks;
                             }
@@ -125,7 +126,8 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                 {
                 string onebyone = "";
                 //首先判断是整批发送还是按照级别或者逐个发送,经发现，部分smartArt整批情况下没有哪个标签嗷
-                if (spart.Slide.Descendants<Presentation.Timing>().FirstOrDefault().Descendants<Presentation.BuildGraphics>() != null)
+                if (spart.Slide.Descendants<Presentation.Timing>().FirstOrDefault() != null
+                    && spart.Slide.Descendants<Presentation.Timing>().FirstOrDefault().Descendants<Presentation.BuildGraphics>().FirstOrDefault() != null)
                 {
                     var graphicsShape = spart.Slide.Descendants<Presentation.Timing>().FirstOrDefault().Descendants<Presentation.BuildGraphics>().FirstOrDefault();
                     if (graphicsShape.BuildAsOne!=null)
@@ -325,6 +327,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                     using (MemoryStream ms_in = new MemoryStream())
                     {
                         zip[uriStr].Extract(ms_in);
+                        ms_in.Position = 0;
                         using (Image imgCheck = Image.FromStream(ms_in))
                         {
                             string imgW = imgCheck.Width.ToString();
