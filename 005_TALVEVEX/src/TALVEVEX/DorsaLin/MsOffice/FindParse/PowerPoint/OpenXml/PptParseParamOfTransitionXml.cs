@@ -80,6 +80,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                                             using (System.IO.MemoryStream streamMem = new System.IO.MemoryStream())
                                             {
                                                 zip[url].Extract(streamMem);
+                                                streamMem.Position = 0;
                                                 using (System.Drawing.Image pImage = System.Drawing.Image.FromStream(streamMem))
                                                 {
                                                     string width = pImage.Width.ToString();
