@@ -63,7 +63,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
             }
 
             // 只在指定的幻灯片中查找
-            using (var ppt = PresentationDocument.Open(pptPath,true))
+            using (var ppt = PresentationDocument.Open(pptPath,false))
             {
                 var mainPart = ppt.PresentationPart;
 
@@ -109,7 +109,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                             }
                            
                             BuildAsOne beaconasone = new BuildAsOne();
-                            BuildGraphics bgphics = sp.Slide.Descendants<Timing>().FirstOrDefault().Descendants<BuildGraphics>().FirstOrDefault();
+                            BuildGraphics bgphics = sp.Slide.Descendants<Timing>().FirstOrDefault()?.Descendants<BuildGraphics>().FirstOrDefault();
                             if (bgphics != null)
                             {
                                 int ibgNum = sp.Slide.Descendants<Timing>().FirstOrDefault().Descendants<BuildGraphics>().Count();
