@@ -234,7 +234,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
             {
                 try
                 {
-                    Microsoft.Office.Interop.Word.DataLabel label = chart.SeriesCollection(SeriesIndex).Points(Find_SeriesPoints).DataLabel;
+                    Microsoft.Office.Interop.Word.DataLabel label = chart.SeriesCollection(nSeriesIndex).Points(Find_SeriesPoints).DataLabel;
                     switch (Find_SeriesPointsFormat)
                     {
                         case "显示范围":
@@ -320,7 +320,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
             {
                 try
                 {
-                    ksAnswer.KsAnswerTxt = chart.SeriesCollection(SeriesIndex).Points(Find_SeriesPoints).DataLabel.Text;
+                    ksAnswer.KsAnswerTxt = chart.SeriesCollection(nSeriesIndex).Points(Find_SeriesPoints).DataLabel.Text;
                 }
                 catch
                 {
