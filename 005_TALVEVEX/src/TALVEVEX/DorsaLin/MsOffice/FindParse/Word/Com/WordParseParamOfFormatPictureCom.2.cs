@@ -299,7 +299,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                                 else if (enumCase == WordFormatPictureEnum.PicNextText)
                                 {
                                     var _doc = document.Range(_shape.Range.End, Type.Missing);
-                                    for (int i = 1; i < _doc.Paragraphs.Count; ++i)
+                                    for (int i = 1; i <= _doc.Paragraphs.Count; ++i)
                                     {
                                         if (i > Convert.ToInt32(base.Define3)) continue;
                                         res.KsAnswerTxt += _doc.Paragraphs[i].Range.Text.Replace("\r", "").Replace("\n", "");
