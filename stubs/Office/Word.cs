@@ -115,6 +115,7 @@ namespace Microsoft.Office.Interop.Word
 		MsoTriState LockAspectRatio { get; }
 		int LockAnchor { get; }
 		WdRelativeHorizontalPosition RelativeHorizontalPosition { get; }
+		WdRelativeVerticalPosition RelativeVerticalPosition { get; }
 		dynamic Fill { get; }
 		dynamic GroupItems { get; }
 		dynamic PictureFormat { get; }

@@ -658,7 +658,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                         {
                             Microsoft.Office.Interop.Word.Range renA = (Microsoft.Office.Interop.Word.Range)(((dynamic)tatOrtof[i]).Range);
 
-                            if (doc.Paragraphs[paraStart].Range.Start < renA.Start)
+                            if (doc.Paragraphs[Math.Min(paraStart, paraConut)].Range.Start < renA.Start)
                             {
                                 int count = doc.Range(0, renA.End).Paragraphs.Count;
                                 paraStart = count + paraStart;
@@ -679,7 +679,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                         paraFindEnd = doc.Paragraphs[paraEnd].Range.End;
                         findRange = doc.Range(paraFindStart, paraFindEnd);
                         
-                        System.Text.RegularExpressions.Regex rgx = new System.Text.RegularExpressions.Regex(findArr[0].Replace("[", "\\[").Replace("]", "\\]").Replace("(", "\\(").Replace(")", "\\)"));
+                        System.Text.RegularExpressions.Regex rgx = new System.Text.RegularExpressions.Regex(findArr[0].Replace("[", "\\[").Replace("]", "\\]").Replace("(", "\\(").Replace(")", "\\)").Replace(".", "\\.").Replace("?", "\\?").Replace("+", "\\+").Replace("*", "\\*"), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                         System.Text.RegularExpressions.MatchCollection mtccs = rgx.Matches(findRange.Text);
                         if (mtccs.Count > 0)
                         {
@@ -689,6 +689,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                         }
                     }
                 }
+                if (findRange != null)
                 switch (type)
                 {
                     case 1:
@@ -779,11 +780,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                     {
                         try
                         {
-                            if (shp.TextFrame.TextRange.Text.Replace(" ", "").Replace("　", "").ToUpper().Contains(this.Define1))
+                            if (shp.TextFrame.TextRange.Text.Replace(" ", "").Replace("　", "").ToUpper().Contains(this.Define1.ToUpper()))
                             {
                                 if (Define2.Contains("相对垂直位置"))
                                 {
-                                    workval += shp.RelativeHorizontalPosition.ToString() + "|";
+                                    workval += shp.RelativeVerticalPosition.ToString() + "|";
                                 }
                                 if (Define2.Contains("垂直翻转"))
                                 {
