@@ -105,8 +105,8 @@ namespace Microsoft.Office.Interop.Word
 	{
 		string Name { get; }
 		MsoShapeType Type { get; }
-		float Left { get; }
-		float Top { get; }
+		float Left { get; set; }
+		float Top { get; set; }
 		float Width { get; }
 		float Height { get; }
 		float Rotation { get; }
@@ -114,8 +114,8 @@ namespace Microsoft.Office.Interop.Word
 		MsoTriState VerticalFlip { get; }
 		MsoTriState LockAspectRatio { get; }
 		int LockAnchor { get; }
-		WdRelativeHorizontalPosition RelativeHorizontalPosition { get; }
-		WdRelativeVerticalPosition RelativeVerticalPosition { get; }
+		WdRelativeHorizontalPosition RelativeHorizontalPosition { get; set; }
+		WdRelativeVerticalPosition RelativeVerticalPosition { get; set; }
 		dynamic Fill { get; }
 		dynamic GroupItems { get; }
 		dynamic PictureFormat { get; }
@@ -129,6 +129,10 @@ namespace Microsoft.Office.Interop.Word
 	public interface ShapeRange : IEnumerable
 	{
 		MsoShapeType Type { get; }
+		float Left { get; }
+		float Top { get; }
+		WdRelativeHorizontalPosition RelativeHorizontalPosition { get; }
+		WdRelativeVerticalPosition RelativeVerticalPosition { get; }
 		dynamic GroupItems { get; }
 		dynamic WrapFormat { get; }
 		InlineShape ConvertToInlineShape();

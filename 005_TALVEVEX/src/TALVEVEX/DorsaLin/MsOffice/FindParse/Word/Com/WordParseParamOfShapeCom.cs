@@ -68,7 +68,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                     {
                         foreach (var item in list)
                         {
-                            result.KsAnswerTxt += this.GetShapeAttr(item, this.Define3);
+                            result.KsAnswerTxt += this.GetShapeAttr(item, this.Define3) + "|";
                         }
                     }
                     else
@@ -87,7 +87,9 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
 
                 for (int i = minNum; i <= maxNum; i++)
                 {
-                    Microsoft.Office.Interop.Word.ShapeRange shape = doc.Shapes.Range(i);
+                    if (!string.IsNullOrEmpty(this.Define2) && !(list[i - 1] is Microsoft.Office.Interop.Word.Shape))
+                        continue;
+                    Microsoft.Office.Interop.Word.ShapeRange shape = string.IsNullOrEmpty(this.Define2) ? doc.Shapes.Range(i) : doc.Shapes.Range(((Microsoft.Office.Interop.Word.Shape)list[i - 1]).Name);
                     if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
                     {
                         for (int j = 1; j <= shape.GroupItems.Count; j++)
@@ -212,10 +214,19 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
             for (int i = doc.Shapes.Count; i > 0; i--)
             {
                 WdWrapType type = doc.Shapes.Range(i).WrapFormat.Type;
+                Microsoft.Office.Interop.Word.ShapeRange orig = doc.Shapes.Range(i);
+                WdRelativeHorizontalPosition relH = orig.RelativeHorizontalPosition;
+                WdRelativeVerticalPosition relV = orig.RelativeVerticalPosition;
+                float left = orig.Left;
+                float top = orig.Top;
                 InlineShape inShape = doc.Shapes.Range(i).ConvertToInlineShape();
                 bool b = string.IsNullOrEmpty(size) || FindShapeBySize(inShape, size);
                 Microsoft.Office.Interop.Word.Shape shape = inShape.ConvertToShape();
                 shape.WrapFormat.Type = type;
+                shape.RelativeHorizontalPosition = relH;
+                shape.RelativeVerticalPosition = relV;
+                shape.Left = left;
+                shape.Top = top;
                 if (b)
                     list.Add(shape);
             }
