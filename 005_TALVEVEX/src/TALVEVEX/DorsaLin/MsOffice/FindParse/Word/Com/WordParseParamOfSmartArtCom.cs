@@ -331,7 +331,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                 MsoShapeType type = (MsoShapeType)shp.Type;
                 if (string.IsNullOrWhiteSpace(Find) || Find.Contains(type.ToString()))
                 {
-                    if (Find.Contains("类型"))
+                    if (Find != null && Find.Contains("类型"))
                     {
                         result += type.ToString() + "|";
                     }
