@@ -162,11 +162,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                                 SimpleField f = fields.ToList()[j];
                                 if (f.Instruction != null)
                                 {
-                                    String str = f.Instruction.Value.ToString();
+                                    String str = f.Instruction.Value.ToString().Trim();
                                     if (str.Contains("MERGEFIELD"))
                                     {
                                         isBookMark = true;
-                                        newtxt = newtxt + str.Substring("MERGEFIELD".Length, str.Length - "MERGEFIELD".Length) + ",";
+                                        newtxt = newtxt + str.Substring(str.IndexOf("MERGEFIELD") + "MERGEFIELD".Length) + ",";
                                         break;
                                     }
                                 }
@@ -805,9 +805,9 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                                 if (pAll.ToLower().Contains(this.Find.ToLower()))
                                 {
                                     pFC = bArticle.Descendants<Paragraph>().ElementAtOrDefault(i).ParagraphProperties;
-                                    if (pFC != null)
+                                    if (pFC != null && pFC.ParagraphMarkRunProperties != null)
                                     {
-                                        if (pFC.ParagraphMarkRunProperties.Descendants<RunFonts>().FirstOrDefault() != null)
+                                        if (pFC.ParagraphMarkRunProperties.Descendants<RunFonts>().FirstOrDefault() != null && pFC.ParagraphMarkRunProperties.Descendants<RunFonts>().FirstOrDefault().EastAsia != null)
                                         {
                                             dPPSC = pFC.ParagraphMarkRunProperties.Descendants<RunFonts>().FirstOrDefault().EastAsia.Value;
                                             cFC = 1;
@@ -820,7 +820,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                                 {
                                     if (pOne1 == i1) { continue; }
                                     pFC = bArticle.Descendants<Paragraph>().ElementAtOrDefault(pOne1).ParagraphProperties;
-                                    if (pFC != null)
+                                    if (pFC != null && pFC.ParagraphMarkRunProperties != null)
                                     {
                                         if (pFC.ParagraphMarkRunProperties.Descendants<RunFonts>().FirstOrDefault() != null)
                                         {
