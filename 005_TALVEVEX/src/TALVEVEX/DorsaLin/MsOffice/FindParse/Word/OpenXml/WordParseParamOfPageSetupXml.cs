@@ -76,7 +76,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                 if (document.DocumentBackground != null)
                    if (document.DocumentBackground.Background!=null)
                        if(document.DocumentBackground.Background.Fill!=null)
-                           if (document.DocumentBackground.Background.Fill.Type.Value == FillTypeValues.Frame)
+                           if (document.DocumentBackground.Background.Fill.Type != null && document.DocumentBackground.Background.Fill.Type.Value == FillTypeValues.Frame)
                     {
                         if (document.DocumentBackground.Background.Fill.Title != null)
                         {
@@ -268,7 +268,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                     }
 
                     if(sp.Descendants<Fill>().FirstOrDefault()!=null)
-                        if (!string.IsNullOrWhiteSpace(sp.Descendants<Fill>().FirstOrDefault().Opacity.Value))
+                        if (sp.Descendants<Fill>().FirstOrDefault().Opacity != null && !string.IsNullOrWhiteSpace(sp.Descendants<Fill>().FirstOrDefault().Opacity.Value))
                         {
                             KsAnswerTxt += "|半透明";
                         }
@@ -444,6 +444,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                     k = 0;
                 }
 
+                if (PackNUMS == 0)
+                {
+                    ksans.KsAnswerTxt = KsAnswerTxt;
+                    return ksans;
+                }
                 var headerP1 = aObjAType.HeaderParts.ElementAt(k).Header;
                 if (headerP1.Elements<SdtBlock>().FirstOrDefault() != null)
                 {
@@ -681,7 +686,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                     else if (tbDefault != null)
                     {
 
-                        if (headerP1.Elements<Table>().FirstOrDefault().Descendants<SdtCell>().FirstOrDefault().
+                        if (headerP1.Elements<Table>().FirstOrDefault().Descendants<SdtCell>().FirstOrDefault() != null && headerP1.Elements<Table>().FirstOrDefault().Descendants<SdtCell>().FirstOrDefault().
                                 Descendants<SdtId>().FirstOrDefault() != null)
                         {
                             String tps = headerP1.Elements<Table>().FirstOrDefault().Descendants<SdtCell>().FirstOrDefault().
@@ -697,7 +702,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                     }
                     else
                     {
-                        if (headerP1.Elements<Table>().FirstOrDefault().Descendants<SdtCell>().FirstOrDefault().
+                        if (headerP1.Elements<Table>().FirstOrDefault().Descendants<SdtCell>().FirstOrDefault() != null && headerP1.Elements<Table>().FirstOrDefault().Descendants<SdtCell>().FirstOrDefault().
                                Descendants<SdtId>().FirstOrDefault() != null)
                         {
                             String tps = headerP1.Elements<Table>().FirstOrDefault().Descendants<SdtCell>().FirstOrDefault().
