@@ -76,7 +76,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
 
                     if (Find.Contains(txt))
                     {
-                        rProp = para.ChildElements[i].Descendants<RunProperties>().First();
+                        rProp = para.ChildElements[i].Descendants<RunProperties>().FirstOrDefault() ?? new RunProperties();
                         break;
                     }
                 }
@@ -107,7 +107,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                             if (rProp.FillTextEffect.SolidColorFillProperties.SchemeColor != null)
                             {
                                 //若不为权重文字 - 此部分解析是根据文件格式解析
-                                if (rProp.Color.ThemeColor.Value != ThemeColorValues.None)
+                                if (rProp.Color != null && rProp.Color.ThemeColor != null && rProp.Color.ThemeColor.Value != ThemeColorValues.None)
                                 {
                                     themeColor = Convert.ToInt32(rProp.Color.ThemeColor.Value).ToString();
                                 }
@@ -208,7 +208,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
 
                     if (Find.Contains(txt))
                     {
-                        rProp = para.ChildElements[i].Descendants<RunProperties>().First();
+                        rProp = para.ChildElements[i].Descendants<RunProperties>().FirstOrDefault() ?? new RunProperties();
                         break;
                     }
                 }
@@ -295,7 +295,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
 
                         if (Find.Contains(txt))
                         {
-                            rProp = para.ChildElements[j].Descendants<RunProperties>().First();
+                            rProp = para.ChildElements[j].Descendants<RunProperties>().FirstOrDefault() ?? new RunProperties();
 
                             if (pPara == WordParaFindEnum.FontSpacing)
                             {
@@ -309,7 +309,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                             else if (pPara == WordParaFindEnum.Points)
                             {
                                 #region "获取段落字体大小信息：Word.Points"
-                                ksAnswer.KsAnswerTxt = (Convert.ToDouble(rProp.FontSize.Val.Value) / 2).ToString();
+                                FontSize fontSize = rProp.FontSize ?? GetStyleFontSize(document, para, rProp);
+                                if (fontSize != null && fontSize.Val != null)
+                                {
+                                    ksAnswer.KsAnswerTxt = (Convert.ToDouble(fontSize.Val.Value) / 2).ToString();
+                                }
                                 #endregion
                             }
                             else if (pPara == WordParaFindEnum.FontColor)
@@ -373,7 +377,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
 
                     if (Find.Contains(txt))
                     {
-                        rProp = para.ChildElements[i].Descendants<RunProperties>().First();
+                        rProp = para.ChildElements[i].Descendants<RunProperties>().FirstOrDefault() ?? new RunProperties();
                         break;
                     }
                 }
@@ -409,7 +413,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
 
                     if (Find.Contains(txt))
                     {
-                        rProp = para.ChildElements[i].Descendants<RunProperties>().First();
+                        rProp = para.ChildElements[i].Descendants<RunProperties>().FirstOrDefault() ?? new RunProperties();
                         break;
                     }
                 }
@@ -443,7 +447,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                         try
                         {
                             int fontSize = Convert.ToInt32(ndPart.Numbering.Descendants<FontSize>().FirstOrDefault().Val.Value);
-                            ksAnswer.KsAnswerTxt = (fontSize / 2).ToString();
+                            ksAnswer.KsAnswerTxt = (fontSize / 2.0).ToString();
                         }
                         catch(Exception exx)
                         {
@@ -475,7 +479,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
 
                     if (Find.Contains(txt))
                     {
-                        rProp = para.ChildElements[i].Descendants<RunProperties>().First();
+                        rProp = para.ChildElements[i].Descendants<RunProperties>().FirstOrDefault() ?? new RunProperties();
                         break;
                     }
                 }
@@ -526,7 +530,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
 
                     if (Find.Contains(txt))
                     {
-                        rProp = para.ChildElements[i].Descendants<RunProperties>().First();
+                        rProp = para.ChildElements[i].Descendants<RunProperties>().FirstOrDefault() ?? new RunProperties();
                         break;
                     }
                 }
@@ -587,7 +591,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
 
                 int j = 0;
 
-                for (; j < para.ChildElements.Count; j++)
+                for (; para != null && j < para.ChildElements.Count; j++)
                 {
                     string txt = para.ChildElements[j].InnerText;
                     if (string.IsNullOrWhiteSpace(txt))
@@ -597,18 +601,18 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
 
                     if (Find.ToUpper().Contains(txt.ToUpper()))
                     {
-                        rProp = para.ChildElements[j].Descendants<RunProperties>().First();
+                        rProp = para.ChildElements[j].Descendants<RunProperties>().FirstOrDefault() ?? new RunProperties();
                         break;
                     }
                 }
 
-                if (j == para.ChildElements.Count)
+                if (para == null || j == para.ChildElements.Count)
                 {
                     ksAnswer.KsAnswerTxt = (Para == -1 ? "全文" : ("段落" + Para)) + "中没有" + Find + "信息";
                     return ksAnswer;
                 }
 
-                if (rProp.TextOutlineEffect != null)
+                if (rProp.TextOutlineEffect != null && rProp.TextOutlineEffect.Descendants<GradientFillProperties>().Any())
                 {
                     StringBuilder sb = new StringBuilder();
                     
@@ -616,7 +620,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                     
                     foreach (var stop in gfp.GradientStopList.Descendants<GradientStop>())
                     {
-                        sb.Append(stop.StopPosition + "_" + stop.RgbColorModelHex.Val);
+                        sb.Append(stop.StopPosition + "_" + (stop.RgbColorModelHex != null ? stop.RgbColorModelHex.Val.ToString() : (stop.SchemeColor != null ? stop.SchemeColor.Val.ToString() : "")));
                     }
 
                     sb.Append("|");
@@ -723,7 +727,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                                 {
                                     if (fc.InnerText.Contains("HYPERLINK"))
                                     {
-                                        ksAnswer.KsAnswerTxt = fc.Parent.Descendants<Color>().FirstOrDefault().Val.ToString();
+                                        ksAnswer.KsAnswerTxt = fc.Parent.Descendants<Color>().Select(c => c.Val.ToString()).FirstOrDefault();
                                         break;
                                     }
                                 }
@@ -748,6 +752,39 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
         }
 
         private ILogger log = LoggerClient.GetLogger("WordParseParamOfParaFindXml");
+
+        /// <summary>
+        /// 运行未直接设置字号时的继承字号：字符样式、段落样式（无则默认段落样式）沿basedOn向上，最后取文档默认字号
+        /// </summary>
+        private FontSize GetStyleFontSize(MainDocumentPart document, Paragraph para, RunProperties rProp)
+        {
+            Styles styles = document.StyleDefinitionsPart?.Styles;
+            if (styles == null)
+            {
+                return null;
+            }
+            string paraStyle = para.ParagraphProperties?.ParagraphStyleId?.Val?.Value
+                ?? styles.Elements<Style>().Where(s => s.Type != null && s.Type.Value == StyleValues.Paragraph && s.Default != null && s.Default.Value)
+                    .Select(s => s.StyleId?.Value).FirstOrDefault();
+            foreach (string first in new[] { rProp.RunStyle?.Val?.Value, paraStyle })
+            {
+                string id = first;
+                for (int depth = 0; id != null && depth < 16; depth++)
+                {
+                    Style style = styles.Elements<Style>().FirstOrDefault(s => s.StyleId != null && s.StyleId.Value == id);
+                    if (style == null)
+                    {
+                        break;
+                    }
+                    if (style.StyleRunProperties?.FontSize != null)
+                    {
+                        return style.StyleRunProperties.FontSize;
+                    }
+                    id = style.BasedOn?.Val?.Value;
+                }
+            }
+            return styles.DocDefaults?.RunPropertiesDefault?.RunPropertiesBaseStyle?.FontSize;
+        }
 
         public string word_Get_tTestColor(string tTestColor)
         {
