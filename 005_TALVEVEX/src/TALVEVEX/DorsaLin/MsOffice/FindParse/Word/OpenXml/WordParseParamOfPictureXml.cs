@@ -145,7 +145,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                             if (!template.ProgId.ToString().ToUpper().Contains(prog.ToUpper()))
                                 continue;
                         }
-                        if (Define1.Contains("UpdateMode"))
+                        if (Define1.Contains("UpdateMode") && template.UpdateMode != null)
                         {
                             content += string.Format("UpdateMode：{0}", template.UpdateMode.Value.ToString());
                         }
