@@ -71,7 +71,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                             }
                             else
                             {
-                                reg = new Regex(Find.ToUpper().Replace(" ", ""));
+                                reg = new Regex(Find.Replace(" ", ""), RegexOptions.IgnoreCase);
                                 fdnum = reg.Matches(tableFind.InnerText.ToUpper().Replace(" ", "")).Count;
                                 if (fdnum >= Count)
                                 {
@@ -98,7 +98,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                 {
                     TableWidth tablewidth = t.Descendants<TableWidth>().FirstOrDefault();
                     string newDefine1 = Find.Replace("格式|", "");
-                    if (tablewidth.Type == TableWidthUnitValues.Pct)
+                    if (tablewidth == null)
+                    {
+                        ksAnswer.KsAnswerTxt = "自动";
+                    }
+                    else if (tablewidth.Type == TableWidthUnitValues.Pct)
                     {
                         ksAnswer.KsAnswerTxt = (Convert.ToDouble(tablewidth.Width.Value) / 50.0).ToString(newDefine1) + "%";
                     }
