@@ -43,6 +43,12 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
 
             Document tDocument = ddt.Document;
 
+            if (wordTableTest != WordTableTestEnum.TableStyle && (TableNo < 1 || TableNo > tDocument.Body.Descendants<Table>().Count()))
+            {
+                tKsAnswer.ErrInfo = "未找到指定的表格";
+                return tKsAnswer;
+            }
+
             if (wordTableTest == WordTableTestEnum.TableStyle)
             {
                 int TableCount = tDocument.Body.Descendants<Table>().Count();
@@ -296,7 +302,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                 Table resultTable = ddt.Document.Body.Descendants<Table>().ElementAt(TableNo - 1);
                 if (resultTable.Count() > 0)
                 {
-                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<TopBorder>() != null)
+                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<TopBorder>().FirstOrDefault() != null)
                     {
                         if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<TopBorder>().FirstOrDefault().Val != null)
                         {
@@ -304,7 +310,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                         }
                         else { rtnStr1 = "未设置外框线的上边。"; }
                     }
-                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<RightBorder>() != null)
+                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<RightBorder>().FirstOrDefault() != null)
                     {
                         if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<RightBorder>().FirstOrDefault().Val != null)
                         {
@@ -312,7 +318,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                         }
                         else { rtnStr2 = "未设置外框线的右边。"; }
                     }
-                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<BottomBorder>() != null)
+                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<BottomBorder>().FirstOrDefault() != null)
                     {
                         if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<BottomBorder>().FirstOrDefault().Val != null)
                         {
@@ -320,7 +326,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                         }
                         else { rtnStr3 = "未设置外框线的底边。"; }
                     }
-                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<LeftBorder>() != null)
+                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<LeftBorder>().FirstOrDefault() != null)
                     {
                         if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<LeftBorder>().FirstOrDefault().Val != null)
                         {
@@ -352,7 +358,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                 Table resultTable = ddt.Document.Body.Descendants<Table>().ElementAt(TableNo - 1);
                 if (resultTable.Count() > 0)
                 {
-                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<TopBorder>() != null)
+                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<TopBorder>().FirstOrDefault() != null)
                     {
                         if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<TopBorder>().FirstOrDefault().Size != null)
                         {
@@ -360,7 +366,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                         }
                         else { rtnStr1 = "未设置外框线的上边。"; }
                     }
-                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<RightBorder>() != null)
+                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<RightBorder>().FirstOrDefault() != null)
                     {
                         if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<RightBorder>().FirstOrDefault().Size != null)
                         {
@@ -368,7 +374,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                         }
                         else { rtnStr2 = "未设置外框线的右边。"; }
                     }
-                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<BottomBorder>() != null)
+                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<BottomBorder>().FirstOrDefault() != null)
                     {
                         if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<BottomBorder>().FirstOrDefault().Size != null)
                         {
@@ -376,7 +382,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                         }
                         else { rtnStr3 = "未设置外框线的底边。"; }
                     }
-                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<LeftBorder>() != null)
+                    if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<LeftBorder>().FirstOrDefault() != null)
                     {
                         if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<LeftBorder>().FirstOrDefault().Size != null)
                         {
@@ -413,7 +419,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                 {
                     if ((resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<InsideHorizontalBorder>().FirstOrDefault() != null))
                     {
-                        string t7 = resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<InsideHorizontalBorder>().FirstOrDefault().Color.Value;
+                        string t7 = resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<InsideHorizontalBorder>().FirstOrDefault().Color?.Value;
                         if (resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<InsideHorizontalBorder>().FirstOrDefault().ThemeColor != null)
                         {
                             t1 = resultTable.Descendants<TableProperties>().FirstOrDefault().Descendants<InsideHorizontalBorder>().FirstOrDefault().ThemeColor.InnerText.ToString();
@@ -641,7 +647,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                         }
                         else { rtnStr2 = "未设置内框线的垂直线。"; }
                     }
-                    else if (resultTable.Descendants<TableCellProperties>().FirstOrDefault().Descendants<BottomBorder>().FirstOrDefault() != null)
+                    else if (resultTable.Descendants<TableCellProperties>().FirstOrDefault().Descendants<RightBorder>().FirstOrDefault() != null)
                     {
                         RightBorder tRightBorder = resultTable.Descendants<TableCellProperties>().FirstOrDefault().Descendants<RightBorder>().FirstOrDefault();
 
@@ -708,7 +714,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                         }
                         else { rtnStr2 = "未设置内框线的垂直线。"; }
                     }
-                    else if (resultTable.Descendants<TableCellProperties>().FirstOrDefault().Descendants<BottomBorder>().FirstOrDefault() != null)
+                    else if (resultTable.Descendants<TableCellProperties>().FirstOrDefault().Descendants<RightBorder>().FirstOrDefault() != null)
                     {
                         RightBorder tRightBorder = resultTable.Descendants<TableCellProperties>().FirstOrDefault().Descendants<RightBorder>().FirstOrDefault();
 
