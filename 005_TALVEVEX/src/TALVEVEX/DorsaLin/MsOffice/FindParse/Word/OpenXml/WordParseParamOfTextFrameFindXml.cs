@@ -48,8 +48,8 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                 var alterContent = alterContents.FirstOrDefault(c => c.Descendants<Text>().FirstOrDefault(t => t.Text.Contains(Find)) != null);
                 if (alterContent != null)
                 {
-                    var preset = alterContent.Descendants<PresetTextWrap>().FirstOrDefault().Preset;
-                    propVal = preset.InnerText;
+                    var preset = alterContent.Descendants<PresetTextWrap>().FirstOrDefault()?.Preset;
+                    propVal = preset?.InnerText ?? "";
                 }
                 std.KsAnswerTxt = propVal;
             }
