@@ -39,7 +39,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.MsOfficeCommon
                 if (type != null)
                 {
                     //根据传过来的属性名称获取属性
-                    FieldInfo field = type.GetField(fieldName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic);
+                    FieldInfo field = type.GetField(fieldName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
                     if (field != null)
                     {
                         return Convert.ToString(field.GetValue(obj));
