@@ -169,8 +169,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                 }
                 // The condition runs the body with num2 = 1, 2, 3. A "used by another process"
                 // IOException on the first two tries optionally kills Word and waits 500 ms before
-                // retrying; on the third it is rethrown. Other IOExceptions are caught without
-                // action and the loop moves to its next try.
+                // retrying; on the third it is rethrown. Other IOExceptions are rethrown at once.
                 for (num2 = 0; num2++ < 3; )
                 {
                     try
@@ -190,6 +189,10 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                                 SysUtils.KillProcess("WINWORD");
                             }
                             Thread.Sleep(500);
+                        }
+                        else
+                        {
+                            throw exception;
                         }
                     }
                 }
@@ -225,6 +228,10 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                                 SysUtils.KillProcess("EXCEL");
                             }
                             Thread.Sleep(500);
+                        }
+                        else
+                        {
+                            throw exception2;
                         }
                     }
                 }
@@ -580,6 +587,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                 catch (UriFormatException exception)
                 {
                     this.log.Error("UriFormatException异常，文档中可能包含不合法的URI。异常详细:" + exception.Message, new object[0]);
+                    xml.ModifyFileFlag(fileNode, exception.Message, "Error");
                 }
                 catch (IllegalMarkParamException exception3)
                 {
