@@ -19,7 +19,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestXmlParse.Excel
             fp.Row = xe.GetAttribute(XmlScoringResource.Row);
             fp.Range = xe.GetAttribute(XmlScoringResource.Range);
             fp.Find_FormatConditionsIndex =
-                Convert.ToInt32(xe.GetAttribute(XmlScoringResource.Find_FormatConditionsIndex));
+                Convert.ToInt32(xe.GetAttribute(XmlScoringResource.Find_FormatConditionsIndex) == "" ? "0" : xe.GetAttribute(XmlScoringResource.Find_FormatConditionsIndex));
             fp.BorderType =
                 (BorderEnu)
                     Enum.Parse(typeof (BorderEnu),
