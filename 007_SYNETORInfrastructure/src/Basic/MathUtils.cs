@@ -31,9 +31,9 @@ namespace SYNETOR.Infrastructure.Basic
             {
                 var curStep = mul(interval, ConvertUtils.ConvertOrCast<T>(i));
                 var curStart = add(curStep, range.Start);
-                // Piece i runs from Start + i·w to Start + (i+1)·w, so neighbours share an
+                // Piece i runs from Start + i·w to Start + (i+1)·w (the last one to End), so neighbours share an
                 // endpoint; splitting 0.0..10.0 into 4 gives 0–2.5, 2.5–5, 5–7.5 and 7.5–10.
-                var curEnd = add(mul(interval, ConvertUtils.ConvertOrCast<T>(i + 1)), range.Start);
+                var curEnd = i == count - 1 ? range.End : add(mul(interval, ConvertUtils.ConvertOrCast<T>(i + 1)), range.Start);
                 var curRange = new Range<T>(curStart, curEnd);
                 res.Add(curRange);
             }
