@@ -69,8 +69,8 @@ namespace SYNETOR.Infrastructure.Basic
         {
             var netInfos = new List<NetworkAddressInfo>();
 
-            var mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
-            var moc = mc.GetInstances();
+            using (var mc = new ManagementClass("Win32_NetworkAdapterConfiguration"))
+            using (var moc = mc.GetInstances())
 
             foreach (var mo in moc)
             {
@@ -105,8 +105,8 @@ namespace SYNETOR.Infrastructure.Basic
                                 ipinfo.IPAddress = ipAddresses[i];
                                 // The index checks let the subnet and gateway arrays be shorter
                                 // than the address array; missing positions become null.
-                                ipinfo.IPSubnet = i < subnets.Length ? subnets[i] : null;
-                                ipinfo.DefaultIPGateway = i < gateways.Length ? gateways[i] : null;
+                                ipinfo.IPSubnet = subnets != null && i < subnets.Length ? subnets[i] : null;
+                                ipinfo.DefaultIPGateway = gateways != null && i < gateways.Length ? gateways[i] : null;
 
                                 netInfo.IPInfos.Add(ipinfo);
                             }
@@ -171,7 +171,8 @@ namespace SYNETOR.Infrastructure.Basic
 
             var ipList = new List<IPAddress>(addressList);
             // Picks the first IPv4 address in the order DNS returned them.
-            return ipList.Find(item => item.AddressFamily == AddressFamily.InterNetwork).ToString();
+            var ipv4 = ipList.Find(item => item.AddressFamily == AddressFamily.InterNetwork);
+            return ipv4 == null ? string.Empty : ipv4.ToString();
         }
 
         /// <summary>
