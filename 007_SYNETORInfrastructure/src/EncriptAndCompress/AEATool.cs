@@ -160,6 +160,8 @@ namespace SYNETOR.Infrastructure.EncriptAndCompress
             str = str.ToUpper();
 
             // if just one buwei, return it  
+            if (str.Length < 2)
+                return bytes;
             if (str.Length < 3)
             {
                 // << binds tighter than |, so the second character supplies the bits above the
