@@ -47,12 +47,24 @@ namespace SYNETOR.Infrastructure.IO.Compression
                 zipOutStream.Password = password;
             }
 
-            //递归压缩多个文件夹
-            PutDirectory(zipOutStream, argSrcPaths, fr);
-            // Closing the zip stream first writes the archive's central directory; only after that
-            // is the underlying file stream closed.
-            zipOutStream.Close();
-            fileStream.Close();
+            try
+            {
+                //递归压缩多个文件夹
+                PutDirectory(zipOutStream, argSrcPaths, fr);
+            }
+            finally
+            {
+                // Closing the zip stream first writes the archive's central directory; only after that
+                // is the underlying file stream closed.
+                try
+                {
+                    zipOutStream.Close();
+                }
+                finally
+                {
+                    fileStream.Close();
+                }
+            }
 
             return fr;
         }
@@ -109,9 +121,21 @@ namespace SYNETOR.Infrastructure.IO.Compression
             //生成文件流
             FileStream fileStream = new FileStream(argDstFile, FileMode.Create, FileAccess.Write);
             ZipOutputStream zipOutStream = new ZipOutputStream(fileStream);
-            PutFile(zipOutStream, argSrcFiles, argDstFile);
-            zipOutStream.Close();
-            fileStream.Close();
+            try
+            {
+                PutFile(zipOutStream, argSrcFiles, argDstFile);
+            }
+            finally
+            {
+                try
+                {
+                    zipOutStream.Close();
+                }
+                finally
+                {
+                    fileStream.Close();
+                }
+            }
         }
         /// <summary>
         /// Works like the overload above, but adds an optional password and hands progress text and
@@ -383,6 +407,8 @@ namespace SYNETOR.Infrastructure.IO.Compression
                 if (File.Exists(srcFile))
                 {
                     FileStream fileStream = new FileStream(srcFile, FileMode.Open, FileAccess.Read);
+                    try
+                    {
                     byte[] buffer = new byte[1024 * 4 - 5];
                     ZipEntry entry = new ZipEntry(Path.GetFileName(srcFile));
                     zipOutStream.PutNextEntry(entry);
@@ -393,7 +419,11 @@ namespace SYNETOR.Infrastructure.IO.Compression
                         zipOutStream.Write(buffer, 0, sizeRead);
 
                     } while (sizeRead > 0);
-                    fileStream.Close();
+                    }
+                    finally
+                    {
+                        fileStream.Close();
+                    }
                 }
             }
         }
@@ -401,8 +431,8 @@ namespace SYNETOR.Infrastructure.IO.Compression
         /// <summary>
         /// Recursive walk that writes a folder entry for every folder except the walk's root, which
         /// has an empty relative path. It then descends into the subfolders before adding this
-        /// folder's files. Relative names are joined with Path.Combine, so the names passed to
-        /// ZipEntry use the platform separator, e.g. sub\inner\a.txt.
+        /// folder's files. Relative names are joined with '/', so the names passed to
+        /// ZipEntry use the zip separator, e.g. sub/inner/a.txt.
         /// </summary>
         private static void PutDirEntry(ZipOutputStream zipOutputStream, DirectoryInfo srcDirInfo, string dirPath_relative, FileCompressorResult fr)
         {
@@ -415,7 +445,7 @@ namespace SYNETOR.Infrastructure.IO.Compression
 
             foreach (var dir in srcDirInfo.GetDirectories())
             {
-                PutDirEntry(zipOutputStream, dir, Path.Combine(dirPath_relative, dir.Name), fr);
+                PutDirEntry(zipOutputStream, dir, string.IsNullOrEmpty(dirPath_relative) ? dir.Name : dirPath_relative + "/" + dir.Name, fr);
                 // The count is raised after the recursive call, so the tally includes every folder
                 // below the root.
                 fr.DirectoryCount += 1;
@@ -423,7 +453,7 @@ namespace SYNETOR.Infrastructure.IO.Compression
 
             foreach (var file in srcDirInfo.GetFiles())
             {
-                var partFileName = Path.Combine(dirPath_relative, file.Name);
+                var partFileName = string.IsNullOrEmpty(dirPath_relative) ? file.Name : dirPath_relative + "/" + file.Name;
                 PutFileEntry(zipOutputStream, file, partFileName);
                 fr.FileCount += 1;
             }
