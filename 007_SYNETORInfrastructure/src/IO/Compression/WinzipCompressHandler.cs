@@ -51,22 +51,28 @@ namespace SYNETOR.Infrastructure.IO.Compression
             // The zip stream wraps the file stream from File.Create, and IsStreamOwner is set to
             // true before Close so that closing the zip also closes the file.
             var zipStream = new ZipOutputStream(File.Create(destArchiveFileName));
-            zipStream.SetLevel(settings.CompressLevel);
-            zipStream.Password = settings.UncpackPassword;
-
-            var folderOffset = 0;
-            if (FileUtils.IsDir(sourcePath))
+            try
             {
-                // folderOffset is the number of leading characters to cut from each file path. For
-                // sourcePath C:\src it is 7, so C:\src\a\b.txt becomes the entry a/b.txt once
-                // CleanName turns backslashes into slashes. For a single file the offset stays 0,
-                // and CleanName strips the drive from the full path.
-                folderOffset = sourcePath.Length + (sourcePath.EndsWith(@"\") ? 0 : 1);
-            }
+                zipStream.SetLevel(settings.CompressLevel);
+                zipStream.Password = settings.UncpackPassword;
 
-            DoCompress(sourcePath, zipStream, folderOffset, dirFilter, fileFilter);
-            zipStream.IsStreamOwner = true;
-            zipStream.Close();
+                var folderOffset = 0;
+                if (FileUtils.IsDir(sourcePath))
+                {
+                    // folderOffset is the number of leading characters to cut from each file path. For
+                    // sourcePath C:\src it is 7, so C:\src\a\b.txt becomes the entry a/b.txt once
+                    // CleanName turns backslashes into slashes. For a single file the offset stays 0,
+                    // and CleanName strips the drive from the full path.
+                    folderOffset = sourcePath.Length + (sourcePath.EndsWith(@"\") ? 0 : 1);
+                }
+
+                DoCompress(sourcePath, zipStream, folderOffset, dirFilter, fileFilter);
+            }
+            finally
+            {
+                zipStream.IsStreamOwner = true;
+                zipStream.Close();
+            }
         }
 
         /// <summary>
