@@ -125,9 +125,9 @@ namespace SYNETOR.Infrastructure.OS
                 RegistryKey registryKey = null;
                 try
                 {
-                    // Because the key is opened with write access, the caller needs write rights
-                    // on the key even just to read a value from it.
-                    registryKey = rootRegistryKey.OpenSubKey(subKey, true); //打开子表项，并为为其设置写权限
+                    // The key is opened read-only, so reading a value needs only read rights on
+                    // the key.
+                    registryKey = rootRegistryKey.OpenSubKey(subKey); //打开子表项
                     if (registryKey == null) return null;
                     // GetValue returns null for a value name that does not exist, so a null result
                     // means either a missing key or a missing value.
@@ -275,6 +275,8 @@ namespace SYNETOR.Infrastructure.OS
             // Convert.ToUInt32 turns the boxed registry value into a uint. A string value such as
             // "12" is parsed to 12, and a string that cannot be parsed throws FormatException.
             object registryValue = GetRegistryKeyValue(keyPath, name);
+            if (registryValue is int)
+                return unchecked((uint)(int)registryValue);
             if (registryValue != null)
                 return Convert.ToUInt32(registryValue);
             return null;
@@ -288,7 +290,7 @@ namespace SYNETOR.Infrastructure.OS
         /// <param name="option_createNew">如果注册表表项不存在是否创建新的注册表项,true创建，false不在创建</param>
         public static void SetDWordValue(string keyPath, string name, uint value, bool option_createNew = false)
         {
-            SetRegistryKeyValue(keyPath, name, value, RegistryValueKind.DWord, option_createNew);
+            SetRegistryKeyValue(keyPath, name, unchecked((int)value), RegistryValueKind.DWord, option_createNew);
         }
         #endregion
     }
