@@ -40,6 +40,7 @@ namespace SYNETOR.Infrastructure.OS
             // The "as string" cast turns a non-string value into null, so such a value is treated
             // as not found.
             path = key.GetValue(Name) as string;
+            key.Close();
             if (!string.IsNullOrEmpty(path))
             {
                 if (isCombine)
@@ -71,6 +72,7 @@ namespace SYNETOR.Infrastructure.OS
             }
             // keyName defaults to empty, which reads the key's default value.
             path = key.GetValue(keyName) as string;
+            key.Close();
             if (!string.IsNullOrEmpty(path))
             {
                 // The exe name is always appended, so the stored value must be a folder.
