@@ -111,7 +111,7 @@ namespace SYNETOR.Infrastructure.OS
             // The size is taken from the instance after construction, as the shell app-bar call
             // expects in cbSize.
             appBar.cbSize = (uint)Marshal.SizeOf(appBar);
-            appBar.hWnd = FindWindow("System_TrayWnd", null);
+            appBar.hWnd = FindWindow("Shell_TrayWnd", null);
             // lParam carries the new state for the SetState message.
             appBar.lParam = (int)option;
             SHAppBarMessage((uint)AppBarMessages.SetState, ref appBar);
@@ -121,7 +121,7 @@ namespace SYNETOR.Infrastructure.OS
         {
             APPBARDATA appBar = new APPBARDATA();
             appBar.cbSize = (uint)Marshal.SizeOf(appBar);
-            appBar.hWnd = FindWindow("System_TrayWnd", null);
+            appBar.hWnd = FindWindow("Shell_TrayWnd", null);
             // The call's return value is the state bitmask, so 3 means AutoHide together with
             // AlwaysOnTop.
             return (AppBarStates)SHAppBarMessage((uint)AppBarMessages.GetState, ref appBar);
