@@ -212,6 +212,7 @@ namespace SYNETOR.Infrastructure.OS
                     proc.StandardInput.WriteLine(param);
                 }
             }
+            proc.Dispose();
         }
     }
 }
