@@ -60,7 +60,7 @@ namespace SYNETOR.Infrastructure.Office
                 // a valid Open XML package, ends here as false.
                 return false;
             }
-            return true;
+            return false;
         }
 
         /// <summary>
