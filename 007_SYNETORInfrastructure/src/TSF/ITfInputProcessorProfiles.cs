@@ -99,7 +99,7 @@ public interface ITfInputProcessorProfiles
 		[In] ref Guid rclsid,
 		[In] LangID langid,
 		[In] ref Guid guidProfile,
-		[MarshalAs(UnmanagedType.Bool)] out bool fEnable);
+		[In, MarshalAs(UnmanagedType.Bool)] bool fEnable);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	HRESULT SubstituteKeyboardLayout(
