@@ -32,10 +32,10 @@ namespace SYNETOR.Infrastructure.TSF
 		HRESULT SetSelection([In] uint ulCount, [In] ref TS_SELECTION_ANCHOR pSelection);
 
 		[MethodImpl(MethodImplOptions.PreserveSig)]
-		HRESULT GetText([In] uint dwFlags, [In] [MarshalAs(UnmanagedType.Interface)] IAnchor paStart, [In] [MarshalAs(UnmanagedType.Interface)] IAnchor paEnd, [Out] [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U2, SizeParamIndex = 3)] char[] pchText, [In] uint cchReq, out uint pcch, [In] [MarshalAs(UnmanagedType.Bool)] bool fUpdateAnchor);
+		HRESULT GetText([In] uint dwFlags, [In] [MarshalAs(UnmanagedType.Interface)] IAnchor paStart, [In] [MarshalAs(UnmanagedType.Interface)] IAnchor paEnd, [Out] [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U2, SizeParamIndex = 4)] char[] pchText, [In] uint cchReq, out uint pcch, [In] [MarshalAs(UnmanagedType.Bool)] bool fUpdateAnchor);
 
 		[MethodImpl(MethodImplOptions.PreserveSig)]
-		HRESULT SetText([In] TS_ST dwFlags, [In] [MarshalAs(UnmanagedType.Interface)] IAnchor paStart, [In] [MarshalAs(UnmanagedType.Interface)] IAnchor paEnd, [In] [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U2, SizeParamIndex = 3)] char[] pchText, [In] uint cch);
+		HRESULT SetText([In] TS_ST dwFlags, [In] [MarshalAs(UnmanagedType.Interface)] IAnchor paStart, [In] [MarshalAs(UnmanagedType.Interface)] IAnchor paEnd, [In] [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U2, SizeParamIndex = 4)] char[] pchText, [In] uint cch);
 
 		[MethodImpl(MethodImplOptions.PreserveSig)]
 		HRESULT GetFormattedText([In] [MarshalAs(UnmanagedType.Interface)] IAnchor paStart, [In] [MarshalAs(UnmanagedType.Interface)] IAnchor paEnd, [MarshalAs(UnmanagedType.Interface)] out IDataObject ppDataObject);
