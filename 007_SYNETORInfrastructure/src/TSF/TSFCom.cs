@@ -363,7 +363,7 @@ namespace SYNETOR.Infrastructure.TSF
             [In] ref Guid rclsid,
             [In] LangID langid,
             [In] ref Guid guidProfile,
-            [Out][MarshalAs(UnmanagedType.Bool)] out bool fEnable);
+            [In][MarshalAs(UnmanagedType.Bool)] bool fEnable);
 
         [PreserveSig]
         new HRESULT SubstituteKeyboardLayout(
