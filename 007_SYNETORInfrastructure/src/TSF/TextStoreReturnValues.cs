@@ -14,7 +14,7 @@ namespace SYNETOR.Infrastructure.TSF
         TS_E_NOSELECTION = -2147220987,
         TS_E_NOSERVICE = -2147220989,
         TS_E_READONLY = -2147220983,
-        TS_E_SYNCHRONOUS = 262664,
-        TS_S_ASYNC = 1,
+        TS_E_SYNCHRONOUS = -2147220984,
+        TS_S_ASYNC = 262912,
     }
 }
