@@ -54,7 +54,7 @@ namespace SYNETOR.Infrastructure.Xml
             // requested type gets the stream itself.
             if(ofObjectToReturn == typeof (XmlReader))
             {
-                return XmlReader.Create(stream);
+                return XmlReader.Create(stream, new XmlReaderSettings { CloseInput = true });
             }
             return stream;
         }
