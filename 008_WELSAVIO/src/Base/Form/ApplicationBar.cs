@@ -129,6 +129,7 @@ namespace WELSAVIO.Base.Form
                 fBarRegistered = true;
                 UpdateBar();
 
+                timer?.Dispose();
                 timer = new Timer()
                 {
                     Interval = 1000//1秒的间隔运行
@@ -279,7 +280,7 @@ namespace WELSAVIO.Base.Form
 
         protected override void OnClosed(EventArgs e)
         {
-            timer?.Stop();
+            timer?.Dispose();
             base.OnClosed(e);
         }
 
@@ -292,7 +293,10 @@ namespace WELSAVIO.Base.Form
 
         public void Hide()
         {
-            HideBeforeHeight = _Height;
+            if (_Height != 0)
+            {
+                HideBeforeHeight = _Height;
+            }
             _Height = 0;
             base.Hide();
             UpdateBar();
