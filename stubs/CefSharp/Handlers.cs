@@ -89,6 +89,8 @@ namespace CefSharp
         int StatusCode { get; set; }
 
         string StatusText { get; set; }
+
+        string MimeType { get; set; }
     }
 
     // Answers the requests of a registered scheme (CefCustomScheme) with a resource handler.
@@ -111,6 +113,12 @@ namespace CefSharp
         }
 
         public string MimeType { get; set; }
+
+        // The MIME type of a file extension ("css" or ".css"), from the framework's own table.
+        public static string GetMimeType(string extension)
+        {
+            return System.Web.MimeMapping.GetMimeMapping("file." + extension.TrimStart('.'));
+        }
 
         public abstract Stream GetResponse(IResponse response, out long responseLength, out string redirectUrl);
     }

@@ -46,6 +46,7 @@ namespace WELSAVIO.Tests.Program
         {
             public int StatusCode { get; set; }
             public string StatusText { get; set; }
+            public string MimeType { get; set; }
         }
 
         [Fact]
@@ -73,6 +74,7 @@ namespace WELSAVIO.Tests.Program
                     var response = new Response();
                     var stream = handler.GetResponse(response, out var length, out _);
                     Assert.Equal(200, response.StatusCode);
+                    Assert.Equal("text/plain", response.MimeType);
                     Assert.Equal(Content.Length, length);
                     Assert.Equal(Content, ((MemoryStream) stream).ToArray());
                 }

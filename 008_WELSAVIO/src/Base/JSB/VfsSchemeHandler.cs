@@ -39,6 +39,8 @@ namespace WELSAVIO.Base.JSB
                     EnsureInsideBase(Util.FS.FileSynchronizer.AppCacheDir, pathAndQuery);
                     var filePath = new VFile(Util.FS.FileSynchronizer.AppCacheDir,pathAndQuery);
                     var stream = new MemoryStream(filePath.ReadAllBytes());
+                    var extension = Path.GetExtension(pathAndQuery);
+                    response.MimeType = MimeType = string.IsNullOrEmpty(extension) ? "text/html" : GetMimeType(extension);
                     responseLength = stream.Length;
                     redirectUrl = null;
                     return stream;
