@@ -120,12 +120,13 @@ namespace WELSAVIO.Base.Util.FS
                 try
                 {
                     Sync(url, outStream);
-                    action(null);
                 }
                 catch (Exception exception)
                 {
                     action(exception);
+                    return;
                 }
+                action(null);
             }, cancellationTokenSource.Token);
 
             return cancellationTokenSource;
