@@ -1013,7 +1013,7 @@ namespace WELSAVIO.Business.Engine
                             RelativeName = GetRelativePath(GetKsDirectory(), fullPath),
                             Name = file.FullName.Replace("\\", "/"),
                             Content = new DataURL(Convert.ToBase64String(File.ReadAllBytes(fullPath)),
-                                "application/oct-stream").Content(),
+                                "application/octet-stream").Content(),
                             Crc64 = Crc64Native.ComputeCrc64(fullPath, 8 * 1024 * 1024),
                             LocalFile = fullPath
                         });
