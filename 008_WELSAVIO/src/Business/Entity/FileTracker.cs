@@ -19,7 +19,7 @@ namespace WELSAVIO.Business.Entity
                 return true;
             }
 
-            if (tracked && _trackedInfo[absFile].CreationTime != fileInfo.LastWriteTime)
+            if (tracked && _trackedInfo[absFile].CreationTime != (fileInfo.Exists ? fileInfo.LastWriteTime : DateTime.MinValue))
             {
                 // 修改状态
                 return true;
