@@ -139,6 +139,7 @@ namespace WELSAVIO.Business.Exam
             catch (Exception e)
             {
                 Console.WriteLine(e);
+                throw;
             }
         }
 
