@@ -252,7 +252,7 @@ namespace WELSAVIO.Business.ExamPoint
             {
                 return new List<Problem>();
             }
-            return base.GetProblemsInner();
+            return base.GetProblemsInner(onlyCheckActiveItemProblem);
         }
 
         public override void OnPaperInitialized()
