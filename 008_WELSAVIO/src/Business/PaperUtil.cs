@@ -124,7 +124,7 @@ namespace WELSAVIO.Business
                                     }
                                 }
 
-                                if (res.ResourceType == ResourceType.COMMON)
+                                if (res.ResourceType != ResourceType.COMMON)
                                 {
                                     SyncResource(new[] { res });
                                     subItemInternalResources.Add(res);
@@ -136,8 +136,11 @@ namespace WELSAVIO.Business
                             MaterialExtractOption.Directory));
                         CopyResource2KsDirectory(subItemCommonResources, originalResourceDirectory,
                             MaterialExtractOption.Directory);
-                        CopyResource2KsDirectory(subItemInternalResources, Path.Combine(paperResourceDirectory,subItem.Sid),
-                            MaterialExtractOption.Flat);
+                        if (paperResourceDirectory != null)
+                        {
+                            CopyResource2KsDirectory(subItemInternalResources, Path.Combine(paperResourceDirectory,subItem.Sid),
+                                MaterialExtractOption.Flat);
+                        }
                     }
 
                     
