@@ -411,7 +411,7 @@ namespace Sessions
             var data = new Dictionary<string, object>();
             for (var i = 0; i < form.Length; i += 2)
             {
-                data[form[i]] = Uri.EscapeDataString(form[i + 1] ?? "");
+                data[form[i]] = form[i + 1] ?? "";
             }
 
             var answer = HttpUtil.Post(HostEnvironment.Instance.GetPropertyNoSerialize(key), data);

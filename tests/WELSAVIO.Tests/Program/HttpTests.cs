@@ -28,6 +28,8 @@ namespace WELSAVIO.Tests.Program
                 Assert.Equal("{\"isSuccess\":true}", HttpUtil.Post(url, new Dictionary<string, object> { { "account", "stu01" }, { "pwd", "1" } }));
                 Assert.Equal("account=stu01&pwd=1", server.Bodies[0]);
                 Assert.Equal("application/x-www-form-urlencoded", contentType);
+                HttpUtil.Post(url, new Dictionary<string, object> { { "records", "[{\"a\":\"1&b=2\"}]" } });
+                Assert.Equal("records=%5B%7B%22a%22%3A%221%26b%3D2%22%7D%5D", server.Bodies[1]);
 
                 HttpUtil.State state = HttpUtil.State.Failed;
                 string result = null;

@@ -32,7 +32,7 @@ namespace MMSystem.MMS.Http
                     requestStream.Close();
                 }
 
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
                     using (var sr = new StreamReader(response.GetResponseStream(),Encoding.UTF8))
@@ -52,7 +52,7 @@ namespace MMSystem.MMS.Http
             StringBuilder sb=new StringBuilder();
             foreach (KeyValuePair<string, object> item in formData)
             {
-                sb.Append(item.Key).Append('=').Append(item.Value).Append('&');
+                sb.Append(WebUtility.UrlEncode(item.Key)).Append('=').Append(WebUtility.UrlEncode(Convert.ToString(item.Value))).Append('&');
             }
             if (sb.Length>0)
             {
@@ -113,7 +113,7 @@ namespace MMSystem.MMS.Http
                         string filePath = item.Value;
                         if (File.Exists(filePath))
                         {
-                            FileStream fileStream=new FileStream(filePath,FileMode.Open);
+                            FileStream fileStream=new FileStream(filePath,FileMode.Open,FileAccess.Read,FileShare.ReadWrite);
                             fileStreams.Add(fileStream);
                             fileStreamDic.Add(key, new FormUploader.StreamFormValue()
                             {
