@@ -20,27 +20,27 @@ namespace TALVEVEX.DorsaLin.Log.Log4NetImpl
 
         public void Debug(string message, params object[] args)
         {
-            logger.Debug(message);
+            if (args != null && args.Length > 0) logger.DebugFormat(message, args); else logger.Debug(message);
         }
 
         public void Info(string message, params object[] args)
         {
-            logger.Info(message);
+            if (args != null && args.Length > 0) logger.InfoFormat(message, args); else logger.Info(message);
         }
 
         public void Warning(string message, params object[] args)
         {
-            logger.Warn(message);
+            if (args != null && args.Length > 0) logger.WarnFormat(message, args); else logger.Warn(message);
         }
 
         public void Error(string message, params object[] args)
         {
-            logger.Error(message);
+            if (args != null && args.Length > 0) logger.ErrorFormat(message, args); else logger.Error(message);
         }
 
         public void Fatal(string message, params object[] args)
         {
-            logger.Fatal(message);
+            if (args != null && args.Length > 0) logger.FatalFormat(message, args); else logger.Fatal(message);
         }
     }
 }
