@@ -96,15 +96,19 @@ namespace TALVEVEX.NIT.IESimulator.DAO
             {
                 foreach (XElement xeChil in xeParent.Elements(cm.Level3NodeName))
                 {
+                    bool allMatch = nks.Count > 0;
                     foreach (NodeKeyValue nkv in nks)
                     {
-                        if (xeChil.Attribute(nkv.PropKey) != null)
+                        if (xeChil.Attribute(nkv.PropKey) == null
+                            || !xeChil.Attribute(nkv.PropKey).Value.ToString().Replace(" ", "").Equals(nkv.PropVal.Replace(" ", ""), StringComparison.OrdinalIgnoreCase))
                         {
-                            if (xeChil.Attribute(nkv.PropKey).Value.ToString().Replace(" ", "").Equals(nkv.PropVal.Replace(" ", ""), StringComparison.OrdinalIgnoreCase))
-                            {
-                                return 1;
-                            }
+                            allMatch = false;
+                            break;
                         }
+                    }
+                    if (allMatch)
+                    {
+                        return 1;
                     }
                 }
             }
