@@ -45,6 +45,8 @@ namespace TALVEVEX.NIT.IESimulator.InternetOptions {
     private bool isChkIntranetLvl = false;
     private bool isChkTrustedLvl = false;
     private bool isChkRestrictedLvl = false;
+    // Zone index whose panels and flag chkProtectMode currently show; starts on Internet.
+    private int shownZoneIndex = 0;
 
     public InternetOptionsDlg() {
       InitializeComponent();
@@ -141,9 +143,10 @@ namespace TALVEVEX.NIT.IESimulator.InternetOptions {
         isChkRestrictedLvl = "1".Equals(val) ? true : false;
 
         // The shared checkbox starts on the Internet zone. Its CheckedChanged handler is wired in
-        // the designer but acts only when a zone is selected in lvRegionSecurity, so this
-        // assignment changes no flag and does not enable Apply.
+        // the designer and is detached around this assignment, so it does not enable Apply.
+        chkProtectMode.CheckedChanged -= chkProtectMode_CheckedChanged;
         chkProtectMode.Checked = isChkInternetLvl;
+        chkProtectMode.CheckedChanged += chkProtectMode_CheckedChanged;
       }
 
       // The info control first shows zone 0, matching the checkbox; the trackbar handlers later
@@ -425,6 +428,7 @@ namespace TALVEVEX.NIT.IESimulator.InternetOptions {
       // All four arrays follow the ListView item order Internet, Intranet, Trusted, Restricted, so
       // one index picks that zone's description panel, trackbar panel, flag and trackbar.
       // Reordering the items or any one array on its own mismatches them.
+      shownZoneIndex = index;
       Panel[] pnls = new Panel[] { pnlInternet, pnlIntranet, pnlTrustedSite, pnlRestrictedSite };
       pnls[index].BringToFront();
 
@@ -470,27 +474,27 @@ namespace TALVEVEX.NIT.IESimulator.InternetOptions {
     }
 
     private void chkProtectMode_CheckedChanged(object sender, EventArgs e) {
-      int selIndex = 0;
+      int selIndex = shownZoneIndex;
 
       if (lvRegionSecurity.SelectedIndices.Count > 0) {
         selIndex = lvRegionSecurity.SelectedIndices[0];
-
-        // Routes the shared checkbox state to the selected zone's flag; for example, index 2
-        // updates isChkTrustedLvl.
-        if (selIndex == 0) {
-          isChkInternetLvl = chkProtectMode.Checked;
-        }
-        else if (selIndex == 1) {
-          isChkIntranetLvl = chkProtectMode.Checked;
-        }
-        else if (selIndex == 2) {
-          isChkTrustedLvl = chkProtectMode.Checked;
-        }
-        else if (selIndex == 3) {
-          isChkRestrictedLvl = chkProtectMode.Checked;
-        }
-        SetApplyBtn(true);
       }
+
+      // Routes the shared checkbox state to the shown zone's flag; for example, index 2
+      // updates isChkTrustedLvl.
+      if (selIndex == 0) {
+        isChkInternetLvl = chkProtectMode.Checked;
+      }
+      else if (selIndex == 1) {
+        isChkIntranetLvl = chkProtectMode.Checked;
+      }
+      else if (selIndex == 2) {
+        isChkTrustedLvl = chkProtectMode.Checked;
+      }
+      else if (selIndex == 3) {
+        isChkRestrictedLvl = chkProtectMode.Checked;
+      }
+      SetApplyBtn(true);
     }
   }
 }
