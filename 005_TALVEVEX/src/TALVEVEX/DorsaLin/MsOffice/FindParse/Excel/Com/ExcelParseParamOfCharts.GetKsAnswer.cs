@@ -75,9 +75,9 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                 ksAnswerOfString.ErrInfo = "第 " + Find_SeriesIndex + " 个数据系列的底纹颜色未设置成主题颜色";
                 return ksAnswerOfString;
             }
-            //与OpenXml一致：调亮(lumMod+lumOff)与调暗(lumMod)都记作“深色 n%”
+            //与OpenXml一致：调亮(lumMod+lumOff)记作“淡色 n%”，调暗(lumMod)记作“深色 n%”
             double brightness = (double)fill.ForeColor.Brightness;
-            string cl = brightness == 0 ? "" : "深色 " + Math.Round(Math.Abs(brightness) * 100).ToString() + "%";
+            string cl = brightness == 0 ? "" : (brightness > 0 ? "淡色 " : "深色 ") + Math.Round(Math.Abs(brightness) * 100).ToString() + "%";
             string theColor = new ExcelParseParamOfChartsXml().TestExcelContentChange_xml("ThemeColorName1", null, ThemeColorKeys[themeColor]);
             int schemeIndex = SchemeColorIndexes[themeColor];
             string seriNameEnu = schemeIndex < SchemeColorNames.Length ? SchemeColorNames[schemeIndex] : "";
