@@ -37,7 +37,7 @@ namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse.Utils
         /// <returns></returns>
         public List<XElement> FindNodes(string nodeNames, string conditionStr="") 
         {
-            nodes.Clear();
+            nodes = new List<XElement>();
             XElement xe = GetOsXmlConfig();
             List<string> proKeys = nodeNames.Split('^').ToList();
             string[] condition = conditionStr.Split(new string[]{"####"},StringSplitOptions.RemoveEmptyEntries);
