@@ -102,5 +102,53 @@ namespace WELSAVIO.Tests.Office
         {
             Assert.Equal(expected, MarkExcel(sheetName, "<x:sheetData/>", "Workbook", "Find=\"成绩表\" PropKey=\"IsExistSheet\"", "true"));
         }
+
+        [Fact]
+        public void FormatCondition_RuleWithoutConditionIndex()
+        {
+            Assert.Equal(2, MarkExcel("Sheet1",
+                "<x:sheetData/><x:conditionalFormatting sqref=\"A1:A5\"><x:cfRule type=\"cellIs\" dxfId=\"0\" priority=\"1\" operator=\"greaterThan\">" +
+                "<x:formula>60</x:formula></x:cfRule></x:conditionalFormatting>",
+                "FormatCondition", "SheetName=\"Sheet1\" Row=\"A1\" Range=\"A5\" PropKey=\"FormatConditionsColor\"", "FFFF0000",
+                extra: (wb, ws) =>
+                {
+                    var styles = wb.AddNewPart<WorkbookStylesPart>();
+                    OfficeKit.Feed(styles, "<x:styleSheet" + OfficeKit.Ns + "><x:dxfs count=\"1\"><x:dxf><x:font><x:color rgb=\"FFFF0000\"/></x:font></x:dxf></x:dxfs></x:styleSheet>");
+                }));
+        }
+
+        [Theory]
+        [InlineData("<a:lumMod val=\"60000\"/><a:lumOff val=\"40000\"/>", "红色 强调文字颜色 2,淡色 40%")]
+        [InlineData("<a:lumMod val=\"75000\"/>", "红色 强调文字颜色 2,深色 25%")]
+        public void Chart_SecondSeriesThemeColorWithTint(string tint, string std)
+        {
+            Assert.Equal(2, MarkExcel("Sheet1", "<x:sheetData/><x:drawing r:id=\"rId9\"/>",
+                "Chart", "SheetName=\"Sheet1\" FndChartIndex=\"1\" Find_SeriesIndex=\"2\" PropKey=\"SeriesInteriorSolidThemeColor\"", std,
+                extra: (wb, ws) =>
+                {
+                    var theme = wb.AddNewPart<ThemePart>();
+                    OfficeKit.Feed(theme, "<a:theme" + OfficeKit.Ns + " name=\"Office 主题\"/>");
+                    var drawing = ws.AddNewPart<DrawingsPart>("rId9");
+                    OfficeKit.Feed(drawing, "<xdr:wsDr xmlns:xdr=\"http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing\"/>");
+                    var chart = drawing.AddNewPart<ChartPart>();
+                    OfficeKit.Feed(chart, "<c:chartSpace" + OfficeKit.Ns + "><c:chart><c:plotArea><c:barChart><c:barDir val=\"col\"/>" +
+                        "<c:ser><c:idx val=\"0\"/><c:order val=\"0\"/><c:spPr><a:solidFill><a:schemeClr val=\"accent1\"/></a:solidFill></c:spPr></c:ser>" +
+                        "<c:ser><c:idx val=\"1\"/><c:order val=\"1\"/><c:spPr><a:solidFill><a:schemeClr val=\"accent2\">" + tint + "</a:schemeClr></a:solidFill></c:spPr></c:ser>" +
+                        "</c:barChart></c:plotArea></c:chart></c:chartSpace>");
+                }));
+        }
+
+        [Theory]
+        [InlineData("SummaryWay", "9")]
+        [InlineData("SummaryItem", "金额")]
+        public void Subtotal_UsedRangeBeyondColumnZ(string key, string std)
+        {
+            string sheet = "<x:dimension ref=\"A1:AB4\"/><x:sheetData>" +
+                "<x:row r=\"1\"><x:c r=\"A1\" t=\"inlineStr\"><x:is><x:t>部门</x:t></x:is></x:c><x:c r=\"C1\" t=\"inlineStr\"><x:is><x:t>金额</x:t></x:is></x:c><x:c r=\"AB1\" t=\"inlineStr\"><x:is><x:t>备注</x:t></x:is></x:c></x:row>" +
+                "<x:row r=\"2\"><x:c r=\"A2\" t=\"inlineStr\"><x:is><x:t>一部</x:t></x:is></x:c><x:c r=\"C2\"><x:v>10</x:v></x:c></x:row>" +
+                "<x:row r=\"3\"><x:c r=\"A3\" t=\"inlineStr\"><x:is><x:t>一部</x:t></x:is></x:c><x:c r=\"C3\"><x:v>20</x:v></x:c></x:row>" +
+                "<x:row r=\"4\"><x:c r=\"A4\" t=\"inlineStr\"><x:is><x:t>一部 汇总</x:t></x:is></x:c><x:c r=\"C4\"><x:f>SUBTOTAL(9,C2:C3)</x:f><x:v>30</x:v></x:c></x:row></x:sheetData>";
+            Assert.Equal(2, MarkExcel("Sheet1", sheet, "Subtotal", "SheetName=\"Sheet1\" PropKey=\"" + key + "\"", std));
+        }
     }
 }

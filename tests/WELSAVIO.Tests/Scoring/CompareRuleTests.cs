@@ -59,6 +59,7 @@ namespace WELSAVIO.Tests.Scoring
         [InlineData(ScoringConst.Compare_Between, ScoringConst.ValueType_Int, "5", "1-10", true)]
         [InlineData(ScoringConst.Compare_Between, ScoringConst.ValueType_Int, "11", "1-10", false)]
         [InlineData(ScoringConst.Compare_Between, ScoringConst.ValueType_Double, "5", "10-1", false)]
+        [InlineData(ScoringConst.Compare_Between, ScoringConst.ValueType_Double, "-3", "-5-5", true)]
         [InlineData(9, ScoringConst.ValueType_String, "a", "a", false)]
         public void CompareTypes_NumbersAndStrings(int oper, int valueType, string ks, string std, bool expected)
         {
