@@ -10,7 +10,7 @@ namespace SYNETOR.Infrastructure.TSF
     public interface ITfRange
     {
         [MethodImpl(MethodImplOptions.PreserveSig)]
-        HRESULT GetText([In] UInt32 ec, [In] TF_TF dwFlags, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U2, SizeParamIndex = 3)] out Char[] pchText, [In] UInt32 cchMax, out UInt32 pcch);
+        HRESULT GetText([In] UInt32 ec, [In] TF_TF dwFlags, [Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U2, SizeParamIndex = 3)] Char[] pchText, [In] UInt32 cchMax, out UInt32 pcch);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         HRESULT SetText([In] UInt32 ec, [In] TS_ST dwFlags, [In, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U2, SizeParamIndex = 3)] Char[] pchText, [In] int cch);
         [MethodImpl(MethodImplOptions.PreserveSig)]
