@@ -141,7 +141,7 @@ namespace SYNETOR.Infrastructure.OS
                 try
                 {
                     var tempKeyPath = GetPath(type);
-                    registryKey = root.OpenSubKey(tempKeyPath, true);
+                    registryKey = root.OpenSubKey(tempKeyPath);
                     // The result is true only when the stored value is exactly 1. A missing value
                     // converts from null to 0, and any other number such as 2 also gives false.
                     if (registryKey == null)
