@@ -72,7 +72,7 @@ namespace WELSAVIO.Tests.IESimulator
         {
             File.WriteAllText(IESimulatorConst.IESimultFullPathFile, "<WinIE><IEOptions>"
                 + "<InternetOptionsGeneral SID='1' Name='g' IsDelViewHistoryWhenQuit='0' HomePageUrl='http://old.example/'/>"
-                + "<InternetOptionsSecurity SID='1' Name='s' TrackBarInternetLvl='2' TrackBarIntranetLvl='1' TrackBarTrustedLvl='2' TrackBarRestrictedLvl='4'/>"
+                + "<InternetOptionsSecurity SID='1' Name='s' TrackBarInternetLvl='2' TrackBarIntranetLvl='1' TrackBarTrustedLvl='2' TrackBarRestrictedLvl='4' IsProtectMode_Internet='1'/>"
                 + "</IEOptions></WinIE>");
             using (var dlg = new InternetOptionsDlg())
             {
@@ -83,6 +83,10 @@ namespace WELSAVIO.Tests.IESimulator
                 Assert.Equal(2, Get<TrackBar>(dlg, "trackBarInternet").Value);
                 Assert.Equal(1, Get<TrackBar>(dlg, "trackBarIntranet").Value);
                 Assert.False(apply.Enabled);
+                var protectMode = Get<CheckBox>(dlg, "chkProtectMode");
+                Assert.True(protectMode.Checked);
+                protectMode.Checked = false;
+                Assert.True(apply.Enabled);
 
                 homePage.Text = "http://www.example.com/";
                 Assert.True(apply.Enabled);
@@ -97,6 +101,7 @@ namespace WELSAVIO.Tests.IESimulator
             Assert.Equal("1", Score("IsDelViewHistoryWhenQuit"));
             Assert.Equal("2", Score("InternetOpt_SecurityLevel"));
             Assert.Equal("3", Score("InternetOpt_SecurityLevel", "1"));
+            Assert.Contains("IsProtectMode_Internet=\"0\"", File.ReadAllText(IESimulatorConst.IESimultFullPathFile));
         }
 
         [Fact]
