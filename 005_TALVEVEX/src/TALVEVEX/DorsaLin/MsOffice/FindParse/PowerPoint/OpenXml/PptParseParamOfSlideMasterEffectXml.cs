@@ -267,12 +267,12 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
             else if (pptEnum == PptSlideMasterEffectEnum.DeleteUnUsedMaster)
             {
                 //每个母版的版式(按版式类型)是否都被幻灯片使用
-                Dictionary<SlideMasterPart, HashSet<string>> dicMasterUsed = new Dictionary<SlideMasterPart, HashSet<string>>();
+                Dictionary<SlideMasterPart, HashSet<SlideLayoutPart>> dicMasterUsed = new Dictionary<SlideMasterPart, HashSet<SlideLayoutPart>>();
                 foreach (SlidePart slide in Slides())
                 {
                     SlideLayoutPart layout = slide.SlideLayoutPart;
-                    if (!dicMasterUsed.ContainsKey(layout.SlideMasterPart)) { dicMasterUsed.Add(layout.SlideMasterPart, new HashSet<string>()); }
-                    dicMasterUsed[layout.SlideMasterPart].Add(Attr(layout.SlideLayout, "type") ?? "cust");
+                    if (!dicMasterUsed.ContainsKey(layout.SlideMasterPart)) { dicMasterUsed.Add(layout.SlideMasterPart, new HashSet<SlideLayoutPart>()); }
+                    dicMasterUsed[layout.SlideMasterPart].Add(layout);
                 }
                 bool result1 = true;
                 foreach (SlideMasterPart master in masters)
@@ -507,7 +507,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
             }
             StringBuilder result = new StringBuilder();
             if (this.Define4.Contains("FontNameFarEast")) { result.Append(FontName(shape, this.Define3, master, "ea") + "|"); }
-            if (this.Define4.Contains("FontName")) { result.Append(FontName(shape, this.Define3, master, "latin") + "|"); }
+            if (this.Define4.Replace("FontNameFarEast", "").Contains("FontName")) { result.Append(FontName(shape, this.Define3, master, "latin") + "|"); }
             if (this.Define4.Contains("FontSize")) { result.Append(FontSize(shape, this.Define3, master) + "|"); }
             if (this.Define4.Contains("FontColorRGB")) { result.Append(FontColor(shape, this.Define3, master) + "|"); }
             if (this.Define4.Contains("BulletType")) { result.Append(BulletType(shape, this.Define3, master) + "|"); }
@@ -577,12 +577,12 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                     //------幻灯片版式正文字体
                     if (this.Define3.Contains("正文"))
                     {
-                        if (titleHasText && this.Define3.Contains("正文字体"))
+                        if (this.Define3.Contains("正文字体"))
                         {
                             foreach (OpenXmlElement shape in shapes)
                             {
                                 if (Define4 == "") { returntxt += string.Format("Define4：{0} 正文字体：{1},", ShapeName(shape), FontName(shape, null, master, "latin")); }
-                                if (ShapeName(shape).Contains(Define4)) { returntxt += string.Format("正文字体：{0},", FontName(shape, null, master, "latin")); }
+                                else if (ShapeName(shape).Contains(Define4)) { returntxt += string.Format("正文字体：{0},", FontName(shape, null, master, "latin")); }
                             }
                         }
                     }
@@ -610,7 +610,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.OpenXml
                     {
                         string shapeName = Define4;
                         //---不含文本框的shape跳过
-                        foreach (OpenXmlElement shape in shapes.Where(s => s is P.Shape && (string.IsNullOrEmpty(shapeName) || Text(s).ToUpper().Contains(shapeName))))
+                        foreach (OpenXmlElement shape in shapes.Where(s => s is P.Shape && (string.IsNullOrEmpty(shapeName) || Text(s).ToUpper().Contains(shapeName.ToUpper()))))
                         {
                             if (this.Define3.Contains("分栏")) { returntxt += string.Format("分栏：{0}栏|", BodyPrAttr(shape, master, "numCol") ?? "1"); }
                             if (Define3.Contains("文本框垂直对齐方式"))
