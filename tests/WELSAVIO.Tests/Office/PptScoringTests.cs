@@ -34,6 +34,12 @@ namespace WELSAVIO.Tests.Office
             Assert.Equal(expected, MarkPpt(slide, "SlideFind", "TextCharactor=\"目录\" PropKey=\"ParagraphColumnCount\"", "2"));
         }
 
+        [Fact]
+        public void SlideFind_ColumnCountWithoutNumCol_IsOne()
+        {
+            Assert.Equal(2, MarkPpt(OfficeKit.SpTree(OfficeKit.SlideShape("目录")), "SlideFind", "TextCharactor=\"目录\" PropKey=\"ParagraphColumnCount\"", "1"));
+        }
+
         [Theory]
         [InlineData(true, 2)]
         [InlineData(false, 0)]
@@ -63,6 +69,21 @@ namespace WELSAVIO.Tests.Office
                 slide => OfficeKit.Feed(slide.AddNewPart<DiagramDataPart>(), "<dgm:dataModel" + OfficeKit.Ns + "><dgm:ptLst>" +
                     "<dgm:pt modelId=\"{00000000-0000-0000-0000-000000000001}\" type=\"" + type + "\"><dgm:prSet/><dgm:spPr/>" +
                     "<dgm:t><a:bodyPr/><a:p><a:r><a:t>助理</a:t></a:r></a:p></dgm:t></dgm:pt></dgm:ptLst></dgm:dataModel>")));
+        }
+
+        // A node linked to a web address (an external relationship of the diagram data part, no action)
+        [Theory]
+        [InlineData("SmartArt", "Find=\"官网\" PropKey=\"SmartArthlinkClickUri\"")]
+        [InlineData("SlideFind", "TextCharactor=\"官网\" PropKey=\"SmartArtHyperlinkAddress\"")]
+        public void SmartArt_NodeWebLinkAddress(string wepType, string findParams)
+        {
+            Assert.Equal(2, MarkPpt(OfficeKit.SpTree(""), wepType, findParams, "http://example.com/", slide =>
+            {
+                var data = slide.AddNewPart<DiagramDataPart>();
+                data.AddHyperlinkRelationship(new Uri("http://example.com/"), true, "rIdH");
+                OfficeKit.Feed(data, "<dgm:dataModel" + OfficeKit.Ns + "><dgm:ptLst><dgm:pt modelId=\"{00000000-0000-0000-0000-000000000001}\"><dgm:prSet/><dgm:spPr/>" +
+                    "<dgm:t><a:bodyPr/><a:p><a:r><a:rPr><a:hlinkClick r:id=\"rIdH\"/></a:rPr><a:t>官网</a:t></a:r></a:p></dgm:t></dgm:pt></dgm:ptLst></dgm:dataModel>");
+            }));
         }
 
         [Theory]

@@ -24,9 +24,9 @@ namespace WELSAVIO.Tests.Office
 
         /// <summary>
         /// One master ("Office 主题": title/body/date/footer/number placeholders, a watermark text box turned 315°), its
-        /// layouts "标题幻灯片" and "标题和内容" (the latter with a text box "草稿" turned 30°), one slide on each layout.
+        /// layouts "标题幻灯片" and "标题和内容" (the latter with a text box "草稿" turned 30°; neither typed if untyped), one slide on each layout.
         /// </summary>
-        private static void Deck(string path)
+        private static void Deck(string path, bool untyped = false)
         {
             string master = "<p:sldMaster" + OfficeKit.Ns + ">" + OfficeKit.SpTree(
                 Ph(2, "<p:ph type=\"title\"/>", "<a:r><a:rPr lang=\"zh-CN\" b=\"1\"><a:solidFill><a:schemeClr val=\"tx2\"/></a:solidFill>" +
@@ -51,9 +51,9 @@ namespace WELSAVIO.Tests.Office
                 "<a:majorFont><a:latin typeface=\"Arial Black\"/><a:ea typeface=\"\"/><a:cs typeface=\"\"/><a:font script=\"Hans\" typeface=\"黑体\"/></a:majorFont>" +
                 "<a:minorFont><a:latin typeface=\"Calibri\"/><a:ea typeface=\"\"/><a:cs typeface=\"\"/><a:font script=\"Hans\" typeface=\"宋体\"/></a:minorFont>" +
                 "</a:fontScheme><a:fmtScheme name=\"Office\"><a:fillStyleLst/><a:lnStyleLst/><a:effectStyleLst/><a:bgFillStyleLst/></a:fmtScheme></a:themeElements></a:theme>";
-            string layout1 = "<p:sldLayout" + OfficeKit.Ns + " type=\"title\"><p:cSld name=\"标题幻灯片\"><p:spTree><p:nvGrpSpPr><p:cNvPr id=\"1\" name=\"\"/><p:cNvGrpSpPr/><p:nvPr/>" +
+            string layout1 = "<p:sldLayout" + OfficeKit.Ns + (untyped ? "" : " type=\"title\"") + "><p:cSld name=\"标题幻灯片\"><p:spTree><p:nvGrpSpPr><p:cNvPr id=\"1\" name=\"\"/><p:cNvGrpSpPr/><p:nvPr/>" +
                 "</p:nvGrpSpPr><p:grpSpPr/>" + Ph(2, "<p:ph type=\"ctrTitle\"/>", "") + "</p:spTree></p:cSld></p:sldLayout>";
-            string layout2 = "<p:sldLayout" + OfficeKit.Ns + " type=\"obj\"><p:cSld name=\"标题和内容\"><p:spTree><p:nvGrpSpPr><p:cNvPr id=\"1\" name=\"\"/><p:cNvGrpSpPr/><p:nvPr/>" +
+            string layout2 = "<p:sldLayout" + OfficeKit.Ns + (untyped ? "" : " type=\"obj\"") + "><p:cSld name=\"标题和内容\"><p:spTree><p:nvGrpSpPr><p:cNvPr id=\"1\" name=\"\"/><p:cNvGrpSpPr/><p:nvPr/>" +
                 "</p:nvGrpSpPr><p:grpSpPr/>" + Ph(2, "<p:ph type=\"title\"/>", "") + Ph(3, "<p:ph idx=\"1\"/>", "") + string.Format(TxBox, 4, 1800000, "草稿") +
                 "</p:spTree></p:cSld></p:sldLayout>";
             string slide = "<p:sld" + OfficeKit.Ns + ">" + OfficeKit.SpTree("") + "</p:sld>";
@@ -79,10 +79,10 @@ namespace WELSAVIO.Tests.Office
             }
         }
 
-        private double Mark(string findParams, string std)
+        private double Mark(string findParams, string std, bool untyped = false)
         {
             string dir = NewDir();
-            Deck(Path.Combine(dir, "答题.pptx"));
+            Deck(Path.Combine(dir, "答题.pptx"), untyped);
             var result = OfficeKit.Mark(dir, OfficeKit.ScoringXml(3, 2, "答题.pptx", "SlideMasterEffect", findParams, std));
             Assert.Equal("Normal", OfficeKit.Details(result).SelectSingleNode("//ScorePoint/@Flag").Value);
             return result.Score;
@@ -114,6 +114,13 @@ namespace WELSAVIO.Tests.Office
         public void LayoutsAndTheirUse(string findParams, string right, string wrong)
         {
             RightAndWrong(findParams, right, wrong);
+        }
+
+        // Two layouts without a type, both used: each layout counts, not each type
+        [Fact]
+        public void DeleteUnUsedMaster_UntypedLayoutsAllUsed()
+        {
+            Assert.Equal(2, Mark("PropKey=\"DeleteUnUsedMaster\"", "True", true));
         }
 
         [Theory]
