@@ -26,7 +26,7 @@ namespace WELSAVIO.Base.Util
         public static Dictionary<String, PackagedFileInfo> unPkg(String pkgFile, out Int32 encryptMode)
         {
             var res = new Dictionary<String, PackagedFileInfo>();
-            using (Stream raf = new FileStream(pkgFile, FileMode.Open))
+            using (Stream raf = new FileStream(pkgFile, FileMode.Open, FileAccess.Read))
             {
                 var magicBuffer = new byte[Magic.Length];
                 raf.Read(magicBuffer, 0, magicBuffer.Length);
