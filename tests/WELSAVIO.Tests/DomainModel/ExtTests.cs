@@ -65,6 +65,7 @@ namespace WELSAVIO.Tests.DomainModel
             Assert.Equal("错误:不能小于或等于最小值。", msg);
             Assert.False(new ExtNumType { NumRef = new double[] { 1, 2 } }.VerifyString("3", out msg));
             Assert.Equal("错误:属性值不在参照之中。", msg);
+            Assert.False(new ExtNumType { NumRef = new double[] { 1, 2 } }.VerifyString("", out msg));
             Assert.False(new ExtNumType().VerifyString("abc", out msg));
             Assert.Equal("无法识别的字符格式", msg);
             Assert.False(new ExtNum(new ExtNumType()).TrySetValue("x"));

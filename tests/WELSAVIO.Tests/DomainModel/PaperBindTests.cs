@@ -135,6 +135,12 @@ namespace WELSAVIO.Tests.DomainModel
             Assert.Equal("A", order.RestoreString("B"));
             Assert.Equal("BCA", copy.GetPartsAdaptiveParameter()[1].ConvertToString());
             Assert.True(copy.GetPartsAdaptiveParameter()[0].IsOriginalOrder());
+            for (int i = 0; i < 20; i++)
+            {
+                var fixedFirst = new List<string> { "a", "b", "c", "d" };
+                new OrderAdaptiveParameter().Shuffle(fixedFirst, "0011");
+                Assert.Equal(new[] { "a", "b" }, fixedFirst.Take(2));
+            }
 
             Assert.Throws<QBException>(() => new OrderAdaptiveParameter("ABD"));
             Assert.Throws<QBException>(() => order.ReArrange(new List<string> { "x" }));

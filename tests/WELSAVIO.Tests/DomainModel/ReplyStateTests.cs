@@ -42,6 +42,7 @@ namespace WELSAVIO.Tests.DomainModel
             var determine = new List<DetermineFileEntry> { new DetermineFileEntry { FullName = "*.txt", FileEntryType = DetermineFileEntry.EntryType.File } };
 
             Assert.Equal(new[] { "a.txt" }, InteractionFileOperationReplyState.GetReplyState(dir, determine).EntryStates.Select(x => x.FullName));
+            Assert.Equal(new[] { "a.txt" }, InteractionFileOperationReplyState.GetReplyState(dir + Path.DirectorySeparatorChar, determine).EntryStates.Select(x => x.FullName));
             Assert.Empty(InteractionFileOperationReplyState.GetReplyState(Path.Combine(dir, "none"), null).EntryStates);
         }
 

@@ -90,6 +90,7 @@ namespace WELSAVIO.Tests.DomainModel
             Assert.True(Eval(anyOrder, "x", "A"));
             Assert.False(Eval(sorted, "x", "A"));
             Assert.True(Eval(sorted, "A", "x"));
+            Assert.False(Eval(sorted, "A"));
             Assert.Equal("交互 3 等于 'A'" + NL + "交互4 等于 'x'" + NL, sorted.GetTextDescription(3, null));
         }
 
