@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using CefSharp;
+using SYNETOR.QB.DomainModel;
 using SYNETOR.QB.DomainModel.Entity;
 using WELSAVIO.Base.JSB;
 using WELSAVIO.Base.Util.FS;
 using WELSAVIO.Base.VFS;
+using WELSAVIO.Business;
 using Xunit;
 
 namespace WELSAVIO.Tests.Program
@@ -82,6 +86,26 @@ namespace WELSAVIO.Tests.Program
                 {
                     File.Delete(cached);
                 }
+            }
+        }
+
+        [Fact]
+        public void PreLoadQuestions_ExportsCommonResourcesToTheAnswerFolder_AndTheOthersToThePapersFolder()
+        {
+            using (var server = Server(Crc64))
+            {
+                var common = NewResource(server.Url + "/res/c.txt");
+                common.ResourceType = ResourceType.COMMON;
+                var html = NewResource(server.Url + "/res/h.txt");
+                html.ResourceType = ResourceType.Html;
+                var subItem = new SubItem { Sid = "SI1", Resource = new List<Resource> { common, html } };
+                var item = new Item { SubItemList = new List<SubItem> { subItem }, MarkStandardList = new List<ItemMarkStandard>() };
+                var paper = new Paper { Parts = new List<PaperPart> { new PaperPart { Items = new List<Item> { item } } } };
+                string ksDir = ProgramKit.TempDir(), paperDir = ProgramKit.TempDir();
+
+                PaperUtil.PreLoadQuestions(paper, ksDir, ProgramKit.TempDir(), paperDir);
+                Assert.Equal(new[] { common.FileName + ".txt" }, Directory.GetFiles(ksDir).Select(Path.GetFileName));
+                Assert.Equal(new[] { html.FileName + ".txt" }, Directory.GetFiles(Path.Combine(paperDir, "SI1")).Select(Path.GetFileName));
             }
         }
 
