@@ -155,7 +155,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
             }
             else if (pPara == WordParaFindEnum.ParaNumberStyle_PicFontSize)
             {
-                // 取编号定义中第一个设置了字号的级别，字号与 OpenXml 版一样按整数取半磅的一半
+                // 取编号定义中第一个设置了字号的级别，字号与 OpenXml 版一样取半磅值的一半（可为.5）
                 foreach (dynamic listTemplate in doc.ListTemplates)
                 {
                     foreach (dynamic level in listTemplate.ListLevels)
@@ -163,7 +163,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                         float size = level.Font.Size;
                         if (size > 0 && size < 9999999)
                         {
-                            ksAnswer.KsAnswerTxt = ((int)(size * 2) / 2).ToString();
+                            ksAnswer.KsAnswerTxt = ((int)(size * 2) / 2.0).ToString();
                             return ksAnswer;
                         }
                     }
