@@ -57,7 +57,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                             ksAnswer.KsAnswerTxt = innerText;
                             break;
                         }
-                        Regex reg = new Regex(Find.ToUpper().Replace(" ", ""));
+                        Regex reg = new Regex(Find.Replace(" ", ""), RegexOptions.IgnoreCase);
                         if (reg.Matches(innerText.ToUpper().Replace(" ", "")).Count >= Count)
                         {
                             ksAnswer.KsAnswerTxt = "true";
