@@ -116,5 +116,38 @@ namespace WELSAVIO.Tests.Office
                 "</a:graphicData></a:graphic></wp:inline></w:drawing></mc:Choice><mc:Fallback/></mc:AlternateContent></w:r></w:p></w:body>";
             Assert.Equal(expected, MarkWord(body, "TextFrameFind", "Find=\"艺术字\" PropKey=\"PresetTextWrap\"", "textArchUp"));
         }
+
+        [Theory]
+        [InlineData("姓名", 2)]
+        [InlineData("地址", 0)]
+        public void Document_MergeFieldOfASimpleField(string field, double expected)
+        {
+            string body = "<w:body><w:p><w:fldSimple w:instr=\" MERGEFIELD " + field + " \"><w:r><w:t>«" + field + "»</w:t></w:r></w:fldSimple></w:p></w:body>";
+            Assert.Equal(expected, MarkWord(body, "Document", "PropKey=\"InSertMERGEFIELD\"", "姓名,"));
+        }
+
+        [Theory]
+        [InlineData(32, 2)]
+        [InlineData(24, 0)]
+        public void ParaFind_FontPointsInheritedFromTheParagraphStyle(int halfPoints, double expected)
+        {
+            string body = "<w:body><w:p><w:pPr><w:pStyle w:val=\"1\"/></w:pPr><w:r><w:t>标题</w:t></w:r></w:p></w:body>";
+            Assert.Equal(expected, MarkWord(body, "ParaFind", "Para=\"1\" Find=\"标题\" PropKey=\"Points\"", "16",
+                doc =>
+                {
+                    var styles = doc.MainDocumentPart.AddNewPart<StyleDefinitionsPart>();
+                    OfficeKit.Feed(styles, "<w:styles" + OfficeKit.Ns + "><w:style w:type=\"paragraph\" w:styleId=\"1\"><w:name w:val=\"heading 1\"/>" +
+                        "<w:rPr><w:sz w:val=\"" + halfPoints + "\"/></w:rPr></w:style></w:styles>");
+                }, valueType: 2));
+        }
+
+        [Theory]
+        [InlineData("2023", 2)]
+        [InlineData("二〇二三", 0)]
+        public void TableTestRowCol_FindTableInnerTextByADigitClass(string cellText, double expected)
+        {
+            string body = "<w:body><w:tbl><w:tr><w:tc><w:p><w:r><w:t>" + cellText + "</w:t></w:r></w:p></w:tc></w:tr></w:tbl><w:p/></w:body>";
+            Assert.Equal(expected, MarkWord(body, "TableTestRowCol", "TableNo=\"1\" Find=\"\\d{4}\" Count=\"1\" PropKey=\"FindTableInnerText\"", "true"));
+        }
     }
 }
