@@ -1,8 +1,0 @@
-using TALVEVEX.DorsaLin.MsOffice.FindParse.Word.WordParseParam;
-
-namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
-{
-    public partial class WordParseParamOfFormatPictureCom : AbstractWordParseParamOfFormatPicture
-    {
-    }
-}
