@@ -62,10 +62,10 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
             {
                 if (parseType == 1)
                 {
-                    object obj3 = Type.Missing;
+                    object missing = Type.Missing;
                     if ((objParse as Microsoft.Office.Interop.Excel._Workbook) != null)
                     {
-                        (objParse as Microsoft.Office.Interop.Excel._Workbook).Close(false, obj3, obj3);
+                        (objParse as Microsoft.Office.Interop.Excel._Workbook).Close(false, missing, missing);
                         objParse = null;
                     }
                 }
@@ -160,17 +160,17 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
         /// </summary>
         private object GetOperObjectByType(string fileFullName, int officeType, int parseType, string passWord)
         {
-            int num2;
+            int attempt;
             if (officeType == 1)
             {
                 if (parseType == 1)
                 {
                     return this.GetWordComObject(fileFullName);
                 }
-                // The condition runs the body with num2 = 1, 2, 3. A "used by another process"
+                // The condition runs the body with attempt = 1, 2, 3. A "used by another process"
                 // IOException on the first two tries optionally kills Word and waits 500 ms before
                 // retrying; on the third it is rethrown. Other IOExceptions are rethrown at once.
-                for (num2 = 0; num2++ < 3; )
+                for (attempt = 0; attempt++ < 3; )
                 {
                     try
                     {
@@ -180,7 +180,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                     {
                         if (this.IsExistsExceptionMsg(exception.Message, this.ArrUsedByProcessException))
                         {
-                            if (num2 == 3)
+                            if (attempt == 3)
                             {
                                 throw exception;
                             }
@@ -208,7 +208,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                 }
                 // Same three-try scheme as the Word branch, with EXCEL as the process that may be
                 // killed between tries.
-                for (num2 = 0; num2++ < 3; )
+                for (attempt = 0; attempt++ < 3; )
                 {
                     try
                     {
@@ -219,7 +219,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                     {
                         if (this.IsExistsExceptionMsg(exception2.Message, this.ArrUsedByProcessException))
                         {
-                            if (num2 == 3)
+                            if (attempt == 3)
                             {
                                 throw exception2;
                             }
@@ -445,13 +445,13 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
             // Failed is used here as "nothing went wrong yet"; each problem overwrites it, so the
             // last problem recorded decides the final code, and an untouched value is turned into
             // OK at the end.
-            ReturnCodeEnum failed = ReturnCodeEnum.Failed;
+            ReturnCodeEnum returnCode = ReturnCodeEnum.Failed;
             double score = 0.0;
             ScoreDetailByXml xml = new ScoreDetailByXml();
             XElement detailRoot = xml.XeFile();
             string str = "";
             // One-based group counter used only in log and progress messages.
-            int num2 = 0;
+            int groupNumber = 0;
             foreach (ScorePointGroup group in base.SpGroupLst)
             {
                 XElement fileNode = xml.CreateFileNode(detailRoot, group.FileName, group.ParseType);
@@ -466,13 +466,13 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                         this.m_strMarkScoreDetails = detailRoot.ToString();
                         return new FileOperationMarkResult { MarkDetails = detailRoot.ToString(), Score = score, RcEnu = ReturnCodeEnum.CanceledByUser };
                     }
-                    num2++;
+                    groupNumber++;
                     fileFullName = Path.Combine(ksPath, group.FileName);
                     progress.Report(string.Format("准备对考生文件 {0} 评分", fileFullName));
                     if (string.IsNullOrEmpty(fileFullName))
                     {
                         xml.ModifyFileFlag(fileNode, "作答文件'" + fileFullName + "'为空，评分继续！", "NotExist");
-                        failed = ReturnCodeEnum.MissingFiles;
+                        returnCode = ReturnCodeEnum.MissingFiles;
                         continue;
                     }
                     // When the exact name is missing, files with the same extension are searched,
@@ -480,39 +480,39 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                     // name with the extension doubled.
                     if (!File.Exists(fileFullName))
                     {
-                        bool flag = false;
+                        bool found = false;
                         DirectoryInfo info = new DirectoryInfo(ksPath);
                         // The extension is taken from the last dot, so for "report.xlsx" the
                         // search uses "*.xlsx" and accepts "report .xlsx" or "report.xlsx.xlsx".
-                        string str3 = "";
-                        string str4 = Path.GetExtension(group.FileName);
-                        foreach (FileInfo info2 in info.GetFiles("*" + str4))
+                        string nameWithExtension = "";
+                        string extension = Path.GetExtension(group.FileName);
+                        foreach (FileInfo info2 in info.GetFiles("*" + extension))
                         {
-                            str3 = group.FileName + str4;
-                            if (info2.Name.Replace(" ", "").Equals(group.FileName, StringComparison.OrdinalIgnoreCase) || info2.Name.Replace(" ", "").Equals(str3, StringComparison.OrdinalIgnoreCase))
+                            nameWithExtension = group.FileName + extension;
+                            if (info2.Name.Replace(" ", "").Equals(group.FileName, StringComparison.OrdinalIgnoreCase) || info2.Name.Replace(" ", "").Equals(nameWithExtension, StringComparison.OrdinalIgnoreCase))
                             {
                                 fileFullName = Path.Combine(ksPath, info2.Name);
-                                flag = true;
+                                found = true;
                                 progress.Report(string.Format("找到文件 {0} 开始评分", fileFullName));
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!found)
                         {
                             xml.ModifyFileFlag(fileNode, "作答文件'" + fileFullName + "'不存在，评分继续！", "NotExist");
-                            failed = ReturnCodeEnum.MissingFiles;
+                            returnCode = ReturnCodeEnum.MissingFiles;
                             continue;
                         }
                     }
                     FileInfo file = new FileInfo(fileFullName);
                     // Length is in bytes, so the 0.01 threshold means exactly zero bytes.
-                    double num4 = file.Length;
-                    if (num4 <= 0.01)
+                    double fileLength = file.Length;
+                    if (fileLength <= 0.01)
                     {
                         str = "评分目标文件‘" + fileFullName + "’大小为0，跳过此文件继续评分！";
                         this.log.Info(str, new object[0]);
                         xml.ModifyFileFlag(fileNode, str, "SizeZero");
-                        failed = ReturnCodeEnum.MissingFiles;
+                        returnCode = ReturnCodeEnum.MissingFiles;
                         continue;
                     }
                     if (ScoringUtils.IsExceedFileSize(file))
@@ -520,26 +520,26 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                         str = "评分目标文件‘" + fileFullName + "'超过系统的大小限制(" + ParamCfgConst.GetFileSizeLimitInfo() + ")，跳过此文件继续评分！";
                         this.log.Info(str, new object[0]);
                         xml.ModifyFileFlag(fileNode, str, "SuperLarge");
-                        failed = ReturnCodeEnum.MissingFiles;
+                        returnCode = ReturnCodeEnum.MissingFiles;
                         continue;
                     }
                     // Files already reported for a renamed extension or a failed open command are
                     // skipped without a new flag; continue still runs the finally block, so
                     // CloseApp is called.
-                    if (this.upadateExtFile.Contains(fileFullName))
+                    if (this.updatedExtFiles.Contains(fileFullName))
                     {
                         continue;
                     }
                     // QuestType doubles as the Office application selector (1 Word, 2 Excel, 3
                     // PowerPoint) and ParseType picks COM (1) or XML.
                     object objOper = this.GetOperObjectByType(fileFullName, group.QuestType, group.ParseType, group.PassWord);
-                    string str5 = (group.ParseType == 1) ? "Com" : "XML";
-                    progress.Report(string.Format("正在对文件 {0} 进行评分，{1} 部分......", fileFullName, str5));
-                    int num5 = 0;
+                    string parseTypeName = (group.ParseType == 1) ? "Com" : "XML";
+                    progress.Report(string.Format("正在对文件 {0} 进行评分，{1} 部分......", fileFullName, parseTypeName));
+                    int pointNumber = 0;
                     foreach (IScorePointDefine define in group.ScorePointDefineLst)
                     {
-                        num5++;
-                        XElement secondaryNode = xml.CreatePrimaryNode(fileNode, define, num5);
+                        pointNumber++;
+                        XElement secondaryNode = xml.CreatePrimaryNode(fileNode, define, pointNumber);
                         try
                         {
                             if ((cts != null) && cts.Token.IsCancellationRequested)
@@ -549,27 +549,27 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                                 // and score sum match what is returned.
                                 return new FileOperationMarkResult { MarkDetails = detailRoot.ToString(), Score = score, RcEnu = ReturnCodeEnum.CanceledByUser };
                             }
-                            str = "开始评分 第'" + num2 + "'组,第'" + num5.ToString() + "'个评分点";
+                            str = "开始评分 第'" + groupNumber + "'组,第'" + pointNumber.ToString() + "'个评分点";
                             base.LogProgressWrite(progress, str);
                             // Each definition reads the opened object and returns its points; they
                             // are added to the running total and written to the point's node.
-                            double num6 = define.GetScore(objOper, questResourcePath);
-                            score += num6;
-                            xml.SetPrimaryNodeAttrVal(secondaryNode, define.GetScoreDetails(), "Normal", num6);
+                            double pointScore = define.GetScore(objOper, questResourcePath);
+                            score += pointScore;
+                            xml.SetPrimaryNodeAttrVal(secondaryNode, define.GetScoreDetails(), "Normal", pointScore);
                         }
                         catch (IllegalMarkParamException ex)
                         {
-                            this.log.Info(string.Concat(new object[] { "第'", num2, "'组,第'", num5.ToString(), "'个评分点评分时发生IllegalMarkParamException异常。详细信息：'", ex.Msg }), new object[0]);
+                            this.log.Info(string.Concat(new object[] { "第'", groupNumber, "'组,第'", pointNumber.ToString(), "'个评分点评分时发生IllegalMarkParamException异常。详细信息：'", ex.Msg }), new object[0]);
                             xml.SetPrimaryNodeAttrVal(secondaryNode, ex.Msg, "Error", 0.0);
-                            failed = ReturnCodeEnum.IllegalMarkParam;
+                            returnCode = ReturnCodeEnum.IllegalMarkParam;
                         }
                         catch (Exception exception2)
                         {
-                            str = string.Concat(new object[] { "第'", num2, "'组,第'", num5.ToString(), "'个评分点评分时发生异常。详细信息：'", exception2.Message, "'" });
+                            str = string.Concat(new object[] { "第'", groupNumber, "'组,第'", pointNumber.ToString(), "'个评分点评分时发生异常。详细信息：'", exception2.Message, "'" });
                             xml.SetPrimaryNodeAttrVal(secondaryNode, exception2.Message, "Error", 0.0);
                             this.log.Error(str, new object[0]);
                             this.log.Error(exception2.StackTrace, new object[0]);
-                            failed = ReturnCodeEnum.ScorePointRunException;
+                            returnCode = ReturnCodeEnum.ScorePointRunException;
                         }
                         finally
                         {
@@ -578,7 +578,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                             this.m_strMarkScoreDetails = detailRoot.ToString();
                             this.m_dMarkScoreSum = score;
                         }
-                        this.log.Debug("结束评分 第'" + num2 + "'组,第'" + num5.ToString() + "'个评分点", new object[0]);
+                        this.log.Debug("结束评分 第'" + groupNumber + "'组,第'" + pointNumber.ToString() + "'个评分点", new object[0]);
                     }
                     // Only reached when no exception escaped the point loop; on failure the COM
                     // document is left for CloseApp to end with its application.
@@ -604,19 +604,19 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                     {
                         str = string.Format("命令失败（文件占用弹出提示框取消打开、或者其它提示后用户未操作）导致文件 {0} 打开异常", fileFullName);
                         xml.ModifyFileFlag(fileNode, str, "Error");
-                        this.upadateExtFile.Add(fileFullName);
+                        this.updatedExtFiles.Add(fileFullName);
                     }
                     else if (exception4.Message.Contains("扩展名") || exception4.Message.ToLower().Contains("file extension"))
                     {
                         str = string.Format("考生手动修改扩展名导致文件 {0} 打开异常", fileFullName);
                         xml.ModifyFileFlag(fileNode, str, "Error");
-                        this.upadateExtFile.Add(fileFullName);
+                        this.updatedExtFiles.Add(fileFullName);
                     }
                     else if (!this.IsExistsExceptionMsg(exception4.Message, this.ArrUsedByProcessException) && this.IsChangeExt(fileFullName, group, 0))
                     {
                         str = string.Format("考生手动修改扩展名导致文件 {0} 打开异常", fileFullName);
                         xml.ModifyFileFlag(fileNode, str, "Error");
-                        this.upadateExtFile.Add(fileFullName);
+                        this.updatedExtFiles.Add(fileFullName);
                     }
                     else
                     {
@@ -634,7 +634,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
             // cancellation.
             xml.ModifyScore(detailRoot, score);
             return new FileOperationMarkResult { 
-                MarkDetails = detailRoot.ToString(), Score = score, RcEnu = (failed == ReturnCodeEnum.Failed) ? ReturnCodeEnum.OK : failed
+                MarkDetails = detailRoot.ToString(), Score = score, RcEnu = (returnCode == ReturnCodeEnum.Failed) ? ReturnCodeEnum.OK : returnCode
             };
         }
 
@@ -646,7 +646,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
         /// </summary>
         private bool IsChangeExt(string fileFullName, ScorePointGroup spg, int cnt = 0)
         {
-            bool flag = false;
+            bool changed = false;
             string extension = Path.GetExtension(fileFullName).ToLower();
             try
             {
@@ -678,17 +678,17 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                         path = fileFullName.Replace(".docx", ".doc");
                         break;
                 }
-                string str2 = this.CopyFile(fileFullName, path);
+                string copiedFile = this.CopyFile(fileFullName, path);
                 // The returned object is not used; reaching the next line without an exception is
                 // the result.
-                object obj2 = this.GetComObjectByType(str2, spg.QuestType, spg.PassWord);
-                flag = true;
+                this.GetComObjectByType(copiedFile, spg.QuestType, spg.PassWord);
+                changed = true;
             }
             catch
             {
                 if ((extension == ".xlsm") && (cnt == 0))
                 {
-                    flag = this.IsChangeExt(fileFullName, spg, 1);
+                    changed = this.IsChangeExt(fileFullName, spg, 1);
                 }
             }
             finally
@@ -697,7 +697,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                 // here outlives the check.
                 this.CloseApp();
             }
-            return flag;
+            return changed;
         }
 
         /// <summary>
@@ -769,6 +769,6 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
         /// Paths flagged as renamed or failed to open; later groups naming the same path skip it
         /// without reopening.
         /// </summary>
-        private List<string> upadateExtFile = new List<string>();
+        private List<string> updatedExtFiles = new List<string>();
     }
 }
