@@ -47,13 +47,13 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                     break;
                 }
             }
-            MsExcel.Worksheet workppt;
+            MsExcel.Worksheet worksheet;
             if (!found)
             {
                 if (this.SheetNameAlias > 0 && excelBook.Worksheets.Count >= this.SheetNameAlias)
                 {
-                    workppt = (MsExcel.Worksheet)excelBook.Worksheets[this.SheetNameAlias];
-                    this.SheetName = workppt.Name;
+                    worksheet = (MsExcel.Worksheet)excelBook.Worksheets[this.SheetNameAlias];
+                    this.SheetName = worksheet.Name;
                 }
                 else
                 {
@@ -63,16 +63,16 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
             }
             else
             {
-                workppt = (MsExcel.Worksheet)excelBook.Worksheets[sheetName];
+                worksheet = (MsExcel.Worksheet)excelBook.Worksheets[sheetName];
             }
 
-            var stoer = workppt.Range[Row, Range];
-            if (stoer == null)
+            var range = worksheet.Range[Row, Range];
+            if (range == null)
             {
                 ksa.ErrInfo = "根据参数未找到指定的Range";
                 return ksa;
             }
-            var fcCount = stoer.FormatConditions.Count;
+            var fcCount = range.FormatConditions.Count;
             if (fcCount == 0)
             {
                 ksa.ErrInfo = "没有设置条件格式";
@@ -85,7 +85,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                 var isFormula = false;
                 for (var i = 1; i <= fcCount; i++)
                 {
-                    dynamic fcItem = stoer.FormatConditions[i];
+                    dynamic fcItem = range.FormatConditions[i];
                     if (fcItem.Type == 2)//xlExpression
                     {
                         isFormula = true;
@@ -104,7 +104,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
             var sb = new StringBuilder();
             for (var i = 1; i <= fcCount; i++)
             {
-                var fc = stoer.FormatConditions[i];
+                var fc = range.FormatConditions[i];
                 if (this.Find_FormatConditionsIndex <= 0)
                 {
                     try

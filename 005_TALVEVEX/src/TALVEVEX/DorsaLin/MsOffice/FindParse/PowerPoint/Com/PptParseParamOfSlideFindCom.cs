@@ -1256,23 +1256,23 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
             {
                 return false;
             }
-            int fitstIndy = dateSrc.IndexOf(strYea);
-            if (fitstIndy == -1)
+            int yearIndex = dateSrc.IndexOf(strYea);
+            if (yearIndex == -1)
             {
                 return false;
             }
-            int secondIndy = dateSrc.IndexOf(strMon, fitstIndy);
-            if (secondIndy == -1)
+            int monthIndex = dateSrc.IndexOf(strMon, yearIndex);
+            if (monthIndex == -1)
             {
                 return false;
             }
-            string strYear = dateSrc.Substring(Math.Max(0, fitstIndy - 4), Math.Min(4, fitstIndy));
-            int thirdIndy = dateSrc.IndexOf(strDay, secondIndy);
-            if (thirdIndy != -1 && !IsNumeric(dateSrc.Substring(secondIndy + 1, thirdIndy - secondIndy - 1)))
+            string strYear = dateSrc.Substring(Math.Max(0, yearIndex - 4), Math.Min(4, yearIndex));
+            int dayIndex = dateSrc.IndexOf(strDay, monthIndex);
+            if (dayIndex != -1 && !IsNumeric(dateSrc.Substring(monthIndex + 1, dayIndex - monthIndex - 1)))
             {
                 return false;
             }
-            string strMonth = dateSrc.Substring(fitstIndy + 1, secondIndy - fitstIndy - 1);
+            string strMonth = dateSrc.Substring(yearIndex + 1, monthIndex - yearIndex - 1);
             if (IsNumeric(strYear) && IsNumeric(strMonth))
                 return true;
             return false;
