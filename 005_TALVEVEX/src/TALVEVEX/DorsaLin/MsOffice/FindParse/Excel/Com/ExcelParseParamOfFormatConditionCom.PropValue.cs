@@ -20,15 +20,15 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
         public string GetFcPropValue(dynamic fc, FormatConditionEnu excelEnum)
         {
             string fcValue = string.Empty;
-            int n;
-            int result;
-            int j, num3;
+            int conditionType;
+            XlFormatConditionOperator operatorCode;
+            int j, iconCriteriaCount;
             XlFormatConditionOperator xlFormatConditionOperator;
-            string str3;
+            string operatorText;
             if (excelEnum == FormatConditionEnu.FormatConditionsFormula)
             {
-                n = fc.Type;
-                if (n == 8)
+                conditionType = fc.Type;
+                if (conditionType == 8)
                 {
                     try
                     {
@@ -46,7 +46,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                         fcValue = "唯一值|重复值";
                     }
                 }
-                else if (n == 3)
+                else if (conditionType == 3)
                 {
                     switch ((int)(fc.ColorScaleCriteria.Count))
                     {
@@ -64,11 +64,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
 
                     }
                 }
-                else if (n == 5)
+                else if (conditionType == 5)
                 {
                     fcValue = fc.TopBottom.ToString().Replace("0", "后").Replace("1", "前") + fc.Rank.ToString() + (Convert.ToBoolean(fc.Percent) ? "%" : "");
                 }
-                else if (n == 12)
+                else if (conditionType == 12)
                 {
                     fcValue = fc.AboveBelow.ToString().Replace("0", "高于平均值").Replace("1", "低于平均值");
                 }
@@ -88,59 +88,59 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                                 fcValue = fcValue.Substring(1);
                             }
                         }
-                        if (n == 2)
+                        if (conditionType == 2)
                         {
                             return fcValue;
                         }
-                        else if (n != 9)
+                        else if (conditionType != 9)
                         {
-                            result = fc.Operator;
-                            string str4;
-                            if (result == 1)
+                            operatorCode = (XlFormatConditionOperator)fc.Operator;
+                            string formula2;
+                            if (operatorCode == XlFormatConditionOperator.xlBetween)
                             {
-                                str4 = fc.Formula2;
-                                if (!String.IsNullOrEmpty(fcValue) && str4.Length >= 1)
+                                formula2 = fc.Formula2;
+                                if (!String.IsNullOrEmpty(fcValue) && formula2.Length >= 1)
                                 {
-                                    if (str4.Substring(0, 1) == "=")
+                                    if (formula2.Substring(0, 1) == "=")
                                     {
-                                        str4 = str4.Substring(1);
+                                        formula2 = formula2.Substring(1);
                                     }
-                                    fcValue = "介于" + fcValue + "与" + str4 + "之间";
+                                    fcValue = "介于" + fcValue + "与" + formula2 + "之间";
                                 }
                             }
-                            else if (result == 2)
+                            else if (operatorCode == XlFormatConditionOperator.xlNotBetween)
                             {
-                                str4 = fc.Formula2;
-                                if (!String.IsNullOrEmpty(fcValue) && str4.Length >= 1)
+                                formula2 = fc.Formula2;
+                                if (!String.IsNullOrEmpty(fcValue) && formula2.Length >= 1)
                                 {
-                                    if (str4.Substring(0, 1) == "=")
+                                    if (formula2.Substring(0, 1) == "=")
                                     {
-                                        str4 = str4.Substring(1);
+                                        formula2 = formula2.Substring(1);
                                     }
-                                    fcValue = "未介于" + fcValue + "与" + str4 + "之间";
+                                    fcValue = "未介于" + fcValue + "与" + formula2 + "之间";
                                 }
                             }
-                            else if (result == 3)
+                            else if (operatorCode == XlFormatConditionOperator.xlEqual)
                             {
                                 fcValue = "等于" + fcValue + "";
                             }
-                            else if (result == 4)
+                            else if (operatorCode == XlFormatConditionOperator.xlNotEqual)
                             {
                                 fcValue = "不等于" + fcValue + "";
                             }
-                            else if (result == 5)
+                            else if (operatorCode == XlFormatConditionOperator.xlGreater)
                             {
                                 fcValue = "大于" + fcValue + "";
                             }
-                            else if (result == 6)
+                            else if (operatorCode == XlFormatConditionOperator.xlLess)
                             {
                                 fcValue = "小于" + fcValue + "";
                             }
-                            else if (result == 7)
+                            else if (operatorCode == XlFormatConditionOperator.xlGreaterEqual)
                             {
                                 fcValue = "大于或等于" + fcValue + "";
                             }
-                            else if (result == 8)
+                            else if (operatorCode == XlFormatConditionOperator.xlLessEqual)
                             {
                                 fcValue = "小于或等于" + fcValue + "";
                             }
@@ -228,8 +228,8 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
             {
                 if (fc.Type == 6)
                 {
-                    num3 = fc.IconCriteria.Count;
-                    for (j = 1; j <= num3; j++)
+                    iconCriteriaCount = fc.IconCriteria.Count;
+                    for (j = 1; j <= iconCriteriaCount; j++)
                     {
                         fcValue += fc.IconCriteria(j).Icon + " ";
                     }
@@ -244,39 +244,39 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
             {
                 if (fc.Type == 6)
                 {
-                    num3 = fc.IconCriteria.Count;
-                    for (j = 1; j <= num3; j++)
+                    iconCriteriaCount = fc.IconCriteria.Count;
+                    for (j = 1; j <= iconCriteriaCount; j++)
                     {
                         xlFormatConditionOperator = (XlFormatConditionOperator)fc.IconCriteria(j).Operator;
-                        str3 = "";
+                        operatorText = "";
                         switch (xlFormatConditionOperator)
                         {
                             case XlFormatConditionOperator.xlBetween:
-                                str3 = "介于";
+                                operatorText = "介于";
                                 break;
                             case XlFormatConditionOperator.xlEqual:
-                                str3 = "等于";
+                                operatorText = "等于";
                                 break;
                             case XlFormatConditionOperator.xlGreater:
-                                str3 = "大于";
+                                operatorText = "大于";
                                 break;
                             case XlFormatConditionOperator.xlGreaterEqual:
-                                str3 = "大于等于";
+                                operatorText = "大于等于";
                                 break;
                             case XlFormatConditionOperator.xlLess:
-                                str3 = "小于";
+                                operatorText = "小于";
                                 break;
                             case XlFormatConditionOperator.xlLessEqual:
-                                str3 = "小于等于";
+                                operatorText = "小于等于";
                                 break;
                             case XlFormatConditionOperator.xlNotBetween:
-                                str3 = "不介于";
+                                operatorText = "不介于";
                                 break;
                             case XlFormatConditionOperator.xlNotEqual:
-                                str3 = "不等于";
+                                operatorText = "不等于";
                                 break;
                         }
-                        fcValue += string.Format("{0} {1} 显示图标{2}、", str3, fc.IconCriteria(j).Value, fc.IconCriteria(j).Icon);
+                        fcValue += string.Format("{0} {1} 显示图标{2}、", operatorText, fc.IconCriteria(j).Value, fc.IconCriteria(j).Icon);
                     }
                     fcValue = fcValue.Trim('、');
                 }
