@@ -45,9 +45,9 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
         /// </summary>
         private void CloseKsAnswerObject(object objParse, int officeType, int parseType)
         {
-            if (officeType == 1)
+            if (officeType == (int)MsOfficeType.Word)
             {
-                if (parseType == 1)
+                if (parseType == (int)XmlWordParseType.Com)
                 {
                     object optional = Type.Missing;
                     object objSaveChanges = Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges;
@@ -58,9 +58,9 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                     }
                 }
             }
-            else if (officeType == 2)
+            else if (officeType == (int)MsOfficeType.Excel)
             {
-                if (parseType == 1)
+                if (parseType == (int)XmlWordParseType.Com)
                 {
                     object missing = Type.Missing;
                     if ((objParse as Microsoft.Office.Interop.Excel._Workbook) != null)
@@ -70,7 +70,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                     }
                 }
             }
-            else if (((officeType == 3) && (parseType == 1)) && ((objParse as Microsoft.Office.Interop.PowerPoint._Presentation) != null))
+            else if (((officeType == (int)MsOfficeType.Ppt) && (parseType == (int)XmlWordParseType.Com)) && ((objParse as Microsoft.Office.Interop.PowerPoint._Presentation) != null))
             {
                 (objParse as Microsoft.Office.Interop.PowerPoint._Presentation).Close();
                 objParse = null;
@@ -161,9 +161,9 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
         private object GetOperObjectByType(string fileFullName, int officeType, int parseType, string passWord)
         {
             int attempt;
-            if (officeType == 1)
+            if (officeType == (int)MsOfficeType.Word)
             {
-                if (parseType == 1)
+                if (parseType == (int)XmlWordParseType.Com)
                 {
                     return this.GetWordComObject(fileFullName);
                 }
@@ -200,9 +200,9 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                 // the score points then get the path string instead of a document part.
                 return fileFullName;
             }
-            if (officeType == 2)
+            if (officeType == (int)MsOfficeType.Excel)
             {
-                if (parseType == 1)
+                if (parseType == (int)XmlWordParseType.Com)
                 {
                     return this.GetExcelComObject(fileFullName, passWord);
                 }
@@ -239,7 +239,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
             }
             // PowerPoint files have no XML branch here, so a non-COM PowerPoint group also falls
             // through to returning the path string.
-            if ((officeType == 3) && (parseType == 1))
+            if ((officeType == (int)MsOfficeType.Ppt) && (parseType == (int)XmlWordParseType.Com))
             {
                 return this.GetPptComObject(fileFullName);
             }
@@ -533,7 +533,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
                     // QuestType doubles as the Office application selector (1 Word, 2 Excel, 3
                     // PowerPoint) and ParseType picks COM (1) or XML.
                     object objOper = this.GetOperObjectByType(fileFullName, group.QuestType, group.ParseType, group.PassWord);
-                    string parseTypeName = (group.ParseType == 1) ? "Com" : "XML";
+                    string parseTypeName = (group.ParseType == (int)XmlWordParseType.Com) ? "Com" : "XML";
                     progress.Report(string.Format("正在对文件 {0} 进行评分，{1} 部分......", fileFullName, parseTypeName));
                     int pointNumber = 0;
                     foreach (IScorePointDefine define in group.ScorePointDefineLst)
@@ -727,15 +727,15 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestItem
         /// </summary>
         private object GetComObjectByType(string fileFullName, int officeType, string passWord)
         {
-            if (officeType == 1)
+            if (officeType == (int)MsOfficeType.Word)
             {
                 return this.GetWordComObject(fileFullName);
             }
-            if (officeType == 2)
+            if (officeType == (int)MsOfficeType.Excel)
             {
                 return this.GetExcelComObject(fileFullName, passWord);
             }
-            if (officeType == 3)
+            if (officeType == (int)MsOfficeType.Ppt)
             {
                 return this.GetPptComObject(fileFullName);
             }

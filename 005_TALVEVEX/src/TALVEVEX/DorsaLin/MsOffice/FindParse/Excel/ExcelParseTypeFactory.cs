@@ -8,7 +8,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel
     {
         public static AbstractExcelParseParamOfParaFind GetParserOfExcelParaFindByType(int parseType)
         {
-            if (parseType == 1)
+            if (parseType == (int)XmlWordParseType.Com)
             {
                 return new ExcelParseParamOfParaFindCom();
             }
@@ -20,7 +20,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel
 
         public static AbstractExcelParseParamOfBorder GetParserOfExcelBorderByType(int parseType)
         {
-            if (parseType == 1)
+            if (parseType == (int)XmlWordParseType.Com)
             {
                 return new ExcelParseParamOfBorderCom();
             }
@@ -32,7 +32,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel
 
         public static AbstractExcelParseParamOfFormatCondition GetParserOfExcelFormatConditionByType(int parseType)
         {
-            if (parseType == 1)
+            if (parseType == (int)XmlWordParseType.Com)
             {
                 return new ExcelParseParamOfFormatConditionCom();
             }
@@ -44,7 +44,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel
 
         public static AbstractExcelParseParamOfWorkSheetTab GetParserOfExcelWorkSheetTabByType(int parseType)
         {
-            if (parseType == 1)
+            if (parseType == (int)XmlWordParseType.Com)
             {
                 return new ExcelParseParamOfWorkSheetTabCom();
             }
@@ -56,7 +56,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel
 
         public static Excel.ExcelParseParam.AbstracExcelParseParamOfCharts GetParserOfExcelChartsTabByType(int parseType)
         {
-            if (parseType == 1)
+            if (parseType == (int)XmlWordParseType.Com)
             {
                 return new ExcelParseParamOfCharts();
             }
@@ -68,7 +68,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel
 
         public static AbstracExcelParamOfParaTitleFind GetParserOfExcelParaTitleFind(int parseType)
         {
-            if (parseType == 1)
+            if (parseType == (int)XmlWordParseType.Com)
             {
                 return new ExcelParseParamOfParaTitleFindCom();
             }
@@ -80,7 +80,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel
 
         public static AbstracExcelParamOfParaFont GetParserOfParaFontByType(int parseType)
         {
-            if (parseType == 1)
+            if (parseType == (int)XmlWordParseType.Com)
             {
                 return new ExcelParseParamOfParaFont();
             }
@@ -92,7 +92,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel
 
         public static AbstracExcelParamOfSubtotal GetParserOfSubtotalByType(int parseType)
         {
-            if (parseType == 1)
+            if (parseType == (int)XmlWordParseType.Com)
             {
                 throw new System.NotImplementedException();
             }
@@ -101,7 +101,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel
 
         public static AbstracExcelParamOfTable GetParserOfTableByType(int parseType)
         {
-            if (parseType == 1)
+            if (parseType == (int)XmlWordParseType.Com)
             {
                 return new ExcelParseParamOfTableCom();
             }
@@ -113,7 +113,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel
 
         public static AbstracExcelParamOfPageSetup GetParserOfPageSetup(int parseType)
         {
-            if (parseType == 1)
+            if (parseType == (int)XmlWordParseType.Com)
             {
                 return new ExcelParseParamOfPageSetupCom();
             }
@@ -125,7 +125,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel
 
         public static AbstracExcelParamOfPivotTable GetParserOfPivoTableByType(int parseType)
         {
-            if (parseType == 1)
+            if (parseType == (int)XmlWordParseType.Com)
             {
                 return new ExcelParseParamOfPivotTableCom();
             }
@@ -137,7 +137,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel
 
         public static AbstractExcelParseParamOfWorkbook GetParserOfWorkbookByType(int parseType)
         {
-            if (parseType == 1)
+            if (parseType == (int)XmlWordParseType.Com)
             {
                 return new ExcelParseParamOfWorkbookCom();
             }
@@ -149,7 +149,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel
 
         public static AbstractExcelParseParamOfWorkOrChartSheetTab GetParserOfExcelWorkOrChartSheetTabByType(int parseType)
         {
-            if (parseType == 1)
+            if (parseType == (int)XmlWordParseType.Com)
             {
                 return new ExcelParseParamOfWorkOrChartSheetTabCom();
             }

@@ -10,7 +10,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.QuestXmlParse.Ppt
         protected override IFindParseParam ParseFindParam(XmlElement xe)
         {
             IFindParseParam _findParams = null;
-            if (ParseType == 1) {
+            if (ParseType == (int)XmlWordParseType.Com) {
                 PptParseParamOfSlideCustomCom _paraExt = new PptParseParamOfSlideCustomCom();
                 _paraExt.xeFindParams = xe;
                 _paraExt.Define8 = xe.GetAttribute(SYNETOR.QB.FileOperationItem.Mark.XmlScoringResource.Define8);
