@@ -128,7 +128,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
             {
                 try
                 {
-                    if (shp.TextFrame.HasText == 0)
+                    if (shp.TextFrame.HasText == (int)Microsoft.Office.Core.MsoTriState.msoFalse)
                     {
                         continue;
                     }

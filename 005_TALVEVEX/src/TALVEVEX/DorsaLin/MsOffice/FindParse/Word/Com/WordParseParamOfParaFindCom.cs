@@ -100,7 +100,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                     else if (pPara == WordParaFindEnum.TextShadowStyle)
                     {
                         dynamic shadow = font.TextShadow;
-                        if (Convert.ToInt32(shadow.Visible) != 0)
+                        if (Convert.ToInt32(shadow.Visible) != (int)MSOffice.MsoTriState.msoFalse)
                         {
                             ksAnswer.KsAnswerTxt = ((MSOffice.MsoShadowStyle)Convert.ToInt32(shadow.Style)).ToString();
                         }
@@ -138,7 +138,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                 {
                     ksAnswer.KsAnswerTxt = "无";
                     dynamic line = font.Line;
-                    if (Convert.ToInt32(line.Visible) != 0)
+                    if (Convert.ToInt32(line.Visible) != (int)MSOffice.MsoTriState.msoFalse)
                     {
                         if (pPara == WordParaFindEnum.TextOutlineEffectColor)
                         {
@@ -221,7 +221,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                 color = fill.GradientStops[1].Color;
                 transparency = fill.GradientStops[1].Transparency;
             }
-            else if (Convert.ToInt32(fill.Visible) != 0 && Convert.ToInt32(fill.Type) == (int)MSOffice.MsoFillType.msoFillSolid && Convert.ToInt32(font.Color) != WdColorAutomatic)
+            else if (Convert.ToInt32(fill.Visible) != (int)MSOffice.MsoTriState.msoFalse && Convert.ToInt32(fill.Type) == (int)MSOffice.MsoFillType.msoFillSolid && Convert.ToInt32(font.Color) != WdColorAutomatic)
             {
                 style = "纯色填充 - ";
                 color = fill.ForeColor;

@@ -47,7 +47,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                     string text = "";
                     try
                     {
-                        if (shp.TextFrame.HasText != 0)
+                        if (shp.TextFrame.HasText != (int)Microsoft.Office.Core.MsoTriState.msoFalse)
                         {
                             text = shp.TextFrame.TextRange.Text;
                         }
