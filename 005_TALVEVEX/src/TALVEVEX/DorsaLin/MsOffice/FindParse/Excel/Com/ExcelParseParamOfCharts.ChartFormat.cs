@@ -11,8 +11,8 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
     {
         private string GetChartFormat(Chart chartObj)
         {
-            string shapeName = "";
-            dynamic chart = GetChartObject(chartObj, ref shapeName);
+            string chartPartName = "";
+            dynamic chart = GetChartObject(chartObj, ref chartPartName);
             string format = "";
             if (chart != null)
             {
@@ -77,7 +77,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                 }
                 catch
                 {
-                    return string.Format("图表{0}无效果", shapeName);
+                    return string.Format("图表{0}无效果", chartPartName);
                 }
             }
             return format;

@@ -17,8 +17,8 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
         /// <returns></returns>
         private string GetChartCustomProperties(Microsoft.Office.Interop.Excel.Chart chartObj)
         {
-            string strFindPath1 = "";
-            dynamic objChart = this.GetChartObject(chartObj, ref strFindPath1);
+            string chartPartName = "";
+            dynamic objChart = this.GetChartObject(chartObj, ref chartPartName);
 
             string strChartCustomProperties = "";
 

@@ -13,8 +13,8 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
             string result = "";
             #region GetChartFillInfo
 
-            string num_str = "";
-            dynamic chart = GetChartObject(chartObj, ref num_str);
+            string chartPartName = "";
+            dynamic chart = GetChartObject(chartObj, ref chartPartName);
 
             if (chart != null)
             {
@@ -71,7 +71,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                     }
                     else
                     {
-                        result = string.Format("图表{0}无填充", num_str);
+                        result = string.Format("图表{0}无填充", chartPartName);
                     }
 
 
@@ -79,7 +79,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Excel.Com
                 }
                 catch
                 {
-                    result = string.Format("图表{0}无填充", num_str);
+                    result = string.Format("图表{0}无填充", chartPartName);
 
                 }
             }

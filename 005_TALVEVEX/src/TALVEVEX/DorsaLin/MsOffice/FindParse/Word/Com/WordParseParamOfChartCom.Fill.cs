@@ -11,25 +11,25 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
         private string GetChartFill(Microsoft.Office.Interop.Word.Chart chartObj)
         {
             string FillStr = "";
-            string ChartName = "";
-            dynamic chartbojn = GetChartObject(chartObj, ref ChartName);
-            if (chartbojn == null) { return FillStr; }
+            string chartPartName = "";
+            dynamic chartPart = GetChartObject(chartObj, ref chartPartName);
+            if (chartPart == null) { return FillStr; }
             try
             {
-                if (chartbojn.Fill.Visible != 0)
+                if (chartPart.Fill.Visible != 0)
                 {
                     if (Define1.Contains("图案填充"))
                     {
-                        string fillpattern = Enum.Parse(typeof(Microsoft.Office.Core.MsoPatternType), chartbojn.Fill.Pattern.ToString(), true).ToString();
+                        string fillpattern = Enum.Parse(typeof(Microsoft.Office.Core.MsoPatternType), chartPart.Fill.Pattern.ToString(), true).ToString();
                         FillStr += fillpattern + "|";
                     }
                     if (Define1.Contains("前景色"))
                     {
-                        FillStr += chartbojn.Fill.ForeColor.RGB.ToString() + "|";
+                        FillStr += chartPart.Fill.ForeColor.RGB.ToString() + "|";
                     }
                     if (Define1.Contains("填充类型"))
                     {
-                        var t = (string)chartbojn.Fill.Type.ToString();
+                        var t = (string)chartPart.Fill.Type.ToString();
                         string ret = "";
                         switch (t)
                         {
@@ -45,19 +45,19 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                     {
                         if (Define1.Contains("边框颜色"))
                         {
-                            FillStr += chartbojn.Border.Color.ToString() + "|";
+                            FillStr += chartPart.Border.Color.ToString() + "|";
 
                         }
                     }
                 }
                 else
                 {
-                    FillStr = string.Format("图表{0}无填充", ChartName);
+                    FillStr = string.Format("图表{0}无填充", chartPartName);
                 }
             }
             catch
             {
-                FillStr = string.Format("图表{0}无填充", ChartName);
+                FillStr = string.Format("图表{0}无填充", chartPartName);
             }
             return FillStr;
         }

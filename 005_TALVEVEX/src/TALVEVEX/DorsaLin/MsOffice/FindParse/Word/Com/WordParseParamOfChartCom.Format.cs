@@ -15,10 +15,10 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
         /// <returns></returns>
         private string GetChartFormat(Microsoft.Office.Interop.Word.Chart chartObj)
         {
-            string captionstr = "";
-            dynamic markobj = this.GetChartObject(chartObj, ref captionstr);
+            string chartPartName = "";
+            dynamic chartPart = this.GetChartObject(chartObj, ref chartPartName);
             string re = "";
-            if (markobj != null)
+            if (chartPart != null)
             {
                 try
                 {
@@ -28,48 +28,48 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
                         {
                             if (this.Define1.Contains("类型"))
                             {
-                                re += string.Format("顶部棱台类型:{0}|", ((Microsoft.Office.Core.MsoBevelType)markobj.Format.ThreeD.BevelTopType).ToString());
+                                re += string.Format("顶部棱台类型:{0}|", ((Microsoft.Office.Core.MsoBevelType)chartPart.Format.ThreeD.BevelTopType).ToString());
                             }
                             if (this.Define1.Contains("宽度"))
                             {
-                                re += string.Format("顶部棱台宽度:{0}|", markobj.Format.ThreeD.BevelTopInset.ToString());
+                                re += string.Format("顶部棱台宽度:{0}|", chartPart.Format.ThreeD.BevelTopInset.ToString());
                             }
                             if (this.Define1.Contains("高度"))
                             {
-                                re += string.Format("顶部棱台高度:{0}|", markobj.Format.ThreeD.BevelTopDepth.ToString());
+                                re += string.Format("顶部棱台高度:{0}|", chartPart.Format.ThreeD.BevelTopDepth.ToString());
                             }
                         }
                         if (this.Define1.Contains("底部棱台"))
                         {
                             if (this.Define1.Contains("类型"))
                             {
-                                re += string.Format("底部棱台类型:{0}|", ((Microsoft.Office.Core.MsoBevelType)markobj.Format.ThreeD.BevelBottomType).ToString());
+                                re += string.Format("底部棱台类型:{0}|", ((Microsoft.Office.Core.MsoBevelType)chartPart.Format.ThreeD.BevelBottomType).ToString());
                             }
                             if (this.Define1.Contains("宽度"))
                             {
-                                re += string.Format("底部棱台宽度:{0}|", markobj.Format.ThreeD.BevelBottomInset.ToString());
+                                re += string.Format("底部棱台宽度:{0}|", chartPart.Format.ThreeD.BevelBottomInset.ToString());
                             }
                             if (this.Define1.Contains("高度"))
                             {
-                                re += string.Format("底部棱台高度:{0}|", markobj.Format.ThreeD.BevelBottomDepth.ToString());
+                                re += string.Format("底部棱台高度:{0}|", chartPart.Format.ThreeD.BevelBottomDepth.ToString());
                             }
                         }
                         if (this.Define1.Contains("深度"))
                         {
                             if (this.Define1.Contains("棱台深度"))
                             {
-                                re += string.Format("深度:{0}|", markobj.Format.ThreeD.Depth.ToString());
+                                re += string.Format("深度:{0}|", chartPart.Format.ThreeD.Depth.ToString());
                             }
                         }
                         if (this.Define1.Contains("材料"))
                         {
-                            re += string.Format("材料:{0}|", markobj.Format.ThreeD.PresetMaterial.ToString());
+                            re += string.Format("材料:{0}|", chartPart.Format.ThreeD.PresetMaterial.ToString());
                         }
                     }
                 }
                 catch
                 {
-                    re = string.Format("图表{0}无效果", captionstr);
+                    re = string.Format("图表{0}无效果", chartPartName);
 
                 }
             }
