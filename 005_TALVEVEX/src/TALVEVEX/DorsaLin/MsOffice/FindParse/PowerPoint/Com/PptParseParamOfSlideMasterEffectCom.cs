@@ -478,9 +478,9 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                                                 || pptEnum == PptSlideMasterEffectEnum.SlideMasterCustomLayoutAnimDurationByDesignName
                                                 || pptEnum == PptSlideMasterEffectEnum.SlideMasterCustomLayoutAnimTriggerTypeByDesignName)
                                             {
-                                                int num2 = customLayout.TimeLine.MainSequence.Count;
+                                                int effectCount = customLayout.TimeLine.MainSequence.Count;
                                                 int index = Convert.ToInt32(this.Define3);
-                                                if (num2 < index)
+                                                if (effectCount < index)
                                                 {
                                                     ksResult.ErrInfo = "动画个数小于指定的参数！";
                                                     return ksResult;
@@ -681,7 +681,6 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                 {
                     if (i == ShapeNum)
                     {
-                        int num2 = objPres.Designs[i].SlideMaster.CustomLayouts.Count;
                         foreach (Microsoft.Office.Interop.PowerPoint.CustomLayout customLayout in objPres.Designs[i].SlideMaster.CustomLayouts)//幻灯片版式
                         {
                             if (customLayout.Name.Contains(this.Define1))
@@ -871,7 +870,6 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                     {
                         if (i == ShapeNum)
                         {
-                            int num2 = objPres.Designs[i].SlideMaster.CustomLayouts.Count;
                             foreach (Microsoft.Office.Interop.PowerPoint.CustomLayout customLayout in objPres.Designs[i].SlideMaster.CustomLayouts)//幻灯片版式
                             {
                                 lstResult.Add(customLayout.Name);
