@@ -52,13 +52,13 @@ namespace WELSAVIO.Tests.Office
                 }));
         }
 
-        [Theory]
-        [InlineData("accent2", 2)]
-        [InlineData("accent1", 0)]
-        public void Chart_SeriesSolidThemeColor(string scheme, double expected)
+        /// <summary>
+        /// A workbook whose sheet holds one column chart with the given series (c:ser elements), marked for the series theme colour.
+        /// </summary>
+        private double MarkSeriesThemeColor(string findParams, string std, string series)
         {
-            Assert.Equal(expected, MarkExcel("Sheet1", "<x:sheetData/><x:drawing r:id=\"rId9\"/>",
-                "Chart", "SheetName=\"Sheet1\" FndChartIndex=\"1\" PropKey=\"SeriesInteriorSolidThemeColor\"", "红色 强调文字颜色 2",
+            return MarkExcel("Sheet1", "<x:sheetData/><x:drawing r:id=\"rId9\"/>",
+                "Chart", "SheetName=\"Sheet1\" FndChartIndex=\"1\" " + findParams + "PropKey=\"SeriesInteriorSolidThemeColor\"", std,
                 extra: (wb, ws) =>
                 {
                     var theme = wb.AddNewPart<ThemePart>();
@@ -66,10 +66,18 @@ namespace WELSAVIO.Tests.Office
                     var drawing = ws.AddNewPart<DrawingsPart>("rId9");
                     OfficeKit.Feed(drawing, "<xdr:wsDr xmlns:xdr=\"http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing\"/>");
                     var chart = drawing.AddNewPart<ChartPart>();
-                    OfficeKit.Feed(chart, "<c:chartSpace" + OfficeKit.Ns + "><c:chart><c:plotArea><c:barChart><c:barDir val=\"col\"/>" +
-                        "<c:ser><c:idx val=\"0\"/><c:order val=\"0\"/><c:spPr><a:solidFill><a:schemeClr val=\"" + scheme + "\"/></a:solidFill></c:spPr></c:ser>" +
+                    OfficeKit.Feed(chart, "<c:chartSpace" + OfficeKit.Ns + "><c:chart><c:plotArea><c:barChart><c:barDir val=\"col\"/>" + series +
                         "</c:barChart></c:plotArea></c:chart></c:chartSpace>");
-                }));
+                });
+        }
+
+        [Theory]
+        [InlineData("accent2", 2)]
+        [InlineData("accent1", 0)]
+        public void Chart_SeriesSolidThemeColor(string scheme, double expected)
+        {
+            Assert.Equal(expected, MarkSeriesThemeColor("", "红色 强调文字颜色 2",
+                "<c:ser><c:idx val=\"0\"/><c:order val=\"0\"/><c:spPr><a:solidFill><a:schemeClr val=\"" + scheme + "\"/></a:solidFill></c:spPr></c:ser>"));
         }
 
         [Theory]
@@ -122,20 +130,9 @@ namespace WELSAVIO.Tests.Office
         [InlineData("<a:lumMod val=\"75000\"/>", "红色 强调文字颜色 2,深色 25%")]
         public void Chart_SecondSeriesThemeColorWithTint(string tint, string std)
         {
-            Assert.Equal(2, MarkExcel("Sheet1", "<x:sheetData/><x:drawing r:id=\"rId9\"/>",
-                "Chart", "SheetName=\"Sheet1\" FndChartIndex=\"1\" Find_SeriesIndex=\"2\" PropKey=\"SeriesInteriorSolidThemeColor\"", std,
-                extra: (wb, ws) =>
-                {
-                    var theme = wb.AddNewPart<ThemePart>();
-                    OfficeKit.Feed(theme, "<a:theme" + OfficeKit.Ns + " name=\"Office 主题\"/>");
-                    var drawing = ws.AddNewPart<DrawingsPart>("rId9");
-                    OfficeKit.Feed(drawing, "<xdr:wsDr xmlns:xdr=\"http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing\"/>");
-                    var chart = drawing.AddNewPart<ChartPart>();
-                    OfficeKit.Feed(chart, "<c:chartSpace" + OfficeKit.Ns + "><c:chart><c:plotArea><c:barChart><c:barDir val=\"col\"/>" +
-                        "<c:ser><c:idx val=\"0\"/><c:order val=\"0\"/><c:spPr><a:solidFill><a:schemeClr val=\"accent1\"/></a:solidFill></c:spPr></c:ser>" +
-                        "<c:ser><c:idx val=\"1\"/><c:order val=\"1\"/><c:spPr><a:solidFill><a:schemeClr val=\"accent2\">" + tint + "</a:schemeClr></a:solidFill></c:spPr></c:ser>" +
-                        "</c:barChart></c:plotArea></c:chart></c:chartSpace>");
-                }));
+            Assert.Equal(2, MarkSeriesThemeColor("Find_SeriesIndex=\"2\" ", std,
+                "<c:ser><c:idx val=\"0\"/><c:order val=\"0\"/><c:spPr><a:solidFill><a:schemeClr val=\"accent1\"/></a:solidFill></c:spPr></c:ser>" +
+                "<c:ser><c:idx val=\"1\"/><c:order val=\"1\"/><c:spPr><a:solidFill><a:schemeClr val=\"accent2\">" + tint + "</a:schemeClr></a:solidFill></c:spPr></c:ser>"));
         }
 
         [Theory]
