@@ -97,7 +97,7 @@ namespace SYNETOR.QB.DomainModel.Entity
             WinzipCompressHandler handler = WinzipCompressHandler.Instance;
             using (MemoryStream ms = new MemoryStream(Data, false))
             {
-                handler.UnpackStreamArchive(ms, path, null, null);
+                handler.UnpackStreamArchive(ms, path, null, password);
             }
         }
     }

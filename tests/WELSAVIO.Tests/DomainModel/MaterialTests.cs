@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using SYNETOR.Infrastructure.IO.Compression;
 using SYNETOR.QB.DomainModel.Entity;
 using SYNETOR.QB.DomainModel.Exception;
 using Xunit;
@@ -66,6 +67,21 @@ namespace WELSAVIO.Tests.DomainModel
             Assert.Equal(Path.Combine(dir, "R1.zip"), material.SaveToFile(dir + "/"));
             Assert.Equal(material.ResourceData.Data, File.ReadAllBytes(Path.Combine(dir, "R1.zip")));
             Assert.Throws<QBException>(() => new Resource().SaveToFile(dir + "/x.zip"));
+        }
+
+        [Fact]
+        public void Attach_ExtractsAPasswordArchiveWithTheGivenPassword()
+        {
+            var attach = new Attach();
+            using (var zipped = WinzipCompressHandler.Instance.CompressMemoryArchive("a.txt", new MemoryStream(new byte[] { 7 }), new CompressArchiveSettings { UncpackPassword = "pw" }))
+            {
+                attach.Data = zipped.ToArray();
+            }
+            var dir = TempDir();
+
+            attach.ExtractToPath(dir, "pw");
+
+            Assert.Equal(new byte[] { 7 }, File.ReadAllBytes(Path.Combine(dir, "a.txt")));
         }
 
         [Fact]
