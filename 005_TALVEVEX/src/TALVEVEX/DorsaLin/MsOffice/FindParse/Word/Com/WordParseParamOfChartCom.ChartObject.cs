@@ -44,11 +44,11 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.Com
             }
             else if (Define1.Contains("数据点："))
             {
-                tempChartObj = ((dynamic)chartObj.SeriesCollection(SeriesIndex)).Points(SeriesIndex);
+                tempChartObj = ((dynamic)chartObj.SeriesCollection(SeriesIndex)).Points(Find_SeriesPoints);
             }
             else if (Define1.Contains("数据标签："))
             {
-                tempChartObj = ((dynamic)(((dynamic)chartObj.SeriesCollection(SeriesIndex)).Points(SeriesIndex))).DataLabel;
+                tempChartObj = ((dynamic)(((dynamic)chartObj.SeriesCollection(SeriesIndex)).Points(Find_SeriesPoints))).DataLabel;
             }
             return tempChartObj;
 
