@@ -9,7 +9,7 @@ namespace SYNETOR.Infrastructure.TSF
 	public interface ITfSystemLangBarItem
 	{
 		[PreserveSig]
-		HRESULT SetIcon([In] ref IntPtr hIcon);
+		HRESULT SetIcon([In] IntPtr hIcon);
 		[PreserveSig]
 		HRESULT SetTooltipString([In][MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U2, SizeParamIndex = 1)] char[] pchToolTip, [In] uint cch);
 	}
