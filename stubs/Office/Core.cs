@@ -152,6 +152,7 @@ namespace Microsoft.Office.Core
 		msoLineDashDotDot = 6,
 		msoLineLongDash = 7,
 		msoLineLongDashDot = 8,
+		msoLineLongDashDotDot = 9,
 	}
 
 	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoLineStyle")]

@@ -124,10 +124,10 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                             strValue += "实线";
                             break;
                         case (int)Microsoft.Office.Core.MsoLineDashStyle.msoLineSquareDot:
-                            strValue += "圆点";
+                            strValue += "方点";
                             break;
                         case (int)Microsoft.Office.Core.MsoLineDashStyle.msoLineRoundDot:
-                            strValue += "方点";
+                            strValue += "圆点";
                             break;
                         case (int)Microsoft.Office.Core.MsoLineDashStyle.msoLineDash:
                             strValue += "短划线";
@@ -135,13 +135,13 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.PowerPoint.Com
                         case (int)Microsoft.Office.Core.MsoLineDashStyle.msoLineDashDot:
                             strValue += "划线-点";
                             break;
-                        case (int)Microsoft.Office.Core.MsoLineDashStyle.msoLineDashDotDot:
+                        case (int)Microsoft.Office.Core.MsoLineDashStyle.msoLineLongDash:
                             strValue += "长线划";
                             break;
-                        case (int)Microsoft.Office.Core.MsoLineDashStyle.msoLineLongDash:
+                        case (int)Microsoft.Office.Core.MsoLineDashStyle.msoLineLongDashDot:
                             strValue += "长线划-点";
                             break;
-                        case (int)Microsoft.Office.Core.MsoLineDashStyle.msoLineLongDashDot:
+                        case (int)Microsoft.Office.Core.MsoLineDashStyle.msoLineLongDashDotDot:
                             strValue += "长划线-点-点";
                             break;
                         default:
