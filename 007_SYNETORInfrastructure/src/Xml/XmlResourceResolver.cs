@@ -61,10 +61,10 @@ namespace SYNETOR.Infrastructure.Xml
 
         public override Uri ResolveUri(Uri baseUri, string relativeUri)
         {
-            // Relative references starting with res: are taken as absolute URIs as they stand,
-            // without being combined with the base URI.
+            // Relative references starting with res: are short for the resource scheme, and are
+            // not combined with the base URI.
             if(relativeUri.StartsWith("res:"))
-                return new Uri(relativeUri);
+                return new Uri("resource:" + relativeUri.Substring("res:".Length));
             return base.ResolveUri(baseUri, relativeUri);
         }
     }

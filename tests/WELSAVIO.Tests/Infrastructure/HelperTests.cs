@@ -123,6 +123,10 @@ namespace WELSAVIO.Tests.Infrastructure
             {
                 Assert.Equal("<c/>", new StreamReader(stream).ReadToEnd());
             }
+            using (var stream = (Stream)resolver.GetEntity(resolver.ResolveUri(new Uri(file), "res:inc.xml"), null, typeof(Stream)))
+            {
+                Assert.Equal("<b>包含</b>", new StreamReader(stream).ReadToEnd());
+            }
             Assert.Throws<ArgumentNullException>(() => new XmlResourceResolver(null));
         }
     }
