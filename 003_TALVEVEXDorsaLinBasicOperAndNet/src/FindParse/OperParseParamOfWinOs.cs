@@ -2005,8 +2005,8 @@ namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse {
                 if (winOsEnu == WinOsEnum.DefaultPrinter)
                 {
                     releasedNodes = winOsUtils.FindNodes("PrintManager", "");
-                    // Only the first PrintManager element is read.
-                    string defaultPrinterSID = winOsUtils.GetAttributeVal(releasedNodes[0], "DefaultPrinterSID", "");
+                    // Only the first PrintManager element is read; without one there is no stored SID.
+                    string defaultPrinterSID = releasedNodes.Count == 0 ? "" : winOsUtils.GetAttributeVal(releasedNodes[0], "DefaultPrinterSID", "");
 
                     List<XElement> defaultPrinterList = new List<XElement>();
 
@@ -2557,6 +2557,11 @@ namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse {
                 // Returns the DefaultIndex attribute of the first TextServiceInputLangGeneral
                 // element.
                 releasedNodes = winOsUtils.FindNodes("TextServiceInputLangGeneral", "");
+                if (releasedNodes.Count == 0)
+                {
+                    ksAnswer.ErrInfo = "未设置-文本服务和输入语言-常规";
+                    return ksAnswer;
+                }
                 ksAnswer.KsAnswerTxt = winOsUtils.GetAttributeVal(releasedNodes[0], "DefaultIndex", "");
                 ksAnswer.KsAnswerDescription = "文本服务和输入语言-常规-默认输入语言";
             }
@@ -2667,6 +2672,11 @@ namespace TALVEVEX.DorsaLin.BasicOperAndNet.FindParse {
                 // Returns the CloseCapsLockType attribute of the first TextServiceInputLangAdvKey
                 // element.
                 releasedNodes = winOsUtils.FindNodes("TextServiceInputLangAdvKey", "");
+                if (releasedNodes.Count == 0)
+                {
+                    ksAnswer.ErrInfo = "未设置-文本服务和输入语言-高级键设置";
+                    return ksAnswer;
+                }
                 ksAnswer.KsAnswerTxt = winOsUtils.GetAttributeVal(releasedNodes[0], "CloseCapsLockType", "");
                 ksAnswer.KsAnswerDescription ="要关闭 Caps Lock";
             }

@@ -176,6 +176,21 @@ namespace WELSAVIO.Tests.Scoring
         }
 
         [Fact]
+        public void Mark_WinOsSettingsNeverMade_AnswerFalseOrNotSet()
+        {
+            Quest quest = new Ext.OperNetParseQuestScoreXml().ParseXml(ScoringXml("OsSimult.data",
+                Point("printer", "WinOs", "PropKey='DefaultPrinter'", "false"),
+                Point("lang", "WinOs", "PropKey='DefaultInputLang'", "1"),
+                Point("caps", "WinOs", "PropKey='CloseCapsLockType'", "1")));
+
+            var result = Mark(quest, Candidate("unset", true, "<OsSimulator/>"), out var results);
+
+            Assert.Equal(new[] { 2d, 0d, 0d }, results.Single().ScorePointResults.Select(p => p.MarkRuleResults[0].Score));
+            Assert.Contains("未设置-文本服务和输入语言-常规", result.MarkDetails);
+            Assert.Contains("未设置-文本服务和输入语言-高级键设置", result.MarkDetails);
+        }
+
+        [Fact]
         public void ParseXml_UnknownWepTypeIsRefused()
         {
             var ex = Assert.Throws<IllegalMarkParamException>(() =>
