@@ -105,6 +105,17 @@ namespace WELSAVIO.Tests.Office
         }
 
         [Theory]
+        [InlineData("Excel.Sheet.12", 2)]
+        [InlineData("Word.Document.12", 0)]
+        public void FormatPicture_ProgIdOfTheEmbeddedObject(string progId, double expected)
+        {
+            string body = "<w:body><w:p><w:r><w:object><v:shape id=\"_x0000_i1025\" style=\"width:100pt;height:50pt\"/>" +
+                "<o:OLEObject Type=\"Embed\" ProgID=\"" + progId + "\" ShapeID=\"_x0000_i1025\" DrawAspect=\"Content\" ObjectID=\"_1\"/>" +
+                "</w:object></w:r></w:p></w:body>";
+            Assert.Equal(expected, MarkWord(body, "FormatPicture", "Define1=\"UpdateMode\" PropKey=\"EmbeddedObjectAttr\"", "ProgId：Excel.Sheet.12"));
+        }
+
+        [Theory]
         [InlineData("textArchUp", 2)]
         [InlineData("textWave1", 0)]
         public void TextFrameFind_PresetTextWrapOfTheFoundTextBox(string preset, double expected)

@@ -135,7 +135,7 @@ namespace TALVEVEX.DorsaLin.MsOffice.FindParse.Word.OpenXml
                     {
                         if (!Define1.Contains("ProgId："))
                         {
-                            content += string.Format("ProgId：{0}", template.Type);
+                            content += string.Format("ProgId：{0}", template.ProgId);
                         }
                         else
                         {
